@@ -1,0 +1,84 @@
+using System;
+using System.Security.Cryptography;
+using System.IO;
+using System.Web;
+
+namespace Facebook
+{
+    public class API
+    {
+        private getSession sessionInfo;
+        public string session_secret;
+
+        public string session_key
+        {
+            get { return sessionInfo.session_key; }
+        } 
+        public bool videoUploadPermission;    
+
+        public API(string email, string pass, bool browserVisible, System.Windows.Forms.Form owner)
+        {
+            try
+            {
+                this.sessionInfo = new getSession();
+                this.sessionInfo = Login.LoginAndGetSession(email, pass, browserVisible, owner);
+                this.session_secret = sessionInfo.secret;
+               
+                //Check permission For Video Upload
+                string  tmp = Web.GetVideoUploadPermission(session_key, session_secret);
+                if(tmp == "0")
+                {
+                    videoUploadPermission = false;
+                }else{
+                    videoUploadPermission = true;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public DateTime SessionExpires
+        {
+            get { return this.sessionInfo.expires_DateTime; }
+        }
+       
+        public string pareseXMLResponse(string xmlResult)
+        {
+            string path = @"c:\test.html";
+            StreamWriter sw = File.CreateText(path);
+            sw.Write(HttpUtility.HtmlEncode(xmlResult));
+            sw.Close();
+            System.Diagnostics.Process.Start(path);
+
+
+            if (xmlResult.ToString().Contains("<error_code>261"))
+            {
+                return "permission";
+            }
+            else if (xmlResult.ToString().Contains("<vid>"))
+            {
+                return "id";
+            }
+
+            return "error";
+        }
+       
+    }
+
+    public class getSession {
+        public string session_key;
+        public int uid;
+        public double expires;
+        public string secret;
+        
+
+        public getSession() { }
+
+        public DateTime expires_DateTime
+        {
+            get { return Helpers.ConvertUnixTimestampToDotNet(this.expires); }
+        }
+
+    }
+}
