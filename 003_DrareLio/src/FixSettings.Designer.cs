@@ -1197,7 +1197,7 @@ namespace DrareLio
             this.textBoxFusionLevel.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.textBoxFusionLevel.FrameImage = ((System.Drawing.Image)(resources.GetObject("textBoxFusionLevel.FrameImage")));
             this.textBoxFusionLevel.FrameImageDisabled = ((System.Drawing.Image)(resources.GetObject("textBoxFusionLevel.FrameImageDisabled")));
-            this.textBoxFusionLevel.MasterTrackBar = this.trackBarSharpenLevel;
+            this.textBoxFusionLevel.MasterTrackBar = this.trackBarFusionLevel;
             resources.ApplyResources(this.textBoxFusionLevel, "textBoxFusionLevel");
             this.textBoxFusionLevel.Name = "textBoxFusionLevel";
             this.textBoxFusionLevel.ReadOnly = true;
