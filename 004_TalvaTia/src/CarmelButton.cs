@@ -117,6 +117,13 @@ namespace TalvaTia
 
 		#region Painting
 		/// <summary>
+		/// The button is drawn pressed
+		/// </summary>
+		protected virtual bool Pressed
+		{
+			get {return down;}
+		}
+		/// <summary>
 		/// The skin image of the current state; null when the skin has none.
 		/// </summary>
 		protected virtual Image StateImage
@@ -125,7 +132,7 @@ namespace TalvaTia
 			{
 				if(!Enabled)
 					return ImageDisabled!=null ? ImageDisabled : Image;
-				if(down && ImageDown!=null)
+				if(Pressed && ImageDown!=null)
 					return ImageDown;
 				if(over && ImageOver!=null)
 					return ImageOver;
@@ -158,9 +165,9 @@ namespace TalvaTia
 				g.DrawImage(img,AlignedRectangle(img.Size,ImageAlign));
 			else if(BackgroundImage==null)
 			{
-				if(down || over)
+				if(Pressed || over)
 				{
-					using(Brush b=new SolidBrush(Color.FromArgb(down ? 60:30,Color.Black)))
+					using(Brush b=new SolidBrush(Color.FromArgb(Pressed ? 60:30,Color.Black)))
 						g.FillRectangle(b,ClientRectangle);
 				}
 				if(DrawBorder)
