@@ -114,9 +114,10 @@ namespace DrareLio.Controls
             get { return _value; }
             set
             {
-                if (_dragged == thumb)
+                value = Clamp(value);
+                if (_dragged == thumb || _value == value)
                     return;
-                _value = Clamp(value);
+                _value = value;
                 LayoutTimeline();
             }
         }
