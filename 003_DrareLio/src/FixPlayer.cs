@@ -12,7 +12,7 @@ using DrareLio.Shell.Types;
 using DrareLio.Share;
 using TalvaTia;
 using DrareLio.Properties;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using ResourceLoader;
 
 namespace DrareLio

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using DraneNia.Tools;
 using DraneNia.Core;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 
 using ProcessVideo;
 using UploadServices;

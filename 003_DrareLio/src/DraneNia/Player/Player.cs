@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using DraneNia.Core;
 using System.Threading;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using DraneNia.Core.Wrapper.Callbacks;
 using System.Runtime.CompilerServices;
 

@@ -406,10 +406,9 @@ namespace DraneNia.Player
                 public double playbackFps;
                 public double streamFps;
                 /// <summary>
-                /// The native side uses a 4-byte integer for this flag, so it is marshaled as I4 to
-                /// keep the struct layout matching.
+                /// The native side uses a 4-byte integer for this flag; a bool field marshals as a
+                /// 4-byte BOOL by default, which keeps the struct layout matching.
                 /// </summary>
-                [MarshalAs(UnmanagedType.I4)]
                 public bool inProcessing;
             }
 
