@@ -296,8 +296,11 @@ EXPORT int wPlayerOpen(Player *pl, const uint16_t *file, const uint16_t *pchainI
 
 EXPORT int wPlayerSetCallback(Player *pl, PlayerCallback cb) { pl->callback = cb; return 0; }
 
+/* The wrapper calls Play, Pause, SetBkGndColor and Snapshot without checking that a player was
+   created: a null handle is refused. */
 EXPORT int wPlayerPlay(Player *pl)
 {
+	if (!pl) return 1;
 	if (!pl->playing) {
 		pl->basePos = position(pl);
 		pl->startTime = now_seconds();
@@ -308,6 +311,7 @@ EXPORT int wPlayerPlay(Player *pl)
 
 EXPORT int wPlayerPause(Player *pl)
 {
+	if (!pl) return 1;
 	pl->basePos = position(pl);
 	pl->playing = 0;
 	return 0;
@@ -396,7 +400,7 @@ EXPORT int wPlayerSetFilterConfig(Player *pl, FilterSheet *f, W_RECT roi, int st
 EXPORT int wPlayerSetRect(Player *pl, W_RECT r, int mask) { if (mask & 1) pl->rect = r; return 0; }
 EXPORT int wPlayerSetSelectionRect(Player *pl, W_RECT r) { pl->selection = r; return 0; }
 EXPORT int wPlayerSetCompare(Player *pl, int lineX) { pl->compareX = lineX; return 0; }
-EXPORT int wPlayerSetBkGndColor(Player *pl, uint32_t argb, int mask) { if (mask & 1) pl->backColor = argb; return 0; }
+EXPORT int wPlayerSetBkGndColor(Player *pl, uint32_t argb, int mask) { if (!pl) return 1; if (mask & 1) pl->backColor = argb; return 0; }
 EXPORT int wPlayerSetVolume(Player *pl, int volume) { pl->volume = volume; return 0; }
 EXPORT int wPlayerRequestReset(Player *pl) { return 0; }
 EXPORT int wPlayerRepaint(Player *pl, void *hDC) { return 0; }
@@ -513,7 +517,7 @@ EXPORT int wPlayerSnapshot(Player *pl, const uint16_t *file, int width, int heig
 	char *path = path_from_utf16(file);
 	const char *ext = strrchr(path, '.');
 	int ok = 0;
-	if (!pl->opened || width <= 0 || height <= 0)
+	if (!pl || !pl->opened || width <= 0 || height <= 0)
 		set_error("Snapshot failed: %s", path);
 	else if (!ext || (strcasecmp(ext, ".bmp") && strcasecmp(ext, ".png") && strcasecmp(ext, ".jpg") && strcasecmp(ext, ".jpeg")))
 		set_error("Unsupported image format: %s", path);
