@@ -21,7 +21,7 @@ namespace DrareLio
         #endregion
 
         #region declarations
-        [DllImport("User32.dll")]
+        [DllImport("user32.dll")]
         private extern static int DestroyIcon(IntPtr hIcon);
         #endregion
 

@@ -63,7 +63,7 @@ namespace DrareLio
                     // (WM_USER + 1) so the running copy reads the saved arguments.
                     if (cmdLine.Length > 1 && cmdLine[1] != "/reopen")
                     {
-                        Win32API.PostMessage(theprocess.MainWindowHandle, 1025, 0, 0);
+                        DraneNia.vReveal.Desktop.Win32API.PostMessage(theprocess.MainWindowHandle, 1025, 0, 0);
                     }
                     return 1;
                 }
@@ -90,7 +90,7 @@ namespace DrareLio
             Restore10Database();
 
             bool isActivated = false;
-            if (Protection.State == Protection.ProtectionState.Active)
+            if (Protection.State == Protection.Type.MDSP_REGISTERED)
             {
                 isActivated = true;
             }

@@ -606,7 +606,7 @@ namespace DrareLio
                                             bool clean2xSuperRes)
         {
             // is this is only a preview of the encoder then don't lock it
-            if (Protection.State != LicenseStates.Registered)
+            if (Protection.State != Protection.Type.MDSP_REGISTERED)
             {
                 int intHeight = (frameSize.Height == 0) ? fixPlayer.player.VideoSize.Height : frameSize.Height;
                 bool canUseHD = (intHeight > 576);
@@ -646,7 +646,7 @@ namespace DrareLio
             FixConfig fixConfig = fixPlayer._fixConfig.Copy();
             fixConfig.clean2xSuperRes = clean2xSuperRes;
 
-            if (Protection.State != LicenseStates.Registered)
+            if (Protection.State != Protection.Type.MDSP_REGISTERED)
             {
                 fixConfig.clean = false;
                 fixConfig.vintage = false;

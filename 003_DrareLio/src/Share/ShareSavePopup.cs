@@ -51,7 +51,7 @@ namespace DrareLio.Share
             FillComboFormat();
 
             // Basic licences show the upscale panel without its background image.
-            if(Protection.State == Protection.LicensedState.BasicSKU)
+            if(Protection.State == Protection.Type.MDSP_BASIC_SKU)
             {
                 panelUpscale.BackgroundImage = null;
             }
