@@ -157,11 +157,10 @@ namespace TalvaTia
 			{
 				case CarmelPanelVScrollMode.NormalControls:
 					// Docked children follow DisplayRectangle; the others are moved.
-					SuspendLayout();
 					foreach(Control c in Controls)
 						if(c.Dock==DockStyle.None)
 							c.Top-=offset;
-					ResumeLayout(true);
+					PerformLayout();
 					break;
 				case CarmelPanelVScrollMode.NoScroll:
 					Top-=offset;

@@ -104,8 +104,13 @@ namespace Tests.Controls
 			CarmelScrollablePanel panel=new CarmelScrollablePanel();
 			panel.Size=new System.Drawing.Size(100,100);
 			Panel child=new Panel();
-			child.Bounds=new System.Drawing.Rectangle(0,0,100,500);
+			child.Bounds=new System.Drawing.Rectangle(0,0,100,250);
+			child.Dock=DockStyle.Top;	// as the FixSettings sections
 			panel.Controls.Add(child);
+			Panel above=new Panel();
+			above.Bounds=new System.Drawing.Rectangle(0,0,100,250);
+			above.Dock=DockStyle.Top;
+			panel.Controls.Add(above);
 			CarmelVScrollBar bar=new CarmelVScrollBar();
 			panel.VScrollBar=bar;
 			panel.VScrollMode=CarmelPanelVScrollMode.NormalControls;
@@ -114,7 +119,8 @@ namespace Tests.Controls
 
 			bar.Value=1000;
 			Assert.Equal(400,panel.VerticallyScrolledPosition);
-			Assert.Equal(-400,child.Top);
+			Assert.Equal(-400,above.Top);
+			Assert.Equal(-150,child.Top);
 			Assert.Equal(400,offset);
 		}
 	}
