@@ -541,6 +541,152 @@ EXPORT int wPlayerSnapshot(Player *pl, const uint16_t *file, int width, int heig
 }
 
 /* ------------------------------------------------------------------ tools (render)
- * The render tool exports (wToolCreate, wToolSetParam, wToolGetParam, wToolSetCallback,
- * wToolGetFilterConfig, wToolSetFilterConfig, wToolProcess, wToolTerminate, wToolDestroy;
- * see DraneNia/Core/Tool.cs) belong here. */
+ * The render tool (DraneNia/Core/Tool.cs): wToolProcess(input, output, pchain, unused) writes the
+ * input's video frames from the tool parameters "start" to "end" (seconds; end 0 = to the end) as
+ * an uncompressed 24-bit AVI, scaled to resize_output's width x height (0 x 0 keeps the size, a
+ * width of 0 keeps the aspect), at the pace of playback. Nothing is enhanced or encoded: the
+ * quality and codec parameters are kept but not used. It calls back Started, Opened, Running
+ * (seconds written) for each frame and Finished; after wToolTerminate, Terminated, and the
+ * unfinished output is removed. */
+
+typedef void (*ToolCallback)(const char *tool, int eventType, double value);
+enum { TOOL_STARTED, TOOL_OPENED, TOOL_RUNNING, TOOL_FINISHED, TOOL_TERMINATED };
+
+typedef struct {
+	char name[64];
+	FilterSheet params, filters;
+	ToolCallback callback;
+	volatile int terminate;
+} Tool;
+
+EXPORT int wToolCreate(Tool **h, const char *name)
+{
+	*h = calloc(1, sizeof(Tool));
+	snprintf((*h)->name, sizeof (*h)->name, "%s", name ? name : "");
+	return 0;
+}
+
+EXPORT int wToolDestroy(Tool *t)
+{
+	for (Param *p = t->params.params, *n; p; p = n) { n = p->next; free(p); }
+	for (Param *p = t->filters.params, *n; p; p = n) { n = p->next; free(p); }
+	free(t);
+	return 0;
+}
+
+EXPORT int wToolSetParam(Tool *t, const char *name, const char *value) { return wSetFilterParam(&t->params, "tool", name, value); }
+EXPORT int wToolGetParam(Tool *t, const char *name, char *out256) { return wGetFilterParam(&t->params, "tool", name, out256); }
+EXPORT int wToolSetCallback(Tool *t, ToolCallback cb) { t->callback = cb; return 0; }
+EXPORT int wToolGetFilterConfig(Tool *t, FilterSheet **f, int streamType) { *f = streamType == STREAM_VIDEO ? &t->filters : NULL; return 0; }
+EXPORT int wToolSetFilterConfig(Tool *t, FilterSheet *f, int streamType) { return 0; }
+EXPORT int wToolTerminate(Tool *t) { t->terminate = 1; return 0; }
+
+static void tool_notify(Tool *t, int ev, double value)
+{
+	if (t->callback)
+		t->callback(t->name, ev, value);
+}
+
+static void wr32(FILE *f, uint32_t v) { unsigned char b[4] = {v, v >> 8, v >> 16, v >> 24}; fwrite(b, 1, 4, f); }
+static void wr_tag(FILE *f, const char *tag, uint32_t v) { fwrite(tag, 1, 4, f); wr32(f, v); }
+
+/* RIFF AVI header of one uncompressed 24-bit video stream; the sizes and counts are patched by
+   avi_finish. Returns the offset of the movi list's size. */
+static long avi_start(FILE *f, int w, int h, double fps)
+{
+	uint32_t frameSize = (uint32_t)((w * 3 + 3) & ~3) * h;
+	wr_tag(f, "RIFF", 0); fwrite("AVI ", 1, 4, f);
+	wr_tag(f, "LIST", 4 + 8 + 56 + 8 + 4 + 8 + 56 + 8 + 40); fwrite("hdrl", 1, 4, f);
+	wr_tag(f, "avih", 56);
+	uint32_t avih[14] = {(uint32_t)(1e6 / fps + 0.5), frameSize * (uint32_t)(fps + 0.5), 0, 0x10, 0, 0, 1, frameSize, w, h};
+	for (int i = 0; i < 14; i++) wr32(f, avih[i]);
+	wr_tag(f, "LIST", 4 + 8 + 56 + 8 + 40); fwrite("strl", 1, 4, f);
+	wr_tag(f, "strh", 56); fwrite("vidsDIB ", 1, 8, f);
+	uint32_t strh[12] = {0, 0, 0, 1000, (uint32_t)(fps * 1000 + 0.5), 0, 0, frameSize, (uint32_t)-1, 0, 0, w | (uint32_t)h << 16};
+	for (int i = 0; i < 12; i++) wr32(f, strh[i]);
+	wr_tag(f, "strf", 40);
+	uint32_t strf[10] = {40, w, h, 1 | 24 << 16, 0, frameSize, 0, 0, 0, 0};
+	for (int i = 0; i < 10; i++) wr32(f, strf[i]);
+	long movi = ftell(f) + 4;
+	wr_tag(f, "LIST", 0); fwrite("movi", 1, 4, f);
+	return movi;
+}
+
+static void avi_finish(FILE *f, long movi, int frames)
+{
+	long end = ftell(f);
+	fseek(f, 4, SEEK_SET); wr32(f, end - 8);
+	fseek(f, 12 + 12 + 8 + 16, SEEK_SET); wr32(f, frames);                   /* avih dwTotalFrames */
+	fseek(f, 12 + 12 + 8 + 56 + 12 + 8 + 32, SEEK_SET); wr32(f, frames);     /* strh dwLength */
+	fseek(f, movi, SEEK_SET); wr32(f, end - movi - 4);
+	fseek(f, end, SEEK_SET);
+}
+
+/* Writes frames [first, last) of the input to f; returns the number written. */
+static int tool_write_frames(Tool *t, Player *in, FILE *f, int first, int last, int w, int h)
+{
+	int stride = (w * 3 + 3) & ~3, frames = 0;
+	unsigned char *frame = malloc((size_t)in->m.width * in->m.height * 3), *row = calloc(1, stride);
+	double began = now_seconds();
+	for (int n = first; n < last && !t->terminate; n++) {
+		if (!read_frame(in, n, frame))
+			memset(frame, 128, (size_t)in->m.width * in->m.height * 3);
+		wr_tag(f, "00db", (uint32_t)stride * h);
+		for (int y = h - 1; y >= 0; y--) {
+			for (int x = 0; x < w; x++) {
+				const unsigned char *s = frame + ((size_t)(y * in->m.height / h) * in->m.width + x * in->m.width / w) * 3;
+				row[x * 3] = s[2]; row[x * 3 + 1] = s[1]; row[x * 3 + 2] = s[0];
+			}
+			fwrite(row, 1, stride, f);
+		}
+		frames++;
+		/* keeps to the pace of playback */
+		double wait = frames / in->m.fps - (now_seconds() - began);
+		if (wait > 0) {
+			struct timespec ts = {(time_t)wait, (long)((wait - (time_t)wait) * 1e9)};
+			nanosleep(&ts, NULL);
+		}
+		tool_notify(t, TOOL_RUNNING, frames / in->m.fps);
+	}
+	free(frame);
+	free(row);
+	return frames;
+}
+
+EXPORT int wToolProcess(Tool *t, const uint16_t *input, const uint16_t *output, const uint16_t *pchain, const uint16_t *unused)
+{
+	Player in;
+	memset(&in, 0, sizeof in);
+	in.path = path_from_utf16(input);
+	char *out = path_from_utf16(output);
+	FILE *f = NULL;
+	int ok = 0, frames = 0;
+	t->terminate = 0;
+	tool_notify(t, TOOL_STARTED, 0);
+	if (read_header(&in) && !(f = fopen(out, "wb")))
+		set_error("Cannot write file: %s", out);
+	if (f) {
+		tool_notify(t, TOOL_OPENED, 0);
+		double start = atof(get_param(&t->params, "tool", "start")), end = atof(get_param(&t->params, "tool", "end"));
+		int first = (int)(start * in.m.fps + 0.5), last = end > 0 ? (int)(end * in.m.fps + 0.5) : in.m.frames;
+		if (last > in.m.frames) last = in.m.frames;
+		int w = atoi(get_param(&t->filters, "resize_output", "width")), h = atoi(get_param(&t->filters, "resize_output", "height"));
+		if (h <= 0) { w = in.m.width; h = in.m.height; }
+		else if (w <= 0) w = ((int)((double)h * in.m.width / in.m.height) + 7) & ~7;
+		long movi = avi_start(f, w, h, in.m.fps);
+		frames = tool_write_frames(t, &in, f, first, last, w, h);
+		avi_finish(f, movi, frames);
+		ok = fclose(f) == 0;
+		if (t->terminate)
+			remove(out);
+		else if (!ok)
+			set_error("Cannot write file: %s", out);
+	}
+	if (t->terminate)
+		tool_notify(t, TOOL_TERMINATED, frames / (in.m.fps > 0 ? in.m.fps : 1));
+	else if (ok)
+		tool_notify(t, TOOL_FINISHED, frames / in.m.fps);
+	free(in.path);
+	free(out);
+	return ok ? 0 : 1;
+}
