@@ -1,0 +1,274 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using TalvaTia;
+
+namespace DrareLio
+{
+    /// <summary>
+    /// The main window. Every tab shows the player on the left; the right pane holds the tab's
+    /// workspace (Enhance: FixSettings). Other screens find the window as
+    /// Application.OpenForms["MainForm"].
+    /// </summary>
+    public partial class MainForm : Form
+    {
+        public enum Tabs
+        {
+            Organize,
+            Enhance,
+            Share
+        }
+
+        /// <summary>
+        /// Posted by a second copy of the program once it has saved its arguments (WM_USER + 1).
+        /// </summary>
+        private const int WM_OPENARGUMENTS = 1025;
+
+        private DesktopConfig desktopConfig;
+        private FixPlayer fixPlayer;
+        private Tabs activeTab;
+        private bool fullScreen;
+        private FormWindowState windowStateBeforeFullScreen;
+
+        public MainForm()
+        {
+            InitializeComponent();
+
+            try
+            {
+                desktopConfig = DesktopConfig.Load();
+            }
+            catch (Exception)
+            {
+                desktopConfig = new DesktopConfig();
+            }
+            Location = desktopConfig.location;
+            Size = desktopConfig.size;
+
+            // FixPlayer docks itself; its menu items merge into the window's Edit and View menus.
+            fixPlayer = new FixPlayer();
+            splitContainer.Panel1.Controls.Add(fixPlayer);
+            ToolStripManager.Merge(fixPlayer.menuStrip, menuStrip);
+            fixPlayer.SetupDesktop(desktopConfig);
+            fixPlayer.LivePreview = true;
+            fixPlayer.FileOpened += new EventHandler(fixPlayer_FileOpened);
+            fixPlayer.FileClosed += new EventHandler(fixPlayer_FileClosed);
+            fixPlayer.Show();
+
+            fixSettings.fixPlayer = fixPlayer;
+
+            ShowTab(Tabs.Organize);
+        }
+
+        /// <summary>
+        /// The window that holds a control, found through its parents.
+        /// </summary>
+        public static MainForm GetMainForm(Control control)
+        {
+            while (control != null && !(control is MainForm))
+                control = control.Parent;
+            return control as MainForm;
+        }
+
+        public Tabs ActiveTab
+        {
+            get { return activeTab; }
+        }
+
+        /// <summary>
+        /// The player stays; the right pane shows the tab's workspace. Organize and Share have
+        /// none yet.
+        /// </summary>
+        public void ShowTab(Tabs tab)
+        {
+            activeTab = tab;
+            buttonOrganize.Checked = tab == Tabs.Organize;
+            buttonEnhance.Checked = tab == Tabs.Enhance;
+            buttonShare.Checked = tab == Tabs.Share;
+            fixSettings.Visible = tab == Tabs.Enhance;
+        }
+
+        /// <summary>
+        /// The player alone fills the screen; Esc leaves.
+        /// </summary>
+        public bool FullScreen
+        {
+            get { return fullScreen; }
+            set
+            {
+                if (fullScreen == value)
+                    return;
+                fullScreen = value;
+                if (fullScreen)
+                {
+                    windowStateBeforeFullScreen = WindowState;
+                    menuStrip.Visible = false;
+                    toolStripTabs.Visible = false;
+                    splitContainer.Panel2Collapsed = true;
+                    fixPlayer.panelPlayer.Visible = false;
+                    FormBorderStyle = FormBorderStyle.None;
+                    // Normal first, so that Maximized covers the whole screen.
+                    WindowState = FormWindowState.Normal;
+                    WindowState = FormWindowState.Maximized;
+                    if (fixPlayer.playerDecorator.panelInfo != null)
+                        fixPlayer.playerDecorator.ShowFullScreenMessage();
+                }
+                else
+                {
+                    if (fixPlayer.playerDecorator.panelInfo != null)
+                        fixPlayer.playerDecorator.HideFullScreenMessage();
+                    FormBorderStyle = FormBorderStyle.Sizable;
+                    WindowState = windowStateBeforeFullScreen;
+                    menuStrip.Visible = true;
+                    toolStripTabs.Visible = true;
+                    splitContainer.Panel2Collapsed = false;
+                    fixPlayer.panelPlayer.Visible = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The text of the Edit menu's item, which the gallery's menu shows too.
+        /// </summary>
+        public string GetResetSettingsLocalizedText()
+        {
+            return editResetSettingsMenuItem.Text;
+        }
+
+        /// <summary>
+        /// The open video's enhancement goes back to the defaults.
+        /// </summary>
+        public void ResetSettings()
+        {
+            fixSettings.ResetSettings();
+        }
+
+        public void SetPlayerFocus()
+        {
+            fixPlayer.player.Focus();
+        }
+
+        public bool IsPlayerFocused
+        {
+            get { return fixPlayer.player.Focused; }
+        }
+
+        /// <summary>
+        /// Opens the first of the files that exist: a program argument, or one a second copy handed
+        /// over. Switches ("/launch") and the program's own path are not files of this kind.
+        /// </summary>
+        private void OpenFiles(string[] files)
+        {
+            string fileName = null;
+            for (int i = 1; i < files.Length; i++)
+            {
+                if (!File.Exists(files[i]))
+                    continue;
+                desktopConfig.recentFiles.Add(files[i]);
+                if (fileName == null)
+                    fileName = files[i];
+            }
+            if (fileName == null)
+                return;
+
+            if (fixPlayer.player.Opened)
+                fixPlayer.Close();
+            fixPlayer.Open(fileName);
+            if (fixPlayer.player.Opened)
+            {
+                // A file opened from here has no stored settings: it starts from the defaults.
+                fixPlayer.ApplyFilterConfig(new FixConfig());
+                fixSettings.SetConfig(fixPlayer._fixConfig);
+                fixPlayer.player.ShowPlayer();
+                ShowTab(Tabs.Enhance);
+            }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_OPENARGUMENTS)
+            {
+                // Load gives null when nothing was saved.
+                Arguments arguments = Arguments.Load();
+                if (arguments != null && arguments.files != null)
+                    OpenFiles(arguments.files);
+            }
+            base.WndProc(ref m);
+        }
+
+        private void fixPlayer_FileOpened(object sender, EventArgs e)
+        {
+            fixSettings.EnableControls();
+        }
+
+        private void fixPlayer_FileClosed(object sender, EventArgs e)
+        {
+            fixSettings.EnableControls();
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            OpenFiles(Environment.GetCommandLineArgs());
+        }
+
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            CarmelSplashForm.CloseSplashScreen();
+            Activate();
+        }
+
+        private void MainForm_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape && FullScreen)
+            {
+                FullScreen = false;
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// A window busy rendering stays open: the gallery closes it once the render ends when a
+        /// restart waits. Otherwise the window's place and the settings are saved, and Program
+        /// starts a new window when restart is set.
+        /// </summary>
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (ProcessVideoEx.Instance.Busy())
+            {
+                e.Cancel = true;
+                return;
+            }
+
+            FullScreen = false;
+            if (fixPlayer.player.Opened)
+                fixPlayer.Close();
+
+            if (WindowState == FormWindowState.Normal)
+            {
+                desktopConfig.location = Location;
+                desktopConfig.size = Size;
+            }
+            desktopConfig.Save();
+        }
+
+        private void editResetSettingsMenuItem_Click(object sender, EventArgs e)
+        {
+            ResetSettings();
+        }
+
+        private void buttonOrganize_Click(object sender, EventArgs e)
+        {
+            ShowTab(Tabs.Organize);
+        }
+
+        private void buttonEnhance_Click(object sender, EventArgs e)
+        {
+            ShowTab(Tabs.Enhance);
+        }
+
+        private void buttonShare_Click(object sender, EventArgs e)
+        {
+            ShowTab(Tabs.Share);
+        }
+    }
+}
