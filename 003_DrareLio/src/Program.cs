@@ -143,13 +143,6 @@ namespace DrareLio
             {
                 try
                 {
-                    DesktopConfig config = DesktopConfigFromIni();
-                    myCultureInfo = config.culture;
-                    CultureInfo culture = new CultureInfo(myCultureInfo);
-                    Thread.CurrentThread.CurrentUICulture = culture;
-                    Thread.CurrentThread.CurrentCulture = culture;
-                    Application.CurrentCulture = culture;
-
                     if (!Directory.Exists(CustomConstants.LocalApplicationData))
                     {
                         Directory.CreateDirectory(CustomConstants.LocalApplicationData);
@@ -159,6 +152,13 @@ namespace DrareLio
                     {
                         Directory.CreateDirectory(CustomConstants.ApplicationData);
                     }
+
+                    DesktopConfig config = DesktopConfigFromIni();
+                    myCultureInfo = config.culture;
+                    CultureInfo culture = new CultureInfo(myCultureInfo);
+                    Thread.CurrentThread.CurrentUICulture = culture;
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    Application.CurrentCulture = culture;
 
                     if (File.Exists(args[2]))
                     {

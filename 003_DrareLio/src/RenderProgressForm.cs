@@ -584,7 +584,7 @@ namespace DrareLio
 			try
 			{
 				
-				HttpHelper.OpenInBrowser("http://www.video-enhancer.example/gpu");
+				DraneNia.Tools.HttpHelper.OpenInBrowser("http://www.video-enhancer.example/gpu");
 			}
 			catch (Exception)
 			{
