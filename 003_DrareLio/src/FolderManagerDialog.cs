@@ -202,7 +202,7 @@ namespace DrareLio {
             IntPtr _ppv;
             IShellFolder _parentFolder = null;
             Shell.API.SHBindToParent(pidl, ref _const.IID_IShellFolder, out _ppv, out _childPidl);
-            _parentFolder = (IShellFolder)Marshal.GetTypedObjectForIUnknown(_ppv, typeof(IShellFolder));
+            _parentFolder = (IShellFolder)Marshal.GetObjectForIUnknown(_ppv);
 
             int _iconIndex = SetIconEx(_parentFolder, pidl, folderType);
             if (_parentFolder != null) { Marshal.ReleaseComObject(_parentFolder); }
@@ -248,7 +248,7 @@ namespace DrareLio {
                 Guid tmp = _const.IID_IShellFolder;
                 _result = shellFolder.BindToObject(_pidl, IntPtr.Zero, ref tmp, out _ppshf);
                 if (_result != _const.S_OK) { break; }
-                shellFolder = (IShellFolder)Marshal.GetTypedObjectForIUnknown(_ppshf, typeof(IShellFolder));
+                shellFolder = (IShellFolder)Marshal.GetObjectForIUnknown(_ppshf);
                 Marshal.Release(_ppshf);
             }
             _pidls.Clear();
@@ -320,7 +320,7 @@ namespace DrareLio {
                     if (isMyComp) {
                         _result = shellFolder.EnumObjects(IntPtr.Zero, Shell.Types.SHCONTF.STORAGE, out _all_pidls);
                         if (_result == _const.S_OK) {
-                            pEnumIDList = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(_all_pidls, typeof(IEnumIDList));
+                            pEnumIDList = (IEnumIDList)Marshal.GetObjectForIUnknown(_all_pidls);
                             while ((pEnumIDList.Next(1, out child, out fetched) == _const.S_OK) && (fetched == 1)) {
                                 if (Shell.Tools.conflictWithArmadillo(shellFolder, child)) { continue; }
                                 string _displayName___children = "";
@@ -366,7 +366,7 @@ namespace DrareLio {
                     
                     _result = shellFolder.EnumObjects(IntPtr.Zero, Shell.Types.SHCONTF.FOLDERS, out _all_pidls);
                     if (_result == _const.S_OK) {
-                        pEnumIDList = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(_all_pidls, typeof(IEnumIDList));
+                        pEnumIDList = (IEnumIDList)Marshal.GetObjectForIUnknown(_all_pidls);
                         while ((pEnumIDList.Next(1, out child, out fetched) == _const.S_OK) && (fetched == 1)) {
                             if (Shell.Tools.conflictWithArmadillo(shellFolder, child)) { continue; }
                             bool pidlFound = false;

@@ -121,9 +121,8 @@ namespace DrareLio
                 {
                     int flags2 = 0;
                     iExtractIco =
-                        (IExtractIcon)Marshal.GetTypedObjectForIUnknown(
-                            iExtractIconPtr,
-                            typeof(IExtractIcon));
+                        (IExtractIcon)Marshal.GetObjectForIUnknown(
+                            iExtractIconPtr);
 
                     //---Get the icon location---
                     res =

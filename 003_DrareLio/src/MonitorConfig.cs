@@ -7,6 +7,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 
 using DrareLio.Shell;
+using Types = DrareLio.Shell.Types;
 using DrareLio.Tools;
 
 using System.Xml.Serialization;
@@ -92,7 +93,7 @@ namespace DrareLio
                 String myPlacesPath = DrareLio.Shell.Tools.CurProfile();
 
                 IntPtr[] rgelt = new IntPtr[1];
-                IEnumIDList enumerator = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(PIDL, typeof(IEnumIDList));
+                IEnumIDList enumerator = (IEnumIDList)Marshal.GetObjectForIUnknown(PIDL);
                 int fetched;
                 while (enumerator.Next(1, out rgelt[0], out fetched) == constants.S_OK && fetched == 1)
                 {

@@ -45,7 +45,7 @@ namespace DrareLio.Shell
             IntPtr ptrMalloc;
             API.SHGetMalloc(out ptrMalloc);
             //获取IMalloc是为了释放PIDL
-            IMalloc malloc = (IMalloc)Marshal.GetTypedObjectForIUnknown(ptrMalloc, typeof(IMalloc));
+            IMalloc malloc = (IMalloc)Marshal.GetObjectForIUnknown(ptrMalloc);
             //释放PIDL
             malloc.Free(pidlComp);
             Marshal.ReleaseComObject(root);
@@ -65,7 +65,7 @@ namespace DrareLio.Shell
         {
             IntPtr ptrShellFolder = IntPtr.Zero;
             API.SHGetDesktopFolder(out ptrShellFolder);
-            shellFolder = (IShellFolder)Marshal.GetTypedObjectForIUnknown(ptrShellFolder, typeof(IShellFolder));
+            shellFolder = (IShellFolder)Marshal.GetObjectForIUnknown(ptrShellFolder);
             // The runtime wrapper holds its own reference, so the raw pointer returned by the call
             // is released here.
             Marshal.Release(ptrShellFolder);
@@ -97,7 +97,7 @@ namespace DrareLio.Shell
             // allPidls[0] is a single-level ID, so its parent is the desktop; the loop below then
             // binds downward from there one segment at a time.
             API.SHBindToParent(allPidls[0], ref vconst.IID_IShellFolder, out ptrshellFolder, out ptrParent);
-            shellFolder = (IShellFolder)Marshal.GetTypedObjectForIUnknown(ptrshellFolder, typeof(IShellFolder));
+            shellFolder = (IShellFolder)Marshal.GetObjectForIUnknown(ptrshellFolder);
             Marshal.Release(ptrshellFolder);
             for (int i = 0; i < allPidls.Count; i++)
             {
@@ -110,7 +110,7 @@ namespace DrareLio.Shell
                 {
                     break;
                 }
-                shellFolder = (IShellFolder)Marshal.GetTypedObjectForIUnknown(ptrshellFolder, typeof(IShellFolder));
+                shellFolder = (IShellFolder)Marshal.GetObjectForIUnknown(ptrshellFolder);
                 Marshal.Release(ptrshellFolder);
             }
             // Only the clones made here are freed; the caller keeps ownership of the pidl passed
@@ -165,7 +165,7 @@ namespace DrareLio.Shell
                 iRes = tempFolder.EnumObjects(IntPtr.Zero, Types.SHCONTF.FOLDERS, out ptrEnum);
                 if (iRes == vconst.S_OK)
                 {
-                    iidList = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(ptrEnum, typeof(IEnumIDList));
+                    iidList = (IEnumIDList)Marshal.GetObjectForIUnknown(ptrEnum);
                     while (iidList.Next(1, out pidlTemp, out pceltFetched) == vconst.S_OK && pceltFetched == 1)
                     {
                         if (!conflictWithArmadillo(tempFolder, pidlTemp))
