@@ -1,9 +1,9 @@
 /*
- * Stand-in for the Windows shell (shell32.dll) on Linux: a small native library, built by
- * 003_DrareLio/DrareLio.csproj with gcc into libshell32.so beside DrareLio.dll, where Mono finds
- * it for DllImport("shell32.dll"). It is not the Windows shell: it serves only the exports and
- * COM interfaces that the folder manager, Shell/Tools, MonitorConfig and IconReader call, over
- * the real file system:
+ * Stand-in for the Windows shell namespace (shell32.dll) on Linux, built with the other files of
+ * this folder into libshell32.so beside DrareLio.dll, where Mono finds it for
+ * DllImport("shell32.dll"). It is not the Windows shell: it serves only the exports and COM
+ * interfaces that the folder manager, Shell/Tools, MonitorConfig and IconReader call, over the
+ * real file system:
  *  - the desktop is the root of the namespace (empty PIDL); its children are the user's profile
  *    folder ($HOME), "Computer" and the sub-folders of the desktop folder;
  *  - "Computer" (CSIDL_DRIVES, parsing name ::{20D04FE0-...}) holds one drive, the root "/";
@@ -18,7 +18,7 @@
  *    HASSUBFOLDER when a visible sub-folder exists;
  *  - icons are plain drawn folder and drive pictures. On Mono an HICON is a libgdiplus image
  *    (Icon.FromHandle clones it), so they are made with libgdiplus, once, and shared: like the
- *    shell's shared icons they are never destroyed. The icon file of IExtractIcon is
+ *    shell's shared icons they are never destroyed (DestroyIcon frees nothing). The icon file of IExtractIcon is
  *    "shell32.dll" itself, read back by ExtractIconEx.
  * Memory handed out (PIDLs, strings) comes from malloc, which is what Mono's
  * Marshal.FreeCoTaskMem and IMalloc.Free release.
