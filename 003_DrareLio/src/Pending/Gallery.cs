@@ -1,7 +1,7 @@
 // Placeholder until the gallery issues (Organize tab) join: only the declarations that
-// FixPlayer.player_MouseDown names, with no behaviour. No BrowseWorkspace is created until the
-// Organize tab joins, so nothing here is reached. Delete this file and its Compile line when
-// BrowseWorkspace, VideoBrowser, VideoFolderBrowser, VideoListView and VideoEntry join.
+// FixPlayer.player_MouseDown and Comparisons name, with no behaviour. No BrowseWorkspace is
+// created until the Organize tab joins, so nothing here is reached. Delete this file and its
+// Compile line when BrowseWorkspace, VideoBrowser, VideoFolderBrowser and VideoListView join.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -23,6 +23,7 @@ namespace DrareLio
 		public List<ListViewItem> SelectedItems;
 		public VideoListView listView;
 		public ContextMenuStrip thumbsContextMenu;
+		public EventFolder EventFolder;
 	}
 
 	public class VideoListView : Control
@@ -38,10 +39,5 @@ namespace DrareLio
 		public void SetFocused(int index)
 		{
 		}
-	}
-
-	public class VideoEntry
-	{
-		public string sourceVideoName;
 	}
 }
