@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using DrareLio;
+using Tests.Player;
+using Xunit;
+
+namespace Tests.Gallery
+{
+	/// <summary>
+	/// The gallery's data as BrowseWorkspace drives it: VideoManager and VideoMonitor on a shown form,
+	/// the engine stand-in making the thumbnails, on folders of small AVI files written here.
+	/// </summary>
+	public class GalleryTests : IDisposable
+	{
+		readonly string dir = Path.Combine(Path.GetTempPath(), "gallery-tests-" + Guid.NewGuid().ToString("N"));
+		readonly Form form = new Form();
+		VideoMonitor monitor;
+
+		public GalleryTests()
+		{
+			Directory.CreateDirectory(dir);
+			// As Program creates them at start.
+			Directory.CreateDirectory(VideoManager.ThumbsFolder);
+			File.Delete(VideoDatabase.Location);
+			form.Show();
+		}
+
+		public void Dispose()
+		{
+			if (monitor != null)
+				monitor.stop();
+			form.Dispose();
+			Directory.Delete(dir, true);
+		}
+
+		string Avi(string name, int width, int height, Color color)
+		{
+			return TinyAvi.Write(Path.Combine(dir, name), width, height, 10, new[] { color, color, color, color, color });
+		}
+
+		static void PumpUntil(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		VideoManager StartMonitor()
+		{
+			MonitorConfig config = new MonitorConfig();
+			config.folders.Add(dir);
+			config.Save(MonitorConfig.Location);
+
+			VideoManager manager = new VideoManager(form);
+			monitor = new VideoMonitor(manager);
+			bool finished = false;
+			monitor.ScanningFinished += delegate { finished = true; };
+			monitor.start();
+			PumpUntil(() => finished);
+			Assert.True(finished);
+			Assert.False(monitor.StillScanning);
+			return manager;
+		}
+
+		static Color ThumbColor(VideoEntry entry, out Size size)
+		{
+			// Read through a stream: MONO_IOMAP maps the '\' of the data folder for managed file
+			// access only.
+			using (Bitmap thumb = new Bitmap(new MemoryStream(File.ReadAllBytes(Path.Combine(VideoManager.ThumbsFolder, entry.thumbName)))))
+			{
+				size = thumb.Size;
+				return thumb.GetPixel(thumb.Width / 2, thumb.Height / 2);
+			}
+		}
+
+		[Fact]
+		public void ScanPutsEachVideoOfTheWatchedFolderInTheGalleryWithSizeLengthAndThumbnail()
+		{
+			string red = Avi("red.avi", 64, 48, Color.Red);
+			string blue = Avi("blue.avi", 32, 32, Color.Blue);
+			File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a video");
+
+			VideoManager manager = StartMonitor();
+
+			Assert.Equal(2, manager.Videos.Count);
+			VideoEntry redEntry = manager.FindEntry(red);
+			Assert.Equal(new Size(64, 48), redEntry.videoSize);
+			Assert.Equal(0.5, redEntry.duration, 6);
+			Size thumbSize;
+			Color c = ThumbColor(redEntry, out thumbSize);
+			Assert.Equal(new Size(160, 120), thumbSize);
+			Assert.True(c.R > 200 && c.G < 50 && c.B < 50);
+
+			VideoEntry blueEntry = manager.FindEntry(blue);
+			Assert.Equal(new Size(32, 32), blueEntry.videoSize);
+			c = ThumbColor(blueEntry, out thumbSize);
+			Assert.Equal(new Size(160, 160), thumbSize);
+			Assert.True(c.B > 200 && c.R < 50);
+
+			EventFolder folder = manager.Events.Find(dir, EventEntry.Type.Folder);
+			Assert.Equal(2, folder.ValidVideosCount(""));
+		}
+
+		[Fact]
+		public void FilesAddedRenamedAndDeletedOnDiskReachTheEventsAndTheDatabase()
+		{
+			VideoManager manager = StartMonitor();
+			List<string> changed = new List<string>();
+			RenamedEventArgs renamed = null;
+			string removed = null;
+			monitor.VideoChanged += delegate(object s, FileSystemEventArgs e) { changed.Add(e.ChangeType + " " + e.FullPath); };
+			monitor.VideoRenamed += delegate(object s, RenamedEventArgs e) { renamed = e; };
+			manager.VideoRemoved += delegate(object s, FileSystemEventArgs e) { removed = e.FullPath; };
+
+			string added = Avi("new.avi", 64, 48, Color.Lime);
+			PumpUntil(() => manager.FindEntry(added) != null && manager.FindEntry(added).thumbName != "");
+			Assert.Contains("Created " + added, changed);
+			Assert.Equal(1, manager.Events.Find(dir, EventEntry.Type.Folder).ValidVideosCount(""));
+
+			string moved = Path.Combine(dir, "renamed.avi");
+			File.Move(added, moved);
+			PumpUntil(() => manager.FindEntry(added) == null && manager.FindEntry(moved) != null);
+			// Mono's watcher reports a renamed file as created under the new name and deleted under
+			// the old one.
+			Assert.True(renamed != null ? renamed.OldFullPath == added : changed.Contains("Created " + moved) && changed.Contains("Deleted " + added));
+			Assert.Equal(new Size(64, 48), manager.FindEntry(moved).videoSize);
+			removed = null;
+
+			File.Delete(moved);
+			PumpUntil(() => removed != null);
+			Assert.Equal(moved, removed);
+			Assert.Contains("Deleted " + moved, changed);
+			Assert.Empty(manager.Videos);
+			Assert.Null(manager.Events.Find(dir, EventEntry.Type.Folder));
+		}
+
+		[Fact]
+		public void DatabaseSurvivesSaveAndLoadWithTheImportedGroup()
+		{
+			string file = Avi("clip.avi", 64, 48, Color.Red);
+			VideoManager manager = new VideoManager(form);
+			VideoEntry entry = manager.Add(file, true);
+			entry.SetFlags(VideoEntry.Flags.Modified, true);
+			manager.Save();
+
+			VideoManager loaded = new VideoManager(form);
+
+			VideoEntry back = loaded.FindEntry(file);
+			Assert.Equal(entry.thumbName, back.thumbName);
+			Assert.Equal(new Size(64, 48), back.videoSize);
+			Assert.Equal(entry.duration, back.duration);
+			Assert.Equal(entry.dateModified, back.dateModified);
+			Assert.Equal(VideoEntry.Flags.Imported | VideoEntry.Flags.Modified, back.flags);
+			Assert.Same(back, loaded.Events.Find("", EventEntry.Type.Imported).Videos[0]);
+			// An imported video never makes a group of its own folder.
+			Assert.Null(loaded.Events.Find(dir, EventEntry.Type.Folder));
+		}
+
+		[Fact]
+		public void ImportCheckRefusesFilesTheEngineCannotReadAndTooLargeVideos()
+		{
+			VideoManager manager = new VideoManager(form);
+			string fake = Path.Combine(dir, "fake.avi");
+			File.WriteAllText(fake, "not a video");
+			double duration = 0;
+			Size size = Size.Empty;
+
+			Assert.Equal("", manager.createThumbnail(fake, ref duration, ref size));
+			Assert.Equal(VideoManager.CheckVideoState.Invalid, manager.CheckVideoSize(size));
+			Assert.Equal(VideoManager.CheckVideoState.TooLarge, manager.CheckVideoSize(new Size(2048, 1080)));
+			Assert.Equal(VideoManager.CheckVideoState.OK, manager.CheckVideoSize(new Size(1920, 1080)));
+		}
+
+		[Fact]
+		public void PerVideoSettingsAreStoredAndRestored()
+		{
+			string file = Avi("clip.avi", 64, 48, Color.Red);
+			VideoSettings settings = new VideoSettings(file);
+			settings.fixConfig.sharpen = true;
+			settings.selectionStart = 0.1;
+			settings.selectionEnd = 0.4;
+			settings.videoAspect = new SizeF(16, 9);
+			VideoSettingsManager.Save(settings);
+
+			VideoSettings back = VideoSettingsManager.Load(file);
+			Assert.True(back.fixConfig.sharpen);
+			Assert.Equal(0.1, back.selectionStart);
+			Assert.Equal(0.4, back.selectionEnd);
+			Assert.Equal(new SizeF(16, 9), back.videoAspect);
+			Assert.Equal(dir + "\\clip.avi", back.Folder + "\\" + back.fileName);
+
+			// A video without stored settings gets new ones; a deleted video's are dropped.
+			Assert.False(VideoSettingsManager.Load(Path.Combine(dir, "other.avi")).fixConfig.sharpen);
+			File.Delete(file);
+			VideoSettingsManager.CheckFiles(dir);
+			Assert.False(VideoSettingsManager.Load(file).fixConfig.sharpen);
+		}
+	}
+}
