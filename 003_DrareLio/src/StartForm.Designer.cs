@@ -85,6 +85,7 @@ namespace DrareLio
             // 
             // buttonScanDefault
             // 
+            this.buttonScanDefault.DrawBorder = true;
             this.buttonScanDefault.Location = new System.Drawing.Point(20, 130);
             this.buttonScanDefault.Name = "buttonScanDefault";
             this.buttonScanDefault.Size = new System.Drawing.Size(200, 30);
@@ -94,6 +95,7 @@ namespace DrareLio
             // 
             // buttonChooseFolders
             // 
+            this.buttonChooseFolders.DrawBorder = true;
             this.buttonChooseFolders.Location = new System.Drawing.Point(240, 130);
             this.buttonChooseFolders.Name = "buttonChooseFolders";
             this.buttonChooseFolders.Size = new System.Drawing.Size(200, 30);
@@ -160,6 +162,7 @@ namespace DrareLio
             // 
             // buttonClose
             // 
+            this.buttonClose.DrawBorder = true;
             this.buttonClose.Location = new System.Drawing.Point(340, 210);
             this.buttonClose.Name = "buttonClose";
             this.buttonClose.Size = new System.Drawing.Size(100, 30);

@@ -52,10 +52,11 @@ namespace Tests.Gallery
 			}
 		}
 
-		VideoManager StartMonitor()
+		VideoManager StartMonitor(params string[] notMonitored)
 		{
 			MonitorConfig config = new MonitorConfig();
 			config.folders.Add(dir);
+			config.nmfolders.AddRange(notMonitored);
 			config.Save(MonitorConfig.Location);
 
 			VideoManager manager = new VideoManager(form);
@@ -86,10 +87,17 @@ namespace Tests.Gallery
 			string red = Avi("red.avi", 64, 48, Color.Red);
 			string blue = Avi("blue.avi", 32, 32, Color.Blue);
 			File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a video");
+			Directory.CreateDirectory(Path.Combine(dir, "sub"));
+			string green = TinyAvi.Write(Path.Combine(dir, "sub", "green.avi"), 32, 24, 10, new[] { Color.Lime });
+			string skipped = Path.Combine(dir, "skip");
+			Directory.CreateDirectory(skipped);
+			TinyAvi.Write(Path.Combine(skipped, "left-out.avi"), 32, 24, 10, new[] { Color.Lime });
 
-			VideoManager manager = StartMonitor();
+			VideoManager manager = StartMonitor(skipped);
 
-			Assert.Equal(2, manager.Videos.Count);
+			// The sub-folder is scanned, the folder left out is not.
+			Assert.Equal(3, manager.Videos.Count);
+			Assert.Equal(1, manager.Events.Find(Path.GetDirectoryName(green), EventEntry.Type.Folder).ValidVideosCount(""));
 			VideoEntry redEntry = manager.FindEntry(red);
 			Assert.Equal(new Size(64, 48), redEntry.videoSize);
 			Assert.Equal(0.5, redEntry.duration, 6);
