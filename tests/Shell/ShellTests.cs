@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using DrareLio;
+using Xunit;
+
+namespace Tests.Shell
+{
+    // Watched folders through MonitorConfig, on the shell stand-in (libshell32.so) and folders made here.
+    public class ShellTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "shell-" + Guid.NewGuid().ToString("N"));
+        private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
+
+        // The user's folders as Mono and the shell stand-in both find them (XDG_*_DIR first).
+        private string UserFolder(string variable, string name)
+        {
+            string path = Path.Combine(root, name);
+            Directory.CreateDirectory(path);
+            saved[variable] = Environment.GetEnvironmentVariable(variable);
+            Environment.SetEnvironmentVariable(variable, path);
+            return path;
+        }
+
+        public void Dispose()
+        {
+            foreach (KeyValuePair<string, string> v in saved) { Environment.SetEnvironmentVariable(v.Key, v.Value); }
+            Directory.Delete(root, true);
+        }
+
+        [DllImport("libc")]
+        private static extern int symlink(string target, string linkPath);
+
+        private static bool IsMonitored(MonitorConfig config, string folder)
+        {
+            MethodInfo m = typeof(MonitorConfig).GetMethod("isMonitored", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string) }, null);
+            return (bool)m.Invoke(config, new object[] { folder });
+        }
+
+        [Fact]
+        public void NewConfigWatchesVideoPictureAndDesktopFolders_LeavesOutDesktopLinks()
+        {
+            string videos = UserFolder("XDG_VIDEOS_DIR", "Videos");
+            string pictures = UserFolder("XDG_PICTURES_DIR", "Pictures");
+            string desktop = UserFolder("XDG_DESKTOP_DIR", "Desktop");
+            Directory.CreateDirectory(Path.Combine(desktop, "holiday"));
+            string link = Path.Combine(desktop, "elsewhere");
+            symlink(videos, link);
+
+            MonitorConfig config = new MonitorConfig();
+            config.Init();
+
+            Assert.Equal(new[] { videos, pictures, desktop }, config.folders);
+            Assert.Contains(link, config.nmfolders);
+            Assert.DoesNotContain(Path.Combine(desktop, "holiday"), config.nmfolders);
+        }
+
+        [Fact]
+        public void FolderUnderWatchedOneIsMonitored_UnderLeftOutOneIsNot()
+        {
+            string watched = Path.Combine(root, "watched");
+            string leftOut = Path.Combine(watched, "private");
+            Directory.CreateDirectory(Path.Combine(watched, "trip", "day1"));
+            Directory.CreateDirectory(Path.Combine(leftOut, "old"));
+            Directory.CreateDirectory(Path.Combine(root, "other"));
+            MonitorConfig config = new MonitorConfig();
+            config.folders.Add(watched);
+            config.nmfolders.Add(leftOut);
+
+            Assert.True(IsMonitored(config, Path.Combine(watched, "trip", "day1")));
+            Assert.False(IsMonitored(config, Path.Combine(leftOut, "old")));
+            Assert.False(IsMonitored(config, Path.Combine(root, "other")));
+        }
+    }
+}
