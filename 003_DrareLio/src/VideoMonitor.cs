@@ -90,7 +90,8 @@ namespace DrareLio
 
             _scanning = true;
             int scanNumber = ++_scanNumber;
-            Thread thread = new Thread(delegate() { Scan(scanNumber); });
+            MonitorConfig config = _config;
+            Thread thread = new Thread(delegate() { Scan(scanNumber, config); });
             thread.IsBackground = true;
             thread.Start();
         }
@@ -113,9 +114,8 @@ namespace DrareLio
             start();
         }
 
-        private void Scan(int scanNumber)
+        private void Scan(int scanNumber, MonitorConfig config)
         {
-            MonitorConfig config = _config;
             List<IntPtr> monPIDLs = new List<IntPtr>();
             List<IntPtr> notMonPIDLs = new List<IntPtr>();
             foreach (string folder in config.folders)
@@ -123,14 +123,26 @@ namespace DrareLio
             foreach (string folder in config.nmfolders)
                 notMonPIDLs.Add(GetPIDL(folder));
 
-            foreach (string folder in config.folders)
-                ScanFolder(folder, scanNumber, config, monPIDLs, notMonPIDLs);
+            try
+            {
+                foreach (string folder in config.folders)
+                    ScanFolder(folder, scanNumber, config, monPIDLs, notMonPIDLs);
+            }
+            catch (InvalidOperationException)
+            {
+                // The parent control was closed during the scan.
+                return;
+            }
+            finally
+            {
+                foreach (IntPtr pidl in monPIDLs)
+                    Marshal.FreeCoTaskMem(pidl);
+                foreach (IntPtr pidl in notMonPIDLs)
+                    Marshal.FreeCoTaskMem(pidl);
+            }
 
-            foreach (IntPtr pidl in monPIDLs)
-                Marshal.FreeCoTaskMem(pidl);
-            foreach (IntPtr pidl in notMonPIDLs)
-                Marshal.FreeCoTaskMem(pidl);
-
+            if (scanNumber != _scanNumber)
+                return;
             _videoManager.ParentControl.Invoke(new MethodInvoker(delegate
             {
                 if (scanNumber != _scanNumber)
