@@ -521,15 +521,15 @@ namespace DrareLio {
             List<string> dirs = new List<string>();
 
             string _s = fldr;
-            int pos = _s.LastIndexOf('\\');
+            int pos = _s.LastIndexOf(Path.DirectorySeparatorChar);
             while (pos > -1) {
                 _s = _s.Substring(0, pos);
                 dirs.Insert(0, _s);
-                pos = _s.LastIndexOf('\\');
+                pos = _s.LastIndexOf(Path.DirectorySeparatorChar);
             }
             //first dir will be drive like C: (need C:\)
             if (dirs.Count > 0) { 
-                dirs[0] += "\\";
+                dirs[0] += Path.DirectorySeparatorChar;
             }
 
             int _beg = -1;
@@ -1030,7 +1030,7 @@ namespace DrareLio {
             Rectangle rSource = new Rectangle(0, 0, _bm.Width, _bm.Height);
             _g.DrawImage(_bm, rDest, rSource, GraphicsUnit.Pixel);
             e.DrawText(TextFormatFlags.Default);
-            _g.Dispose(); _bm.Dispose();
+            _bm.Dispose();
         }
 
         private void listView_DrawItem(object sender, DrawListViewItemEventArgs e) {

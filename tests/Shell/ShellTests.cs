@@ -9,6 +9,7 @@ using Xunit;
 namespace Tests.Shell
 {
     // Watched folders through MonitorConfig, on the shell stand-in (libshell32.so) and folders made here.
+    [Collection("user folders")]
     public class ShellTests : IDisposable
     {
         private readonly string root = Path.Combine(Path.GetTempPath(), "shell-" + Guid.NewGuid().ToString("N"));
