@@ -1025,7 +1025,7 @@ namespace DrareLio
         {
             get
             {
-                StringBuilder profilesPath = new StringBuilder();
+                StringBuilder profilesPath = new StringBuilder(260);
                 API.SHGetSpecialFolderPath(IntPtr.Zero, profilesPath, CSIDL.MYVIDEO, true);
                 string folder = profilesPath + @"\vReveal\Recorded Videos";
 
