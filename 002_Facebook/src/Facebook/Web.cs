@@ -16,10 +16,10 @@ namespace Facebook
         public static string ApplicationKey = "YOUR_APP_KEY";
         public static string Secret = "YOUR_APP_SECRET";
         public static string ApiVersion = "1.0";
-        public static string LoginUrl = @"https://login.facebook.com/login.php?api_key={0}&auth_token={1}&v={2}&popup";
-        public static string ApiUrl = @"https://api.facebook.com/restserver.php?{0}";
-        public static string ApiUrlVideo = @"http://api-video.facebook.com/restserver.php";
-        public static string AllowExtendedPermissionLink = @"http://www.facebook.com/authorize.php?api_key=" + ApplicationKey + "&v=1.0&ext_perm=video_upload";
+        public static string LoginUrl = UploadServices.ServiceAddress.Of(@"https://login.facebook.com/login.php?api_key={0}&auth_token={1}&v={2}&popup");
+        public static string ApiUrl = UploadServices.ServiceAddress.Of(@"https://api.facebook.com/restserver.php?{0}");
+        public static string ApiUrlVideo = UploadServices.ServiceAddress.Of(@"http://api-video.facebook.com/restserver.php");
+        public static string AllowExtendedPermissionLink = UploadServices.ServiceAddress.Of(@"http://www.facebook.com/authorize.php?api_key=") + ApplicationKey + "&v=1.0&ext_perm=video_upload";
 
         /*Public events*/
         public static event ProgressChangedEventHandler ProgressChanged;

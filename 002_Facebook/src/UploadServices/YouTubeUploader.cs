@@ -193,7 +193,7 @@ namespace UploadServices
             // The same UserState object passed here is the token Cancel hands to CancelAsync, so
             // each Upload replaces the upload that Cancel can stop. The username goes into the
             // feed URI unescaped.
-            service.InsertAsync(new Uri("http://uploads.gdata.youtube.com/feeds/api/users/" + _username + "/uploads"), newEntry, ut);
+            service.InsertAsync(new Uri(ServiceAddress.Of("http://uploads.gdata.youtube.com/feeds/api/users/") + _username + "/uploads"), newEntry, ut);
         }
 
         public override void Cancel()
