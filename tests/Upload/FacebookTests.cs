@@ -46,7 +46,7 @@ namespace Tests.Upload
             server.Run(LoginJob);
         }
 
-        public static void LoginJob(string folder)
+        static void LoginJob(string folder)
         {
             bool loggedIn;
             FacebookUploader uploader = LogIn(out loggedIn);
@@ -61,7 +61,7 @@ namespace Tests.Upload
             server.Run(UploadJob);
         }
 
-        public static void UploadJob(string folder)
+        static void UploadJob(string folder)
         {
             bool loggedIn;
             FacebookUploader uploader = LogIn(out loggedIn);
@@ -95,7 +95,7 @@ namespace Tests.Upload
             server.Run(SignatureJob);
         }
 
-        public static void SignatureJob(string folder)
+        static void SignatureJob(string folder)
         {
             // A value that needs URL encoding is signed as it is: the server's check passes.
             string token = Login.StripSingleResult(Web.SendCallToFacebook(new SortedDictionary<string, string> { { "method", "facebook.auth.createToken" }, { "note", "a b&c=é+" } }));

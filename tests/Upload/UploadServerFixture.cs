@@ -60,7 +60,7 @@ namespace Tests.Upload
             {
                 try
                 {
-                    Type.GetType(type).GetMethod(method).Invoke(null, new object[] { folder });
+                    Type.GetType(type).GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { folder });
                     return null;
                 }
                 catch (TargetInvocationException e)

@@ -21,7 +21,7 @@ namespace Tests.Upload
             server.Run(LoginJob);
         }
 
-        public static void LoginJob(string folder)
+        static void LoginJob(string folder)
         {
             Assert.False(new YouTubeUploader().Login("alice", "wrong"));
             Assert.True(new YouTubeUploader().Login("alice", "secret"));
@@ -44,7 +44,7 @@ namespace Tests.Upload
             server.Run(UploadJob);
         }
 
-        public static void UploadJob(string folder)
+        static void UploadJob(string folder)
         {
             string file = UploadServerFixture.MakeFile(folder, "yt-clip.wmv", 300 * 1024);
             YouTubeUploader uploader = Uploader(file);
@@ -73,7 +73,7 @@ namespace Tests.Upload
             server.Run(CancelJob);
         }
 
-        public static void CancelJob(string folder)
+        static void CancelJob(string folder)
         {
             YouTubeUploader uploader = Uploader(UploadServerFixture.MakeFile(folder, "yt-cancelled.wmv", 300 * 1024));
             RunWorkerCompletedEventArgs completed = null;
