@@ -114,6 +114,7 @@ namespace DrareLio
             checkBoxVintageOpen.Checked = fixConfig.vintage;
 
             ShowActivated();
+            ShowBodies();
             dirty = false;
             updating = false;
         }
@@ -167,6 +168,25 @@ namespace DrareLio
         {
             body.Visible = expanded;
             body.Parent.Height = header.Height + (expanded ? body.Height : 0);
+        }
+
+        /// <summary>
+        /// Each body shows while its header is checked, whether or not the header just changed.
+        /// </summary>
+        private void ShowBodies()
+        {
+            ShowBody(panel6, panelStabilize, checkBoxStabilization.Checked);
+            ShowBody(panel5, panelContrast, checkBoxContrast.Checked);
+            ShowBody(panel11, panelLightColor, checkBoxColor.Checked);
+            ShowBody(panel7, panelSharpen, checkBoxSharpen.Checked);
+            ShowBody(panelDeinterlacingHeader, panelDeinterlacing, checkBoxDeinterlacing.Checked);
+            ShowBody(panel8, panelSuperResolution, checkBoxSuperResolution.Checked);
+            ShowBody(panel2xSuperResHeader, panel2xSuperRes, checkBox2xSuperRes.Checked);
+            ShowBody(panelSmoothFlowHeader, panelSmoothFlow, checkBoxSmoothFlow.Checked);
+            ShowBody(panel3, panelColrize, checkBoxColorize.Checked);
+            ShowBody(panel4, panelGlow, checkBoxGlow.Checked);
+            ShowBody(panelNoiseHeader, panelNoise, checkBoxNoise2.Checked);
+            ShowBody(panel9, panelVintage, checkBoxVintageOpen.Checked);
         }
 
         /// <summary>
@@ -632,12 +652,16 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// The scroll bar shows or hides as the groups open and close: the groups keep the width
-        /// left to them.
+        /// The scroll bar shows only while the open groups are taller than the panel: the groups
+        /// take the bar's width while it is hidden.
         /// </summary>
         private void vScrollBarFixSettings_VisibleChanged(object sender, EventArgs e)
         {
-            panelScroller.PerformLayout();
+            panelScroller.Width = panelFilters.ClientSize.Width - (vScrollBarFixSettings.Visible ? vScrollBarFixSettings.Width : 0);
+            // The bar shows or hides while the scroller lays out, and that layout does not place
+            // the groups again: they take the new width in a layout of their own.
+            if (panelScroller.IsHandleCreated)
+                panelScroller.BeginInvoke(new MethodInvoker(panelScroller.PerformLayout));
         }
 
         private void FixSettings_Resize(object sender, EventArgs e)

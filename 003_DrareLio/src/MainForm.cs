@@ -29,6 +29,7 @@ namespace DrareLio
         private Tabs activeTab;
         private bool fullScreen;
         private FormWindowState windowStateBeforeFullScreen;
+        private System.Drawing.Rectangle boundsBeforeFullScreen;
 
         public MainForm()
         {
@@ -102,14 +103,14 @@ namespace DrareLio
                 if (fullScreen)
                 {
                     windowStateBeforeFullScreen = WindowState;
+                    boundsBeforeFullScreen = Bounds;
                     menuStrip.Visible = false;
                     toolStripTabs.Visible = false;
                     splitContainer.Panel2Collapsed = true;
                     fixPlayer.panelPlayer.Visible = false;
                     FormBorderStyle = FormBorderStyle.None;
-                    // Normal first, so that Maximized covers the whole screen.
                     WindowState = FormWindowState.Normal;
-                    WindowState = FormWindowState.Maximized;
+                    Bounds = Screen.FromControl(this).Bounds;
                     if (fixPlayer.playerDecorator.panelInfo != null)
                         fixPlayer.playerDecorator.ShowFullScreenMessage();
                 }
@@ -118,6 +119,7 @@ namespace DrareLio
                     if (fixPlayer.playerDecorator.panelInfo != null)
                         fixPlayer.playerDecorator.HideFullScreenMessage();
                     FormBorderStyle = FormBorderStyle.Sizable;
+                    Bounds = boundsBeforeFullScreen;
                     WindowState = windowStateBeforeFullScreen;
                     menuStrip.Visible = true;
                     toolStripTabs.Visible = true;
@@ -176,7 +178,10 @@ namespace DrareLio
             fixPlayer.Open(fileName);
             if (fixPlayer.player.Opened)
             {
-                // A file opened from here has no stored settings: it starts from the defaults.
+                // A file opened from here has no stored settings: the whole clip, with the default
+                // enhancement.
+                fixPlayer.SelectionEnd = 0;
+                fixPlayer.SelectionStart = 0;
                 fixPlayer.ApplyFilterConfig(new FixConfig());
                 fixSettings.SetConfig(fixPlayer._fixConfig);
                 fixPlayer.player.ShowPlayer();
@@ -214,7 +219,6 @@ namespace DrareLio
         private void MainForm_Shown(object sender, EventArgs e)
         {
             CarmelSplashForm.CloseSplashScreen();
-            Activate();
         }
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
