@@ -125,6 +125,12 @@ namespace DrareLio
         public void ResetSettings()
         {
             SetConfig(new FixConfig());
+            // The player's rotation and crop go back to the defaults too.
+            if (fixPlayer != null && fixPlayer._fixConfig != null)
+            {
+                fixPlayer._fixConfig.rotateAngle = FixConfigDefaults.rotateAngle;
+                fixPlayer._fixConfig.cropRectangle = Rectangle.Empty;
+            }
             ApplyConfig();
         }
 

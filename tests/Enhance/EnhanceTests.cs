@@ -1,0 +1,258 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DraneNia.Core;
+using DrareLio;
+using TalvaTia;
+using Tests.Player;
+using Xunit;
+
+namespace Tests.Enhance
+{
+	/// <summary>
+	/// The Enhance tab as MainForm joins it: FixPlayer and FixSettings over the engine stand-in,
+	/// with a small AVI file handed over as a second copy of the program hands its arguments.
+	/// </summary>
+	public class EnhanceTests : IDisposable
+	{
+		readonly string dir = Path.Combine(Path.GetTempPath(), "enhance-tests-" + Guid.NewGuid().ToString("N"));
+		readonly string clip;
+		readonly MainForm main;
+		readonly FixPlayer fixPlayer;
+		readonly FixSettings fixSettings;
+
+		public EnhanceTests()
+		{
+			Directory.CreateDirectory(dir);
+			// The program's data files (desktop.xml, args.xml, the player's filter chain) go to the
+			// test's folder.
+			CustomConstants.LocalApplicationData = Path.Combine(dir, "local");
+			CustomConstants.argsFileName = Path.Combine(dir, "args.xml");
+			clip = TinyAvi.Write(Path.Combine(dir, "clip.avi"), 64, 48, 10,
+				Enumerable.Repeat(Color.Gray, 20).ToArray());
+
+			main = new MainForm();
+			main.Show();
+			fixPlayer = Field<FixPlayer>(main, "fixPlayer");
+			fixSettings = Field<FixSettings>(main, "fixSettings");
+			Pump(100);
+		}
+
+		public void Dispose()
+		{
+			main.Close();
+			main.Dispose();
+			Directory.Delete(dir, true);
+		}
+
+		static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+		}
+
+		static void Pump(int milliseconds)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>
+		/// As a second copy does: the arguments are saved, then message 1025 reaches the window.
+		/// </summary>
+		void OpenClip()
+		{
+			new Arguments { files = new[] { "vRevealR.exe", clip } }.Save();
+			Message m = Message.Create(main.Handle, 1025, IntPtr.Zero, IntPtr.Zero);
+			typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { m });
+			Pump(100);
+		}
+
+		void Click(Control owner, string name)
+		{
+			Field<Button>(owner, name).PerformClick();
+			Pump(50);
+		}
+
+		void ClickMenu(string name)
+		{
+			Field<ToolStripMenuItem>(fixPlayer, name).PerformClick();
+			Pump(50);
+		}
+
+		string Param(string filter, string param)
+		{
+			FilterConfig config = (FilterConfig)typeof(DraneNia.Player.Player).GetMethod("GetFilterConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fixPlayer.player, null);
+			return config.GetParam(filter, param);
+		}
+
+		[Fact]
+		public void HandedOverVideoOpensWholeInTheEnhanceTab()
+		{
+			Assert.False(Field<Control>(fixSettings, "panelScroller").Enabled);
+
+			OpenClip();
+
+			Assert.True(fixPlayer.player.Opened);
+			Assert.Equal(clip, fixPlayer.MediaInfo.Format.name);
+			Assert.Equal(MainForm.Tabs.Enhance, main.ActiveTab);
+			Assert.True(fixSettings.Visible);
+			Assert.True(Field<Control>(fixSettings, "panelScroller").Enabled);
+			Assert.Equal(0.0, fixPlayer.SelectionStart);
+			Assert.Equal(0.0, fixPlayer.SelectionEnd);
+			Assert.False(fixPlayer.HasFilters);
+		}
+
+		[Fact]
+		public void PlayButtonPlaysAndPauses()
+		{
+			OpenClip();
+
+			Click(fixPlayer, "buttonPlay");
+			Assert.True(fixPlayer.player.Playing);
+			Pump(400);
+			Assert.True(fixPlayer.player.Position > 0.2);
+
+			Click(fixPlayer, "buttonPlay");
+			Assert.False(fixPlayer.player.Playing);
+		}
+
+		[Fact]
+		public void SectionFromTheEditMenuTrimsThePlayer()
+		{
+			OpenClip();
+			int modified = 0;
+			fixPlayer.TrimRotateModified += delegate { modified++; };
+
+			fixPlayer.player.Seek(0.5);
+			ClickMenu("editStartSectionMenuItem");
+			fixPlayer.player.Seek(1.5);
+			ClickMenu("editEndSectionMenuItem");
+
+			Assert.Equal(0.5, fixPlayer.player.SelectionStart, 3);
+			Assert.Equal(1.5, fixPlayer.player.SelectionEnd, 3);
+			Assert.True(fixPlayer.HasFilters);
+			Assert.True(modified >= 2);
+
+			ClickMenu("editResetSectionMenuItem");
+			Assert.Equal(0.0, fixPlayer.player.SelectionStart);
+			Assert.Equal(0.0, fixPlayer.player.SelectionEnd);
+		}
+
+		[Fact]
+		public void RotateButtonTurnsTheVideoAQuarter()
+		{
+			OpenClip();
+
+			Click(fixPlayer, "buttonRotate");
+
+			Assert.Equal(270, fixPlayer._fixConfig.rotateAngle);
+			Assert.Equal("true", Param("null_filter", "enabled"));
+			Assert.Equal("270", Param("null_filter", "rotate_angle"));
+			Assert.Equal(new Size(48, 64), fixPlayer.player.VideoSize);
+		}
+
+		[Fact]
+		public void SnapshotButtonSavesTheFrameWhereChosen()
+		{
+			OpenClip();
+			string file = Path.Combine(dir, "snap.bmp");
+			// The save dialog is answered as a user would: the name typed, then Save.
+			System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+			answer.Interval = 200;
+			answer.Tick += delegate
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+				if (dialog == null)
+					return;
+				answer.Stop();
+				ComboBox name = Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+				name.Text = file;
+				Descendants(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+			};
+			answer.Start();
+
+			Click(fixPlayer, "buttonSnapshot");
+
+			using (Bitmap snapshot = new Bitmap(file))
+			{
+				// 1024 high, the width keeping the 4:3 frame and rounded up to a multiple of 4.
+				Assert.Equal(new Size(1368, 1024), snapshot.Size);
+			}
+		}
+
+		static Control[] Descendants(Control control)
+		{
+			return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c))).ToArray();
+		}
+
+		[Fact]
+		public void CompareNeedsAFilterAndSwitchesThePlayer()
+		{
+			OpenClip();
+			Button compare = Field<Button>(fixPlayer, "buttonCompare");
+			Assert.False(compare.Enabled);
+
+			Field<CarmelAnimatedSpeedButton>(fixSettings, "checkBoxSharpen").PerformClick();
+			Pump(50);
+			Assert.True(compare.Enabled);
+
+			Click(fixPlayer, "buttonCompare");
+			Assert.True(fixPlayer.player.CompareMode);
+			Click(fixPlayer, "buttonCompare");
+			Assert.False(fixPlayer.player.CompareMode);
+		}
+
+		[Fact]
+		public void SettingsReachThePlayersFilters()
+		{
+			OpenClip();
+			Click(fixPlayer, "buttonRotate");
+
+			Field<CarmelAnimatedSpeedButton>(fixSettings, "checkBoxSharpen").PerformClick();
+			Pump(50);
+			Assert.True(Field<Control>(fixSettings, "panelSharpen").Visible);
+			Assert.Equal("true", Param("sharpen", "enabled"));
+
+			// A slider is applied on the refresh tick: 50 of 100 is an alpha of 6.
+			Field<CarmelTrackBar>(fixSettings, "trackBarSharpenLevel").Value = 50;
+			Pump(300);
+			Assert.Equal("6", Param("sharpen", "alpha"));
+			Assert.Equal(50, fixPlayer._fixConfig.sharpenLevel);
+			// The rotation made in the player stays.
+			Assert.Equal("270", Param("null_filter", "rotate_angle"));
+
+			Field<CheckBox>(fixSettings, "checkBoxVintage").Checked = true;
+			Pump(50);
+			Assert.Equal("true", Param("vintage_effect", "enabled"));
+			Assert.True(fixPlayer._fixConfig.HasRegFilters);
+		}
+
+		[Fact]
+		public void ResetSettingsFromTheEditMenuGivesTheDefaults()
+		{
+			OpenClip();
+			Field<CarmelAnimatedSpeedButton>(fixSettings, "checkBoxGlow").PerformClick();
+			Field<CarmelTrackBar>(fixSettings, "trackBarGlowIntensity").Value = 80;
+			Pump(300);
+			Assert.Equal("0.8", Param("glow_effect", "intensity"));
+			Click(fixPlayer, "buttonRotate");
+
+			Assert.Equal("Reset settings", main.GetResetSettingsLocalizedText());
+			Field<ToolStripMenuItem>(main, "editResetSettingsMenuItem").PerformClick();
+			Pump(50);
+
+			Assert.True(fixPlayer._fixConfig.Equal(new FixConfig()));
+			Assert.Equal("false", Param("glow_effect", "enabled"));
+			Assert.False(Field<CarmelAnimatedSpeedButton>(fixSettings, "checkBoxGlow").Checked);
+			Assert.Equal(0, Field<CarmelTrackBar>(fixSettings, "trackBarGlowIntensity").Value);
+		}
+	}
+}
