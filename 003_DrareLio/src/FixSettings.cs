@@ -643,7 +643,7 @@ namespace DrareLio
 
         /// <summary>
         /// The premium badge of an unregistered copy is drawn by the button itself
-        /// (SpecialFeature); its tooltip tells what the badge means.
+        /// (SpecialFeature and ImageSpecial).
         /// </summary>
         private void checkBoxSuperResolution_Paint(object sender, PaintEventArgs e)
         {
@@ -676,11 +676,11 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// The mouse wheel scrolls the panel once the mouse is over it.
+        /// The wheel goes to the focused control: over the settings it scrolls them.
         /// </summary>
         private void fixSettings_MouseEnter(object sender, EventArgs e)
         {
-            panelScroller.Focus();
+            vScrollBarFixSettings.Focus();
         }
 
         #endregion

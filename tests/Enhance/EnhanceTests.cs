@@ -236,6 +236,14 @@ namespace Tests.Enhance
 		}
 
 		[Fact]
+		public void CleanAndVintageCarryThePremiumBadgeOnAnUnregisteredCopy()
+		{
+			Assert.True(Field<CarmelAnimatedSpeedButton>(fixSettings, "checkBoxSuperResolution").SpecialFeature);
+			Assert.True(Field<CarmelAnimatedSpeedButton>(fixSettings, "checkBoxVintageOpen").SpecialFeature);
+			Assert.False(Field<CarmelAnimatedSpeedButton>(fixSettings, "checkBoxSharpen").SpecialFeature);
+		}
+
+		[Fact]
 		public void ResetSettingsFromTheEditMenuGivesTheDefaults()
 		{
 			OpenClip();
