@@ -111,6 +111,19 @@ namespace Tests.Enhance
 		}
 
 		[Fact]
+		public void ClosingSavesTheDesktopSettings()
+		{
+			OpenClip();
+
+			main.Close();
+
+			DesktopConfig saved = DesktopConfig.Load();
+			Assert.Equal(clip, saved.recentFiles.File(0));
+			Assert.Equal(main.Size, saved.size);
+			Assert.False(fixPlayer.player.Opened);
+		}
+
+		[Fact]
 		public void PlayButtonPlaysAndPauses()
 		{
 			OpenClip();
