@@ -41,6 +41,8 @@ namespace DrareLio
             this.viewToolStripMenuItem});
             resources.ApplyResources(this.menuStrip, "menuStrip");
             this.menuStrip.Name = "menuStrip";
+            this.menuStrip.MenuActivate += new System.EventHandler(this.menuStrip_MenuActivate);
+            this.menuStrip.MenuDeactivate += new System.EventHandler(this.menuStrip_MenuDeactivate);
             // 
             // editToolStripMenuItem
             // 

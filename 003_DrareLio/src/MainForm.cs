@@ -51,6 +51,7 @@ namespace DrareLio
             splitContainer.Panel1.Controls.Add(fixPlayer);
             ToolStripManager.Merge(fixPlayer.menuStrip, menuStrip);
             fixPlayer.SetupDesktop(desktopConfig);
+            fixPlayer.UseGPU = desktopConfig.useGPU;
             fixPlayer.LivePreview = true;
             fixPlayer.FileOpened += new EventHandler(fixPlayer_FileOpened);
             fixPlayer.FileClosed += new EventHandler(fixPlayer_FileClosed);
@@ -253,6 +254,19 @@ namespace DrareLio
                 desktopConfig.size = Size;
             }
             desktopConfig.Save();
+        }
+
+        /// <summary>
+        /// The player's overlays float above every window: they go while a menu is open.
+        /// </summary>
+        private void menuStrip_MenuActivate(object sender, EventArgs e)
+        {
+            fixPlayer.HideTransparentControls();
+        }
+
+        private void menuStrip_MenuDeactivate(object sender, EventArgs e)
+        {
+            fixPlayer.ShowTransparentControls();
         }
 
         private void editResetSettingsMenuItem_Click(object sender, EventArgs e)
