@@ -29,6 +29,7 @@ namespace DrareLio
         private Tabs activeTab;
         private bool fullScreen;
         private FormWindowState windowStateBeforeFullScreen;
+        private System.Drawing.Rectangle boundsBeforeFullScreen;
 
         public MainForm()
         {
@@ -50,6 +51,7 @@ namespace DrareLio
             splitContainer.Panel1.Controls.Add(fixPlayer);
             ToolStripManager.Merge(fixPlayer.menuStrip, menuStrip);
             fixPlayer.SetupDesktop(desktopConfig);
+            fixPlayer.UseGPU = desktopConfig.useGPU;
             fixPlayer.LivePreview = true;
             fixPlayer.FileOpened += new EventHandler(fixPlayer_FileOpened);
             fixPlayer.FileClosed += new EventHandler(fixPlayer_FileClosed);
@@ -102,14 +104,14 @@ namespace DrareLio
                 if (fullScreen)
                 {
                     windowStateBeforeFullScreen = WindowState;
+                    boundsBeforeFullScreen = Bounds;
                     menuStrip.Visible = false;
                     toolStripTabs.Visible = false;
                     splitContainer.Panel2Collapsed = true;
                     fixPlayer.panelPlayer.Visible = false;
                     FormBorderStyle = FormBorderStyle.None;
-                    // Normal first, so that Maximized covers the whole screen.
                     WindowState = FormWindowState.Normal;
-                    WindowState = FormWindowState.Maximized;
+                    Bounds = Screen.FromControl(this).Bounds;
                     if (fixPlayer.playerDecorator.panelInfo != null)
                         fixPlayer.playerDecorator.ShowFullScreenMessage();
                 }
@@ -118,6 +120,7 @@ namespace DrareLio
                     if (fixPlayer.playerDecorator.panelInfo != null)
                         fixPlayer.playerDecorator.HideFullScreenMessage();
                     FormBorderStyle = FormBorderStyle.Sizable;
+                    Bounds = boundsBeforeFullScreen;
                     WindowState = windowStateBeforeFullScreen;
                     menuStrip.Visible = true;
                     toolStripTabs.Visible = true;
@@ -176,7 +179,10 @@ namespace DrareLio
             fixPlayer.Open(fileName);
             if (fixPlayer.player.Opened)
             {
-                // A file opened from here has no stored settings: it starts from the defaults.
+                // A file opened from here has no stored settings: the whole clip, with the default
+                // enhancement.
+                fixPlayer.SelectionEnd = 0;
+                fixPlayer.SelectionStart = 0;
                 fixPlayer.ApplyFilterConfig(new FixConfig());
                 fixSettings.SetConfig(fixPlayer._fixConfig);
                 fixPlayer.player.ShowPlayer();
@@ -214,7 +220,6 @@ namespace DrareLio
         private void MainForm_Shown(object sender, EventArgs e)
         {
             CarmelSplashForm.CloseSplashScreen();
-            Activate();
         }
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
@@ -249,6 +254,19 @@ namespace DrareLio
                 desktopConfig.size = Size;
             }
             desktopConfig.Save();
+        }
+
+        /// <summary>
+        /// The player's overlays float above every window: they go while a menu is open.
+        /// </summary>
+        private void menuStrip_MenuActivate(object sender, EventArgs e)
+        {
+            fixPlayer.HideTransparentControls();
+        }
+
+        private void menuStrip_MenuDeactivate(object sender, EventArgs e)
+        {
+            fixPlayer.ShowTransparentControls();
         }
 
         private void editResetSettingsMenuItem_Click(object sender, EventArgs e)
