@@ -31,6 +31,7 @@ namespace Tests.Enhance
 			// The program's data files (desktop.xml, args.xml, the player's filter chain) go to the
 			// test's folder.
 			CustomConstants.LocalApplicationData = Path.Combine(dir, "local");
+			Directory.CreateDirectory(CustomConstants.LocalApplicationData);
 			CustomConstants.argsFileName = Path.Combine(dir, "args.xml");
 			clip = TinyAvi.Write(Path.Combine(dir, "clip.avi"), 64, 48, 10,
 				Enumerable.Repeat(Color.Gray, 20).ToArray());
@@ -46,6 +47,9 @@ namespace Tests.Enhance
 		{
 			main.Close();
 			main.Dispose();
+			// The render queue is one for the whole process: the closed window's handlers leave it.
+			foreach (string name in new[] { "ProcessingBatchStarted", "ProcessingBatchFinished", "ProcessingStarted", "ProcessingFinished", "ProcessingTerminated" })
+				typeof(ProcessVideoEx).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ProcessVideoEx.Instance, null);
 			Directory.Delete(dir, true);
 		}
 
@@ -69,7 +73,7 @@ namespace Tests.Enhance
 		/// </summary>
 		void OpenClip()
 		{
-			new Arguments { files = new[] { "vRevealR.exe", clip } }.Save();
+			new Arguments { files = new[] { "DrareLio.exe", clip } }.Save();
 			Message m = Message.Create(main.Handle, 1025, IntPtr.Zero, IntPtr.Zero);
 			typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { m });
 			Pump(100);

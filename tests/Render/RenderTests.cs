@@ -58,9 +58,14 @@ namespace Tests.Render
 
             queue.AddItem(item);
             Assert.Same(item, queue.FindItem(item.toolConfig.inputFile));
+            // as from the program's window: the queue's events come back on this thread
+            SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
             queue.Render();
 
-            Assert.True(done.WaitOne(60000));
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!done.WaitOne(10) && DateTime.Now < end)
+                System.Windows.Forms.Application.DoEvents();
+            Assert.True(done.WaitOne(0));
             Assert.Equal(new[] { "Started", "Finished" }, events);
             Assert.False(queue.Busy());
             Assert.Equal(10, TotalFrames(item.toolConfig.outputFile));
