@@ -7,7 +7,7 @@ using Ini;
 
 using TalvaTia;
 
-using DrareLio.Core;
+using DraneNia.Core;
 
 
 namespace DrareLio.Share

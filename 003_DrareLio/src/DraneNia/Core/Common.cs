@@ -103,6 +103,24 @@ namespace DraneNia.Core
 			CheckResult();
 		}
 
+		/// <summary>
+		/// The build's version; szDistro names the partner distribution it was made for.
+		/// </summary>
+		public struct VersionInfo
+		{
+			public string szDistro;
+		}
+
+		/// <summary>
+		/// This build is the maker's own, made for no partner: szDistro is empty.
+		/// </summary>
+		public static VersionInfo GetVersion()
+		{
+			VersionInfo version = new VersionInfo();
+			version.szDistro = "";
+			return version;
+		}
+
 		internal class ImportedFunctions
 		{
 			[DllImport("mdspproc.dll", EntryPoint = "wGetLastError")]
