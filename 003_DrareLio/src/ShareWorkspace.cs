@@ -191,7 +191,7 @@ namespace DrareLio
             Size frameSize = shareYouTube.SelectedFrameSize;
 
             // just upload if an enhanced file has already been created
-            if (File.Exists(outputFileName) && CheckIfVideoIsAlreadyProcessed(toolConfig, fixConfig, frameSize))
+            if (File.Exists(outputFileName) && CheckIfVideoIsAlreadyProcessed(this.toolConfig, fixConfig, frameSize))
             {
                 StartYouTubeUpload();
                 process2upload = false;
@@ -240,7 +240,7 @@ namespace DrareLio
         void shareYouTube_LinkUsernameClicked(object sender, EventArgs e)
         {
             string url = "http://www.youtube.com/" + youTubeLoginForm.loginUsername;
-            HttpHelper.OpenInBrowser(url);
+            DraneNia.Tools.HttpHelper.OpenInBrowser(url);
         }
 
         void shareYouTube_ButtonCancelClicked (object sender, EventArgs e) 
@@ -279,7 +279,7 @@ namespace DrareLio
         void shareFacebook_LinkUsernameClicked(object sender, EventArgs e)
         {
             string url = "http://www.facebook.com/home.php?";
-            HttpHelper.OpenInBrowser(url);
+            DraneNia.Tools.HttpHelper.OpenInBrowser(url);
         }
 
         void shareFacebook_LinkChangeUserClicked(object sender, EventArgs e)
@@ -307,7 +307,7 @@ namespace DrareLio
             Size frameSize = shareFacebook.SelectedFrameSize;
             
             // just upload if an enhanced file has already been created
-            if (File.Exists(outputFileName) && CheckIfVideoIsAlreadyProcessed(toolConfig, fixConfig, frameSize))
+            if (File.Exists(outputFileName) && CheckIfVideoIsAlreadyProcessed(this.toolConfig, fixConfig, frameSize))
             {
                 shareFacebook.filename = outputFileName;
                 StartFacebookUpload();

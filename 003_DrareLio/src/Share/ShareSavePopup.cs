@@ -504,7 +504,7 @@ namespace DrareLio.Share
 
         private void linkLabelDIVXhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            HttpHelper.OpenInBrowser("http://help.example/support/faq/save-to-divx");
+            DraneNia.Tools.HttpHelper.OpenInBrowser("http://help.example/support/faq/save-to-divx");
         }
 
         public static bool isOSVista()
