@@ -26,6 +26,7 @@ namespace DrareLio
 
         private DesktopConfig desktopConfig;
         private FixPlayer fixPlayer;
+        private ShareWorkspace shareWorkspace;
         private Tabs activeTab;
         private bool fullScreen;
         private FormWindowState windowStateBeforeFullScreen;
@@ -57,6 +58,17 @@ namespace DrareLio
 
             fixSettings.fixPlayer = fixPlayer;
 
+            // The Share tab: a borderless form hosted in the right pane, for the open video only.
+            shareWorkspace = new ShareWorkspace();
+            shareWorkspace.fixPlayer = fixPlayer;
+            shareWorkspace.uploadPopup = new DrareLio.Share.UploadProgressForm();
+            shareWorkspace.SetupDesktop(desktopConfig);
+            shareWorkspace.ResizeSplitter += new SplitterEventHandler(shareWorkspace_ResizeSplitter);
+            shareWorkspace.TopLevel = false;
+            shareWorkspace.Dock = DockStyle.Fill;
+            shareWorkspace.Enabled = false;
+            splitContainer.Panel2.Controls.Add(shareWorkspace);
+
             ShowTab(Tabs.Organize);
         }
 
@@ -76,7 +88,7 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// The player stays; the right pane shows the tab's workspace. Organize and Share have
+        /// The player stays; the right pane shows the tab's workspace. Organize has
         /// none yet.
         /// </summary>
         public void ShowTab(Tabs tab)
@@ -86,6 +98,7 @@ namespace DrareLio
             buttonEnhance.Checked = tab == Tabs.Enhance;
             buttonShare.Checked = tab == Tabs.Share;
             fixSettings.Visible = tab == Tabs.Enhance;
+            shareWorkspace.Visible = tab == Tabs.Share;
         }
 
         /// <summary>
@@ -199,11 +212,14 @@ namespace DrareLio
         private void fixPlayer_FileOpened(object sender, EventArgs e)
         {
             fixSettings.EnableControls();
+            shareWorkspace.Enabled = true;
         }
 
         private void fixPlayer_FileClosed(object sender, EventArgs e)
         {
             fixSettings.EnableControls();
+            shareWorkspace.Enabled = false;
+            shareWorkspace.ShowMain();
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -269,6 +285,11 @@ namespace DrareLio
         private void buttonShare_Click(object sender, EventArgs e)
         {
             ShowTab(Tabs.Share);
+        }
+
+        private void shareWorkspace_ResizeSplitter(object sender, SplitterEventArgs e)
+        {
+            splitContainer.SplitterDistance = e.SplitX;
         }
     }
 }

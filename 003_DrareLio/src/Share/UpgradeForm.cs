@@ -80,7 +80,7 @@ namespace DrareLio.Share
 			this.MinimizeBox = false;
 			this.Name = "UpgradeForm";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Upgrade";
 			this.ResumeLayout(false);
 		}
