@@ -10,9 +10,6 @@ using DrareLio.Share;
 using Tests.Player;
 using Xunit;
 
-// The render queue (ProcessVideoEx) is one per process: tests that render must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests.Share
 {
     /// <summary>
