@@ -68,7 +68,15 @@ namespace UploadServices
         {
             Facebook.Web.ProgressChanged += new ProgressChangedEventHandler(Web_ProgressChanged);
 
-            Response = Facebook.Web.UploadTheVideo(fbi.session_key, fbi.session_secret, fileName, title, description, backgroundWorker);
+            try
+            {
+                Response = Facebook.Web.UploadTheVideo(fbi.session_key, fbi.session_secret, fileName, title, description, backgroundWorker);
+            }
+            catch (System.Net.WebException) when (backgroundWorker.CancellationPending)
+            {
+                // Mono has no m_IgnoreSocketErrors: closing the aborted request stream throws
+                Response = "canceled";
+            }
 
             if (Response == "canceled")
             {

@@ -16,6 +16,7 @@ namespace DrareLio.Share
         public enum UploadType { YouTube, Facebook }
 
         private Uploader uploader;
+        private System.Collections.Generic.List<Uploader> followed = new System.Collections.Generic.List<Uploader>();
         private UploadType uploadType;
 
         public UploadProgressForm()
@@ -25,19 +26,15 @@ namespace DrareLio.Share
         }
 
         /// <summary>
-        /// Follows this uploader; an uploader that is used again (Facebook's) is not followed twice.
+        /// Follows this uploader; an uploader that is used again (Facebook's) is not followed twice,
+        /// and stays followed, so that its HasEvents keeps telling the host it is set up.
         /// </summary>
         public void SetUploadEvents(Uploader uploader)
         {
-            if(this.uploader == uploader)
-                return;
-            if(this.uploader != null)
-            {
-                this.uploader.Started -= new EventHandler(uploader_Started);
-                this.uploader.ProgressChanged -= new ProgressChangedEventHandler(uploader_ProgressChanged);
-                this.uploader.Completed -= new RunWorkerCompletedEventHandler(uploader_Completed);
-            }
             this.uploader = uploader;
+            if(followed.Contains(uploader))
+                return;
+            followed.Add(uploader);
             uploader.Started += new EventHandler(uploader_Started);
             uploader.ProgressChanged += new ProgressChangedEventHandler(uploader_ProgressChanged);
             uploader.Completed += new RunWorkerCompletedEventHandler(uploader_Completed);
