@@ -67,15 +67,13 @@ namespace UploadServices
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             Facebook.Web.ProgressChanged += new ProgressChangedEventHandler(Web_ProgressChanged);
-
             try
             {
                 Response = Facebook.Web.UploadTheVideo(fbi.session_key, fbi.session_secret, fileName, title, description, backgroundWorker);
             }
-            catch (System.Net.WebException) when (backgroundWorker.CancellationPending)
+            finally
             {
-                // Mono has no m_IgnoreSocketErrors: closing the aborted request stream throws
-                Response = "canceled";
+                Facebook.Web.ProgressChanged -= new ProgressChangedEventHandler(Web_ProgressChanged);
             }
 
             if (Response == "canceled")
