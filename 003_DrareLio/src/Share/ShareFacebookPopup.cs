@@ -170,7 +170,6 @@ namespace DrareLio.Share
             this.linkChangeUser.Name = "linkChangeUser";
             this.linkChangeUser.Size = new System.Drawing.Size(90, 16);
             this.linkChangeUser.Text = "Change user";
-            this.linkChangeUser.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.linkChangeUser.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkChangeUser_LinkClicked);
             // 
             // labelTitle
