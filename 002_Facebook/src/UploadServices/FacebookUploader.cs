@@ -67,8 +67,14 @@ namespace UploadServices
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             Facebook.Web.ProgressChanged += new ProgressChangedEventHandler(Web_ProgressChanged);
-
-            Response = Facebook.Web.UploadTheVideo(fbi.session_key, fbi.session_secret, fileName, title, description, backgroundWorker);
+            try
+            {
+                Response = Facebook.Web.UploadTheVideo(fbi.session_key, fbi.session_secret, fileName, title, description, backgroundWorker);
+            }
+            finally
+            {
+                Facebook.Web.ProgressChanged -= new ProgressChangedEventHandler(Web_ProgressChanged);
+            }
 
             if (Response == "canceled")
             {
