@@ -26,6 +26,8 @@ namespace DrareLio
 
         private DesktopConfig desktopConfig;
         private FixPlayer fixPlayer;
+        private BrowseWorkspace browseWorkspace;
+        private int workspaceWidth;
         private Tabs activeTab;
         private bool fullScreen;
         private FormWindowState windowStateBeforeFullScreen;
@@ -57,6 +59,19 @@ namespace DrareLio
 
             fixSettings.fixPlayer = fixPlayer;
 
+            // The gallery, a form inside the right pane (found as OpenForms["BrowseWorkspace"]).
+            browseWorkspace = new BrowseWorkspace();
+            browseWorkspace.TopLevel = false;
+            browseWorkspace.Dock = DockStyle.Fill;
+            splitContainer.Panel2.Controls.Add(browseWorkspace);
+            browseWorkspace.fixPlayer = fixPlayer;
+            browseWorkspace.SetupDesktop(desktopConfig);
+            browseWorkspace.PlayerSettingsChanged += delegate { fixSettings.SetConfig(fixPlayer._fixConfig); };
+            browseWorkspace.ScanDiskFormIsClosed += delegate { Activate(); };
+            browseWorkspace.BrowserFirstShown += delegate { browseWorkspace.CheckConfig(); browseWorkspace.StartScanning(); };
+            viewToolStripMenuItem.DropDownItems.Add("Watched folders...", null, delegate { browseWorkspace.ShowFolderManager(); });
+            workspaceWidth = splitContainer.Panel2.Width;
+
             ShowTab(Tabs.Organize);
         }
 
@@ -76,8 +91,8 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// The player stays; the right pane shows the tab's workspace. Organize and Share have
-        /// none yet.
+        /// The player stays; the right pane shows the tab's workspace (Organize: the gallery, at
+        /// organizeWidthPercent of the width). Share has none yet.
         /// </summary>
         public void ShowTab(Tabs tab)
         {
@@ -86,6 +101,12 @@ namespace DrareLio
             buttonEnhance.Checked = tab == Tabs.Enhance;
             buttonShare.Checked = tab == Tabs.Share;
             fixSettings.Visible = tab == Tabs.Enhance;
+            // The gallery shows once the window does: Mono raises a child form's Shown at once,
+            // before its window exists and is laid out.
+            browseWorkspace.Visible = tab == Tabs.Organize && Visible;
+            splitContainer.SplitterDistance = splitContainer.Width - splitContainer.SplitterWidth
+                - (tab == Tabs.Organize ? splitContainer.Width * desktopConfig.organizeWidthPercent / 100 : workspaceWidth);
+            if (tab == Tabs.Organize) { browseWorkspace.ShowControls(); browseWorkspace.StartRefresh(); } else browseWorkspace.HideControls();
         }
 
         /// <summary>
@@ -215,6 +236,7 @@ namespace DrareLio
         {
             CarmelSplashForm.CloseSplashScreen();
             Activate();
+            ShowTab(activeTab);
         }
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
@@ -241,7 +263,12 @@ namespace DrareLio
 
             FullScreen = false;
             if (fixPlayer.player.Opened)
+            {
+                browseWorkspace.SavePlayerVideoSettings();
                 fixPlayer.Close();
+            }
+            // A form inside the window gets no FormClosed of its own: the gallery saves its database there.
+            browseWorkspace.Close();
 
             if (WindowState == FormWindowState.Normal)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using TalvaTia;
 
@@ -11,8 +12,15 @@ namespace DrareLio.Browse
     /// </summary>
     public class PanelFoldersPanel : CarmelScrollablePanel
     {
+        private Size _laidOutSize;
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
+            // Mono lays out a resized panel without naming it as the affected control; the
+            // VideoBrowser places its browsers again only for layouts that name the panel.
+            if (levent.AffectedControl == null && Size != _laidOutSize)
+                levent = new LayoutEventArgs(this, "Bounds");
+            _laidOutSize = Size;
             base.OnLayout(levent);
             if (VScrollMode != CarmelPanelVScrollMode.ScrollBar || VScrollBar == null)
                 return;

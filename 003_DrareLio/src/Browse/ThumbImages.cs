@@ -48,8 +48,10 @@ namespace DrareLio.Browse
                     return null;
                 try
                 {
-                    // Read through a copy, so that the file is not kept open.
-                    using (Bitmap file = new Bitmap(Path.Combine(VideoManager.ThumbsFolder, thumbName)))
+                    // Read from a stream (the path may hold the data folder's backslashes, which only
+                    // the managed file calls map) into a copy, so that the file is not kept open.
+                    using (FileStream stream = File.OpenRead(Path.Combine(VideoManager.ThumbsFolder, thumbName)))
+                    using (Bitmap file = new Bitmap(stream))
                         bmp = new Bitmap(file);
                     _images[thumbName] = bmp;
                 }
