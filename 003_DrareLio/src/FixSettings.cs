@@ -114,6 +114,7 @@ namespace DrareLio
             checkBoxVintageOpen.Checked = fixConfig.vintage;
 
             ShowActivated();
+            ShowBodies();
             dirty = false;
             updating = false;
         }
@@ -124,6 +125,12 @@ namespace DrareLio
         public void ResetSettings()
         {
             SetConfig(new FixConfig());
+            // The player's rotation and crop go back to the defaults too.
+            if (fixPlayer != null && fixPlayer._fixConfig != null)
+            {
+                fixPlayer._fixConfig.rotateAngle = FixConfigDefaults.rotateAngle;
+                fixPlayer._fixConfig.cropRectangle = Rectangle.Empty;
+            }
             ApplyConfig();
         }
 
@@ -167,6 +174,25 @@ namespace DrareLio
         {
             body.Visible = expanded;
             body.Parent.Height = header.Height + (expanded ? body.Height : 0);
+        }
+
+        /// <summary>
+        /// Each body shows while its header is checked, whether or not the header just changed.
+        /// </summary>
+        private void ShowBodies()
+        {
+            ShowBody(panel6, panelStabilize, checkBoxStabilization.Checked);
+            ShowBody(panel5, panelContrast, checkBoxContrast.Checked);
+            ShowBody(panel11, panelLightColor, checkBoxColor.Checked);
+            ShowBody(panel7, panelSharpen, checkBoxSharpen.Checked);
+            ShowBody(panelDeinterlacingHeader, panelDeinterlacing, checkBoxDeinterlacing.Checked);
+            ShowBody(panel8, panelSuperResolution, checkBoxSuperResolution.Checked);
+            ShowBody(panel2xSuperResHeader, panel2xSuperRes, checkBox2xSuperRes.Checked);
+            ShowBody(panelSmoothFlowHeader, panelSmoothFlow, checkBoxSmoothFlow.Checked);
+            ShowBody(panel3, panelColrize, checkBoxColorize.Checked);
+            ShowBody(panel4, panelGlow, checkBoxGlow.Checked);
+            ShowBody(panelNoiseHeader, panelNoise, checkBoxNoise2.Checked);
+            ShowBody(panel9, panelVintage, checkBoxVintageOpen.Checked);
         }
 
         /// <summary>
@@ -617,7 +643,7 @@ namespace DrareLio
 
         /// <summary>
         /// The premium badge of an unregistered copy is drawn by the button itself
-        /// (SpecialFeature); its tooltip tells what the badge means.
+        /// (SpecialFeature and ImageSpecial).
         /// </summary>
         private void checkBoxSuperResolution_Paint(object sender, PaintEventArgs e)
         {
@@ -632,12 +658,16 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// The scroll bar shows or hides as the groups open and close: the groups keep the width
-        /// left to them.
+        /// The scroll bar shows only while the open groups are taller than the panel: the groups
+        /// take the bar's width while it is hidden.
         /// </summary>
         private void vScrollBarFixSettings_VisibleChanged(object sender, EventArgs e)
         {
-            panelScroller.PerformLayout();
+            panelScroller.Width = panelFilters.ClientSize.Width - (vScrollBarFixSettings.Visible ? vScrollBarFixSettings.Width : 0);
+            // The bar shows or hides while the scroller lays out, and that layout does not place
+            // the groups again: they take the new width in a layout of their own.
+            if (panelScroller.IsHandleCreated)
+                panelScroller.BeginInvoke(new MethodInvoker(panelScroller.PerformLayout));
         }
 
         private void FixSettings_Resize(object sender, EventArgs e)
@@ -646,11 +676,11 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// The mouse wheel scrolls the panel once the mouse is over it.
+        /// The wheel goes to the focused control: over the settings it scrolls them.
         /// </summary>
         private void fixSettings_MouseEnter(object sender, EventArgs e)
         {
-            panelScroller.Focus();
+            vScrollBarFixSettings.Focus();
         }
 
         #endregion

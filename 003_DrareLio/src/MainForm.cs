@@ -31,6 +31,7 @@ namespace DrareLio
         private Tabs activeTab;
         private bool fullScreen;
         private FormWindowState windowStateBeforeFullScreen;
+        private System.Drawing.Rectangle boundsBeforeFullScreen;
 
         public MainForm()
         {
@@ -123,14 +124,14 @@ namespace DrareLio
                 if (fullScreen)
                 {
                     windowStateBeforeFullScreen = WindowState;
+                    boundsBeforeFullScreen = Bounds;
                     menuStrip.Visible = false;
                     toolStripTabs.Visible = false;
                     splitContainer.Panel2Collapsed = true;
                     fixPlayer.panelPlayer.Visible = false;
                     FormBorderStyle = FormBorderStyle.None;
-                    // Normal first, so that Maximized covers the whole screen.
                     WindowState = FormWindowState.Normal;
-                    WindowState = FormWindowState.Maximized;
+                    Bounds = Screen.FromControl(this).Bounds;
                     if (fixPlayer.playerDecorator.panelInfo != null)
                         fixPlayer.playerDecorator.ShowFullScreenMessage();
                 }
@@ -139,6 +140,7 @@ namespace DrareLio
                     if (fixPlayer.playerDecorator.panelInfo != null)
                         fixPlayer.playerDecorator.HideFullScreenMessage();
                     FormBorderStyle = FormBorderStyle.Sizable;
+                    Bounds = boundsBeforeFullScreen;
                     WindowState = windowStateBeforeFullScreen;
                     menuStrip.Visible = true;
                     toolStripTabs.Visible = true;
@@ -197,7 +199,10 @@ namespace DrareLio
             fixPlayer.Open(fileName);
             if (fixPlayer.player.Opened)
             {
-                // A file opened from here has no stored settings: it starts from the defaults.
+                // A file opened from here has no stored settings: the whole clip, with the default
+                // enhancement.
+                fixPlayer.SelectionEnd = 0;
+                fixPlayer.SelectionStart = 0;
                 fixPlayer.ApplyFilterConfig(new FixConfig());
                 fixSettings.SetConfig(fixPlayer._fixConfig);
                 fixPlayer.player.ShowPlayer();
@@ -235,7 +240,6 @@ namespace DrareLio
         private void MainForm_Shown(object sender, EventArgs e)
         {
             CarmelSplashForm.CloseSplashScreen();
-            Activate();
             ShowTab(activeTab);
         }
 
