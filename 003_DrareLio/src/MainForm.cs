@@ -28,6 +28,7 @@ namespace DrareLio
         private FixPlayer fixPlayer;
         private BrowseWorkspace browseWorkspace;
         private int workspaceWidth;
+        private ShareWorkspace shareWorkspace;
         private Tabs activeTab;
         private bool fullScreen;
         private FormWindowState windowStateBeforeFullScreen;
@@ -73,6 +74,17 @@ namespace DrareLio
             viewToolStripMenuItem.DropDownItems.Add("Watched folders...", null, delegate { browseWorkspace.ShowFolderManager(); });
             workspaceWidth = splitContainer.Panel2.Width;
 
+            // The Share tab: a borderless form hosted in the right pane, for the open video only.
+            shareWorkspace = new ShareWorkspace();
+            shareWorkspace.fixPlayer = fixPlayer;
+            shareWorkspace.uploadPopup = new DrareLio.Share.UploadProgressForm();
+            shareWorkspace.SetupDesktop(desktopConfig);
+            shareWorkspace.ResizeSplitter += new SplitterEventHandler(shareWorkspace_ResizeSplitter);
+            shareWorkspace.TopLevel = false;
+            shareWorkspace.Dock = DockStyle.Fill;
+            shareWorkspace.Enabled = false;
+            splitContainer.Panel2.Controls.Add(shareWorkspace);
+
             ShowTab(Tabs.Organize);
         }
 
@@ -93,7 +105,7 @@ namespace DrareLio
 
         /// <summary>
         /// The player stays; the right pane shows the tab's workspace (Organize: the gallery, at
-        /// organizeWidthPercent of the width). Share has none yet.
+        /// organizeWidthPercent of the width).
         /// </summary>
         public void ShowTab(Tabs tab)
         {
@@ -108,6 +120,7 @@ namespace DrareLio
             splitContainer.SplitterDistance = splitContainer.Width - splitContainer.SplitterWidth
                 - (tab == Tabs.Organize ? splitContainer.Width * desktopConfig.organizeWidthPercent / 100 : workspaceWidth);
             if (tab == Tabs.Organize) { browseWorkspace.ShowControls(); browseWorkspace.StartRefresh(); } else browseWorkspace.HideControls();
+            shareWorkspace.Visible = tab == Tabs.Share;
         }
 
         /// <summary>
@@ -225,11 +238,14 @@ namespace DrareLio
         private void fixPlayer_FileOpened(object sender, EventArgs e)
         {
             fixSettings.EnableControls();
+            shareWorkspace.Enabled = true;
         }
 
         private void fixPlayer_FileClosed(object sender, EventArgs e)
         {
             fixSettings.EnableControls();
+            shareWorkspace.Enabled = false;
+            shareWorkspace.ShowMain();
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -300,6 +316,11 @@ namespace DrareLio
         private void buttonShare_Click(object sender, EventArgs e)
         {
             ShowTab(Tabs.Share);
+        }
+
+        private void shareWorkspace_ResizeSplitter(object sender, SplitterEventArgs e)
+        {
+            splitContainer.SplitterDistance = e.SplitX;
         }
     }
 }
