@@ -32,6 +32,10 @@ namespace Tests.Enhance
 			// test's folder.
 			CustomConstants.LocalApplicationData = Path.Combine(dir, "local");
 			CustomConstants.argsFileName = Path.Combine(dir, "args.xml");
+			// As Program creates them at start (with MONO_IOMAP=all the '\' paths need the folders);
+			// the gallery in the window saves its database there.
+			Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+			Directory.CreateDirectory(VideoManager.ThumbsFolder);
 			clip = TinyAvi.Write(Path.Combine(dir, "clip.avi"), 64, 48, 10,
 				Enumerable.Repeat(Color.Gray, 20).ToArray());
 
