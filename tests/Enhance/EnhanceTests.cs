@@ -17,6 +17,7 @@ namespace Tests.Enhance
 	/// The Enhance tab as MainForm joins it: FixPlayer and FixSettings over the engine stand-in,
 	/// with a small AVI file handed over as a second copy of the program hands its arguments.
 	/// </summary>
+	[Collection("user folders")]
 	public class EnhanceTests : IDisposable
 	{
 		readonly string dir = Path.Combine(Path.GetTempPath(), "enhance-tests-" + Guid.NewGuid().ToString("N"));

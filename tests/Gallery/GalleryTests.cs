@@ -14,6 +14,7 @@ namespace Tests.Gallery
 	/// The gallery's data as BrowseWorkspace drives it: VideoManager and VideoMonitor on a shown form,
 	/// the engine stand-in making the thumbnails, on folders of small AVI files written here.
 	/// </summary>
+	[Collection("user folders")]
 	public class GalleryTests : IDisposable
 	{
 		readonly string dir = Path.Combine(Path.GetTempPath(), "gallery-tests-" + Guid.NewGuid().ToString("N"));

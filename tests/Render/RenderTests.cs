@@ -11,6 +11,7 @@ using Xunit;
 
 namespace Tests.Render
 {
+    [Collection("user folders")]
     public class RenderTests
     {
         // An uncompressed AVI of 2 s: 20 frames at 10 fps
