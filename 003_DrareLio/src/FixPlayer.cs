@@ -1025,7 +1025,8 @@ namespace DrareLio
         {
             get
             {
-                StringBuilder profilesPath = new StringBuilder();
+                // MAX_PATH: the call writes the whole path into the buffer it is given.
+                StringBuilder profilesPath = new StringBuilder(260);
                 API.SHGetSpecialFolderPath(IntPtr.Zero, profilesPath, CSIDL.MYVIDEO, true);
                 string folder = profilesPath + @"\vReveal\Recorded Videos";
 
