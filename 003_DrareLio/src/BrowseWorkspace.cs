@@ -486,7 +486,7 @@ namespace DrareLio
 
             //Playing a video that was renamed will cause the player
             //to lose the video completely, so point it to the new name
-            if (fixPlayer.MediaInfo.Format.name.ToLowerInvariant() == e.OldFullPath.ToLowerInvariant())
+            if (fixPlayer.player.Opened && fixPlayer.MediaInfo.Format.name.ToLowerInvariant() == e.OldFullPath.ToLowerInvariant())
             {
                 fixPlayer.player.PlayerWrapper.VideoName = e.FullPath;
                 fixPlayer.playerDecorator.Show();
@@ -1593,7 +1593,7 @@ namespace DrareLio
                     // The player is closed if it shows this file, before the entry is removed and
                     // the file is sent to the recycle bin. An error from any step is shown to the
                     // user.
-                    if (video.sourceVideoName == fixPlayer.MediaInfo.Format.name)
+                    if (fixPlayer.player.Opened && video.sourceVideoName == fixPlayer.MediaInfo.Format.name)
                         fixPlayer.Close();
 
                     _videoManager.Events.Remove(video);
