@@ -26,6 +26,8 @@ namespace DrareLio
 
         private DesktopConfig desktopConfig;
         private FixPlayer fixPlayer;
+        private BrowseWorkspace browseWorkspace;
+        private int workspaceWidth;
         private ShareWorkspace shareWorkspace;
         private Tabs activeTab;
         private bool fullScreen;
@@ -60,6 +62,19 @@ namespace DrareLio
 
             fixSettings.fixPlayer = fixPlayer;
 
+            // The gallery, a form inside the right pane (found as OpenForms["BrowseWorkspace"]).
+            browseWorkspace = new BrowseWorkspace();
+            browseWorkspace.TopLevel = false;
+            browseWorkspace.Dock = DockStyle.Fill;
+            splitContainer.Panel2.Controls.Add(browseWorkspace);
+            browseWorkspace.fixPlayer = fixPlayer;
+            browseWorkspace.SetupDesktop(desktopConfig);
+            browseWorkspace.PlayerSettingsChanged += delegate { fixSettings.SetConfig(fixPlayer._fixConfig); };
+            browseWorkspace.ScanDiskFormIsClosed += delegate { Activate(); };
+            browseWorkspace.BrowserFirstShown += delegate { browseWorkspace.CheckConfig(); browseWorkspace.StartScanning(); };
+            viewToolStripMenuItem.DropDownItems.Add("Watched folders...", null, delegate { browseWorkspace.ShowFolderManager(); });
+            workspaceWidth = splitContainer.Panel2.Width;
+
             // The Share tab: a borderless form hosted in the right pane, for the open video only.
             shareWorkspace = new ShareWorkspace();
             shareWorkspace.fixPlayer = fixPlayer;
@@ -90,8 +105,8 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// The player stays; the right pane shows the tab's workspace. Organize has
-        /// none yet.
+        /// The player stays; the right pane shows the tab's workspace (Organize: the gallery, at
+        /// organizeWidthPercent of the width).
         /// </summary>
         public void ShowTab(Tabs tab)
         {
@@ -100,6 +115,12 @@ namespace DrareLio
             buttonEnhance.Checked = tab == Tabs.Enhance;
             buttonShare.Checked = tab == Tabs.Share;
             fixSettings.Visible = tab == Tabs.Enhance;
+            // The gallery shows once the window does: Mono raises a child form's Shown at once,
+            // before its window exists and is laid out.
+            browseWorkspace.Visible = tab == Tabs.Organize && Visible;
+            splitContainer.SplitterDistance = splitContainer.Width - splitContainer.SplitterWidth
+                - (tab == Tabs.Organize ? splitContainer.Width * desktopConfig.organizeWidthPercent / 100 : workspaceWidth);
+            if (tab == Tabs.Organize) { browseWorkspace.ShowControls(); browseWorkspace.StartRefresh(); } else browseWorkspace.HideControls();
             shareWorkspace.Visible = tab == Tabs.Share;
         }
 
@@ -236,6 +257,7 @@ namespace DrareLio
         private void MainForm_Shown(object sender, EventArgs e)
         {
             CarmelSplashForm.CloseSplashScreen();
+            ShowTab(activeTab);
         }
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
@@ -262,7 +284,12 @@ namespace DrareLio
 
             FullScreen = false;
             if (fixPlayer.player.Opened)
+            {
+                browseWorkspace.SavePlayerVideoSettings();
                 fixPlayer.Close();
+            }
+            // A form inside the window gets no FormClosed of its own: the gallery saves its database there.
+            browseWorkspace.Close();
 
             if (WindowState == FormWindowState.Normal)
             {

@@ -17,6 +17,7 @@ namespace Tests.Enhance
 	/// The Enhance tab as MainForm joins it: FixPlayer and FixSettings over the engine stand-in,
 	/// with a small AVI file handed over as a second copy of the program hands its arguments.
 	/// </summary>
+	[Collection("user folders")]
 	public class EnhanceTests : IDisposable
 	{
 		readonly string dir = Path.Combine(Path.GetTempPath(), "enhance-tests-" + Guid.NewGuid().ToString("N"));
@@ -33,6 +34,10 @@ namespace Tests.Enhance
 			CustomConstants.LocalApplicationData = Path.Combine(dir, "local");
 			Directory.CreateDirectory(CustomConstants.LocalApplicationData);
 			CustomConstants.argsFileName = Path.Combine(dir, "args.xml");
+			// As Program creates them at start (with MONO_IOMAP=all the '\' paths need the folders);
+			// the gallery in the window saves its database there.
+			Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+			Directory.CreateDirectory(VideoManager.ThumbsFolder);
 			clip = TinyAvi.Write(Path.Combine(dir, "clip.avi"), 64, 48, 10,
 				Enumerable.Repeat(Color.Gray, 20).ToArray());
 
