@@ -84,9 +84,13 @@ namespace Tests.Render
             processVideo.ProcessingTerminated += delegate { events.Add("Terminated"); };
             processVideo.ProcessingBatchFinished += delegate { done.Set(); };
 
+            SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
             processVideo.Render(item);
 
-            Assert.True(done.WaitOne(30000));
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done.WaitOne(10) && DateTime.Now < end)
+                System.Windows.Forms.Application.DoEvents();
+            Assert.True(done.WaitOne(0));
             Assert.Equal(new[] { "Terminated" }, events);
             Assert.False(File.Exists(item.toolConfig.outputFile));
         }
