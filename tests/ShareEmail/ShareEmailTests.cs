@@ -1,0 +1,116 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DrareLio;
+using DrareLio.Share;
+using Tests.Player;
+using Xunit;
+
+namespace Tests.ShareEmail
+{
+    /// <summary>
+    /// The Share tab's E-mail as MainForm hosts it: a small AVI is opened, Send renders the small
+    /// copy through the render queue (engine stand-in) and hands it to the mail program, here the
+    /// stand-in stubs/xdg-email put first on PATH, which records what it was given.
+    /// </summary>
+    public class ShareEmailTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "email-tests-" + Guid.NewGuid().ToString("N"));
+        readonly string path = Environment.GetEnvironmentVariable("PATH");
+        readonly string record;
+        readonly MainForm mainForm;
+        readonly FixPlayer fixPlayer;
+        readonly ShareWorkspace share;
+        readonly ShareEmailPopup emailPopup;
+
+        public ShareEmailTests()
+        {
+            Directory.CreateDirectory(dir);
+            Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+            string stubs = typeof(ShareEmailTests).Assembly.Location;
+            while (!Directory.Exists(Path.Combine(stubs, "stubs", "xdg-email")))
+                stubs = Path.GetDirectoryName(stubs);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "stubs", "xdg-email") + ":" + path);
+            record = Path.Combine(dir, "mail.txt");
+            Environment.SetEnvironmentVariable("XDG_EMAIL_RECORD", record);
+
+            string video = TinyAvi.Write(Path.Combine(dir, "clip.avi"), 32, 24, 10, Enumerable.Repeat(Color.Green, 10).ToArray());
+            mainForm = new MainForm();
+            mainForm.Show();
+            typeof(MainForm).GetMethod("OpenFiles", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { new[] { "DrareLio.exe", video } });
+            mainForm.ShowTab(MainForm.Tabs.Share);
+            fixPlayer = Field<FixPlayer>(mainForm, "fixPlayer");
+            share = Field<ShareWorkspace>(mainForm, "shareWorkspace");
+            emailPopup = Field<ShareEmailPopup>(share, "shareEmail");
+
+            Field<Button>(Field<ShareMain>(share, "shareMain"), "buttonEmail").PerformClick();
+            Assert.Equal(0, share.Controls.GetChildIndex(emailPopup));
+            Field<TextBox>(emailPopup, "textBoxEmail").Text = "friend@example.org";
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+            Environment.SetEnvironmentVariable("XDG_EMAIL_RECORD", null);
+            fixPlayer.Close();
+            mainForm.Dispose();
+            // The player and the Share tab's panels stay subscribed to the render queue: the
+            // disposed ones are taken off before the next test renders.
+            foreach (FieldInfo field in typeof(ProcessVideoEx).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+            {
+                Delegate handlers = (Delegate)field.GetValue(ProcessVideoEx.Instance);
+                if (handlers != null)
+                    field.SetValue(ProcessVideoEx.Instance, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control && ((Control)h.Target).IsDisposed)).ToArray()));
+            }
+            Directory.Delete(dir, true);
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        static void PumpUntil(Func<bool> done, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void SendRendersTheSmallCopy_AndHandsItWithTheAddressToTheMailProgramOnlyAfterTheRender()
+        {
+            Field<Button>(emailPopup, "buttonSend").PerformClick();
+
+            // rendering: nothing handed on yet
+            Assert.True(ProcessVideoEx.Instance.Busy());
+            Thread.Sleep(500);
+            Assert.False(File.Exists(record));
+
+            PumpUntil(() => File.Exists(record) && File.ReadAllText(record).EndsWith("\n\n"), 60);
+            string copy = Path.Combine(dir, "clip_enhanced.wmv");
+            Assert.Equal("attach: " + copy + " (" + new FileInfo(copy).Length + " bytes)\nto: friend@example.org\n\n", File.ReadAllText(record));
+            Assert.StartsWith("RIFF", File.ReadAllText(copy));
+            ProcessVideoItem job = ProcessVideoItem.Load(Path.Combine(CustomConstants.LocalApplicationData, "process.xml"));
+            Assert.Equal(new Size(160, 120), job.toolConfig.frameSize);
+        }
+
+        [Fact]
+        public void CancelClosesThePopupAndSendsNothing()
+        {
+            Field<Button>(emailPopup, "buttonCancel").PerformClick();
+
+            Assert.Equal(0, share.Controls.GetChildIndex(Field<ShareMain>(share, "shareMain")));
+            Assert.False(ProcessVideoEx.Instance.Busy());
+            PumpUntil(() => File.Exists(record), 2);
+            Assert.False(File.Exists(record));
+        }
+    }
+}
