@@ -257,7 +257,7 @@ namespace DrareLio
         {
             // The email copy always goes to the same "_enhanced.wmv" name beside the source, so
             // each send overwrites the previous one.
-            string srcFileName = Path.GetDirectoryName(fixPlayer.MediaInfo.Format.name) + "\\" + Path.GetFileNameWithoutExtension(fixPlayer.MediaInfo.Format.name) + "_enhanced.wmv";
+            string srcFileName = Path.Combine(Path.GetDirectoryName(fixPlayer.MediaInfo.Format.name), Path.GetFileNameWithoutExtension(fixPlayer.MediaInfo.Format.name) + "_enhanced.wmv");
 
             // always save Email to WMV (Windows) at HighQuality and a 160x120 frame size
             Size frameSize = new Size(160, 120);

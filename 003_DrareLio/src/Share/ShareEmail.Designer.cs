@@ -40,7 +40,7 @@ namespace DrareLio.Share
             this.label1.BackColor = System.Drawing.Color.Transparent;
             this.label1.Location = new System.Drawing.Point(8, 8);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(230, 24);
+            this.label1.Size = new System.Drawing.Size(202, 24);
             this.label1.Text = "Send by e-mail";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
@@ -55,12 +55,12 @@ namespace DrareLio.Share
             // 
             this.textBoxEmail.Location = new System.Drawing.Point(10, 58);
             this.textBoxEmail.Name = "textBoxEmail";
-            this.textBoxEmail.Size = new System.Drawing.Size(226, 20);
+            this.textBoxEmail.Size = new System.Drawing.Size(200, 20);
             // 
             // buttonSend
             // 
             this.buttonSend.ButtonSkinWidth = 70;
-            this.buttonSend.Location = new System.Drawing.Point(90, 92);
+            this.buttonSend.Location = new System.Drawing.Point(64, 92);
             this.buttonSend.Name = "buttonSend";
             this.buttonSend.RenderingSize = TalvaTia.CarmelSkinRenderer.CarmelRenderingButtonSize.Big;
             this.buttonSend.Size = new System.Drawing.Size(70, 24);
@@ -70,7 +70,7 @@ namespace DrareLio.Share
             // buttonCancel
             // 
             this.buttonCancel.ButtonSkinWidth = 70;
-            this.buttonCancel.Location = new System.Drawing.Point(166, 92);
+            this.buttonCancel.Location = new System.Drawing.Point(140, 92);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.RenderingSize = TalvaTia.CarmelSkinRenderer.CarmelRenderingButtonSize.Big;
             this.buttonCancel.Size = new System.Drawing.Size(70, 24);
