@@ -944,7 +944,7 @@ namespace DrareLio
         /// </summary>
         private void processVideo_ProcessingBatchStarted(object sender, EventArgs e)
         {
-            if (_useGPU)
+            if (_useGPU && player.Opened)
             {
                 Reopen(false);
             }

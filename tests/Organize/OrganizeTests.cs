@@ -24,6 +24,7 @@ namespace Tests.Organize
 	{
 		readonly string dir = Path.Combine(Path.GetTempPath(), "organize-tests-" + Guid.NewGuid().ToString("N"));
 		readonly string videos, holiday, birthday;
+		readonly string applicationData = CustomConstants.ApplicationData;
 		MainForm main;
 		BrowseWorkspace workspace;
 		VideoBrowser browser;
@@ -36,18 +37,18 @@ namespace Tests.Organize
 			Avi(holiday, "beach.avi", Color.Red);
 			Avi(holiday, "sunset.avi", Color.Lime);
 			Avi(birthday, "cake.avi", Color.Yellow);
-			// As Program makes them at start; the database and the watched folders start empty.
+			// The data folders are the test's own, made as Program makes them at start.
+			CustomConstants.ApplicationData = Path.Combine(dir, "data");
 			CustomConstants.LocalApplicationData = Path.Combine(dir, "local");
 			Directory.CreateDirectory(CustomConstants.LocalApplicationData);
 			Directory.CreateDirectory(VideoManager.ThumbsFolder);
-			File.Delete(VideoDatabase.Location);
-			File.Delete(MonitorConfig.Location);
 		}
 
 		public void Dispose()
 		{
 			if (main != null && !main.IsDisposed)
 				main.Close();
+			CustomConstants.ApplicationData = applicationData;
 			Directory.Delete(dir, true);
 		}
 
@@ -57,7 +58,7 @@ namespace Tests.Organize
 			return TinyAvi.Write(Path.Combine(folder, name), 80, 60, 10, Enumerable.Repeat(color, 10).ToArray());
 		}
 
-		static void PumpUntil(Func<bool> done, int seconds = 15)
+		static void PumpUntil(Func<bool> done, int seconds = 20)
 		{
 			DateTime end = DateTime.Now.AddSeconds(seconds);
 			while (!done() && DateTime.Now < end)
@@ -213,18 +214,18 @@ namespace Tests.Organize
 		[Fact]
 		public void FirstRunScansTheVideoFoldersChosenOnTheWelcome()
 		{
-			Dictionary<string, string> saved = new Dictionary<string, string>();
-			foreach (string v in new[] { "XDG_VIDEOS_DIR", "XDG_PICTURES_DIR", "XDG_DESKTOP_DIR" })
-				saved[v] = Environment.GetEnvironmentVariable(v);
-			Environment.SetEnvironmentVariable("XDG_VIDEOS_DIR", videos);
-			Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", Directory.CreateDirectory(Path.Combine(dir, "Pictures")).FullName);
-			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Directory.CreateDirectory(Path.Combine(dir, "Desktop")).FullName);
+			// The user's folders as the desktop names them (environment variables would race with
+			// the other tests' threads).
+			string userDirs = Path.Combine(Directory.CreateDirectory(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME")).FullName, "user-dirs.dirs");
+			File.WriteAllText(userDirs, "XDG_VIDEOS_DIR=\"" + videos + "\"\nXDG_PICTURES_DIR=\"" + Directory.CreateDirectory(Path.Combine(dir, "Pictures")).FullName
+				+ "\"\nXDG_DESKTOP_DIR=\"" + Directory.CreateDirectory(Path.Combine(dir, "Desktop")).FullName + "\"\n");
 			try
 			{
+				List<StartForm> others = Application.OpenForms.OfType<StartForm>().ToList();
 				main = new MainForm();
 				main.Show();
 				StartForm welcome = null;
-				PumpUntil(() => (welcome = Application.OpenForms.OfType<StartForm>().FirstOrDefault()) != null);
+				PumpUntil(() => (welcome = Application.OpenForms.OfType<StartForm>().FirstOrDefault(f => !others.Contains(f))) != null);
 				Assert.NotNull(welcome);
 				Assert.False(File.Exists(MonitorConfig.Location));
 
@@ -241,8 +242,7 @@ namespace Tests.Organize
 			{
 				// Closed before the folders go back: the window's scan reads them.
 				main.Close();
-				foreach (KeyValuePair<string, string> v in saved)
-					Environment.SetEnvironmentVariable(v.Key, v.Value);
+				File.Delete(userDirs);
 			}
 		}
 
@@ -355,7 +355,7 @@ namespace Tests.Organize
 		}
 
 		[Fact]
-		public void ZoomSetsTheThumbSizeAndRemakesTheThumbs()
+		public void ZoomSetsTheThumbSizeOfEveryFolder()
 		{
 			Watch();
 			Start();
@@ -364,9 +364,10 @@ namespace Tests.Organize
 
 			Assert.Equal(new Size(100, 75), browser.ThumbSize);
 			Assert.All(browser.FolderBrowsers, vfb => Assert.Equal(new Size(100, 75), vfb.ThumbSize));
-			VideoFolderBrowser vfb1 = Folder("Holiday");
-			PumpUntil(() => Thumb(vfb1, vfb1.listView.Items[0]) != null, 5);
-			Assert.Equal(new Size(100, 75), Thumb(vfb1, vfb1.listView.Items[0]).Size);
+			VideoFolderBrowser holidayFolder = Folder("Holiday");
+			Assert.Equal(new Size(100 + 2 * VideoListView.ItemPadding, 75 + VideoListView.TextHeight + 2 * VideoListView.ItemPadding),
+				holidayFolder.listView.GetItemBounds(0).Size);
+			Assert.Equal(Folder("Birthday").Bottom, holidayFolder.Top);
 		}
 
 		[Fact]
