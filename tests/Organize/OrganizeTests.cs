@@ -25,6 +25,9 @@ namespace Tests.Organize
 		readonly string dir = Path.Combine(Path.GetTempPath(), "organize-tests-" + Guid.NewGuid().ToString("N"));
 		readonly string videos, holiday, birthday;
 		readonly string applicationData = CustomConstants.ApplicationData;
+		// WinForms puts its own context on the thread with the first control: the next tests on
+		// this thread get theirs back.
+		readonly SynchronizationContext context = SynchronizationContext.Current;
 		MainForm main;
 		BrowseWorkspace workspace;
 		VideoBrowser browser;
@@ -49,6 +52,7 @@ namespace Tests.Organize
 			if (main != null && !main.IsDisposed)
 				main.Close();
 			CustomConstants.ApplicationData = applicationData;
+			SynchronizationContext.SetSynchronizationContext(context);
 			Directory.Delete(dir, true);
 		}
 
