@@ -215,7 +215,7 @@ namespace Tests.Organize
 				.Invoke(workspace, new object[] { new[] { file } });
 		}
 
-		[Fact(Skip = "meets the monitor.xml of the other classes in one run; passes alone")]
+		[Fact]
 		public void FirstRunScansTheVideoFoldersChosenOnTheWelcome()
 		{
 			// The user's folders as the desktop names them (environment variables would race with
