@@ -24,6 +24,9 @@ namespace Tests.Gallery
 			string root = Path.Combine(Path.GetTempPath(), "drarelio-tests-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(root, "data"));
+			// Mono may have set up CustomConstants already, while compiling the first test that
+			// names it: its folders are worked out again from the new variables.
+			typeof(DrareLio.CustomConstants).TypeInitializer.Invoke(null, null);
 		}
 	}
 }

@@ -483,6 +483,31 @@ namespace Tests.Organize
 		}
 
 		[Fact]
+		public void LocateHandsTheVideoToTheFileManager()
+		{
+			Watch();
+			Start();
+			string stubs = typeof(OrganizeTests).Assembly.Location, path = Environment.GetEnvironmentVariable("PATH");
+			while (!Directory.Exists(Path.Combine(stubs, "stubs", "explorer")))
+				stubs = Path.GetDirectoryName(stubs);
+			string record = Path.Combine(dir, "explorer.txt");
+			Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "stubs", "explorer") + ":" + path);
+			Environment.SetEnvironmentVariable("EXPLORER_RECORD", record);
+			try
+			{
+				ContextMenu("Holiday", "beach.avi").Items["locateMenuItem"].PerformClick();
+				PumpUntil(() => File.Exists(record), 5);
+
+				Assert.Equal("select: " + Path.Combine(holiday, "beach.avi"), File.ReadAllText(record).Trim());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+				Environment.SetEnvironmentVariable("EXPLORER_RECORD", null);
+			}
+		}
+
+		[Fact]
 		public void DeleteFromTheMenuMovesTheFileToTheTrashOnceConfirmed()
 		{
 			Watch();
