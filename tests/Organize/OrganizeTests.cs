@@ -483,22 +483,27 @@ namespace Tests.Organize
 		}
 
 		[Fact]
-		public void LocateHandsTheVideoToTheFileManager()
+		public void LocateAndOpenWithHandTheVideoToTheDesktop()
 		{
 			Watch();
 			Start();
 			string stubs = typeof(OrganizeTests).Assembly.Location, path = Environment.GetEnvironmentVariable("PATH");
 			while (!Directory.Exists(Path.Combine(stubs, "stubs", "explorer")))
 				stubs = Path.GetDirectoryName(stubs);
-			string record = Path.Combine(dir, "explorer.txt");
-			Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "stubs", "explorer") + ":" + path);
+			string record = Path.Combine(dir, "explorer.txt"), opened = Path.Combine(dir, "xdg-open.txt");
+			// The desktop's opener, as the shell stand-in starts it for "openas".
+			File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "stubs", "explorer") + ":" + dir + ":" + path);
 			Environment.SetEnvironmentVariable("EXPLORER_RECORD", record);
 			try
 			{
 				ContextMenu("Holiday", "beach.avi").Items["locateMenuItem"].PerformClick();
-				PumpUntil(() => File.Exists(record), 5);
+				ContextMenu("Holiday", "beach.avi").Items["OpenWithMenuItem"].PerformClick();
+				PumpUntil(() => File.Exists(record) && File.Exists(opened) && File.ReadAllText(opened).Contains("beach"), 5);
 
 				Assert.Equal("select: " + Path.Combine(holiday, "beach.avi"), File.ReadAllText(record).Trim());
+				Assert.Contains(Path.Combine(holiday, "beach.avi"), File.ReadAllLines(opened));
 			}
 			finally
 			{
