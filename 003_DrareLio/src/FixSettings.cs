@@ -223,80 +223,83 @@ namespace DrareLio
             ApplyConfig();
         }
 
+        /// <summary>
+        /// A switch or option changed by the user reaches the config and is applied at once; one
+        /// written from a config (updating) changes nothing.
+        /// </summary>
+        private void Switch(Action change)
+        {
+            if (updating)
+                return;
+            change();
+            FilterChanged();
+        }
+
+        /// <summary>
+        /// A slider moved by the user only marks the config: it is applied on release or by
+        /// timerRefresh.
+        /// </summary>
+        private void Slide(Action change)
+        {
+            if (updating)
+                return;
+            change();
+            dirty = true;
+        }
+
         #region Group headers
 
         private void checkBoxStabilize_CheckedChanged(object sender, EventArgs e)
         {
             ShowBody(panel6, panelStabilize, checkBoxStabilization.Checked);
-            if (updating)
-                return;
-            fixConfig.stabilization = checkBoxStabilization.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.stabilization = checkBoxStabilization.Checked; });
         }
 
         private void checkBoxContrast_CheckedChanged(object sender, EventArgs e)
         {
             ShowBody(panel5, panelContrast, checkBoxContrast.Checked);
-            if (updating)
-                return;
-            fixConfig.contrast = checkBoxContrast.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.contrast = checkBoxContrast.Checked; });
         }
 
         private void checkBoxColor_CheckedChanged(object sender, EventArgs e)
         {
             ShowBody(panel11, panelLightColor, checkBoxColor.Checked);
-            if (updating)
-                return;
-            fixConfig.color = checkBoxColor.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.color = checkBoxColor.Checked; });
         }
 
         private void checkBoxSharpen_CheckedChanged(object sender, EventArgs e)
         {
             ShowBody(panel7, panelSharpen, checkBoxSharpen.Checked);
-            if (updating)
-                return;
-            fixConfig.sharpen = checkBoxSharpen.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.sharpen = checkBoxSharpen.Checked; });
         }
 
         private void checkBoxSuperResolution_CheckedChanged(object sender, EventArgs e)
         {
             ShowBody(panel8, panelSuperResolution, checkBoxSuperResolution.Checked);
-            if (updating)
-                return;
-            fixConfig.clean = checkBoxSuperResolution.Checked;
-            if (fixConfig.clean && fixConfig.cleanMatchingFrames == 0)
-                fixConfig.cleanMatchingFrames = MatchingFrames();
-            FilterChanged();
+            Switch(delegate
+            {
+                fixConfig.clean = checkBoxSuperResolution.Checked;
+                if (fixConfig.clean && fixConfig.cleanMatchingFrames == 0)
+                    fixConfig.cleanMatchingFrames = MatchingFrames();
+            });
         }
 
         private void checkBoxColorize_CheckedChanged(object sender, EventArgs e)
         {
             ShowBody(panel3, panelColrize, checkBoxColorize.Checked);
-            if (updating)
-                return;
-            fixConfig.colorize = checkBoxColorize.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.colorize = checkBoxColorize.Checked; });
         }
 
         private void checkBoxGlow_CheckedChanged(object sender, EventArgs e)
         {
             ShowBody(panel4, panelGlow, checkBoxGlow.Checked);
-            if (updating)
-                return;
-            fixConfig.glow = checkBoxGlow.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.glow = checkBoxGlow.Checked; });
         }
 
         private void checkBoxNoise2_CheckedChanged(object sender, EventArgs e)
         {
             ShowBody(panelNoiseHeader, panelNoise, checkBoxNoise2.Checked);
-            if (updating)
-                return;
-            fixConfig.noise = checkBoxNoise2.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.noise = checkBoxNoise2.Checked; });
         }
 
         private void checkBoxDeinterlacing_CheckedChanged(object sender, EventArgs e)
@@ -325,58 +328,37 @@ namespace DrareLio
 
         private void checkBoxDeinterlaceOn_CheckedChanged(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.deinterlacing = checkBoxDeinterlaceOn.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.deinterlacing = checkBoxDeinterlaceOn.Checked; });
         }
 
         private void checkBox2xSuperResOn_CheckedChanged(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.clean2xSuperRes = checkBox2xSuperResOn.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.clean2xSuperRes = checkBox2xSuperResOn.Checked; });
         }
 
         private void checkBoxSmoothFlowOn_CheckedChanged(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.smoothFlow = checkBoxSmoothFlowOn.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.smoothFlow = checkBoxSmoothFlowOn.Checked; });
         }
 
         private void checkBoxVintage_CheckedChanged(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.vintage = checkBoxVintage.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.vintage = checkBoxVintage.Checked; });
         }
 
         private void checkBoxAutoContrast_CheckedChanged(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.contrastAuto = checkBoxAutoContrast.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.contrastAuto = checkBoxAutoContrast.Checked; });
         }
 
         private void checkBoxAutoColor_CheckedChanged(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.colorAuto = checkBoxAutoColor.Checked;
-            FilterChanged();
+            Switch(delegate { fixConfig.colorAuto = checkBoxAutoColor.Checked; });
         }
 
         private void checkBoxHighQuality_CheckedChanged(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.cleanMatchingFrames = MatchingFrames();
-            FilterChanged();
+            Switch(delegate { fixConfig.cleanMatchingFrames = MatchingFrames(); });
         }
 
         /// <summary>
@@ -388,10 +370,7 @@ namespace DrareLio
 
         private void colorChooser_ColorChanged(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.tintColor = colorChooser.SelectedColor;
-            FilterChanged();
+            Switch(delegate { fixConfig.tintColor = colorChooser.SelectedColor; });
         }
 
         private int MatchingFrames()
@@ -403,149 +382,97 @@ namespace DrareLio
 
         #region Sliders
 
-        // A slider only marks the config: it is applied on release or by timerRefresh. The
-        // orphan trackbars of the designer share the FillLight, Shadows and Highlights handlers,
-        // so each handler reads its own trackbar and not the sender.
+        // The orphan trackbars of the designer share the FillLight, Shadows and Highlights
+        // handlers, so each handler reads its own trackbar and not the sender.
 
         private void trackBarBorderCrop_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
             // The crop is the share of the frame cut at the borders: 15 keeps 85%, a zoom of
             // 100 / 85.
-            fixConfig.stabilizationZoom = 100.0 / (100 - trackBarBorderCrop.Value);
-            dirty = true;
+            Slide(delegate { fixConfig.stabilizationZoom = 100.0 / (100 - trackBarBorderCrop.Value); });
         }
 
         private void trackBarFillLight_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.contrastFillLight = trackBarFillLight.Value;
-            dirty = true;
+            Slide(delegate { fixConfig.contrastFillLight = trackBarFillLight.Value; });
         }
 
         private void trackBarShadows_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.contrastShadows = trackBarShadows.Value;
-            dirty = true;
+            Slide(delegate { fixConfig.contrastShadows = trackBarShadows.Value; });
         }
 
         private void trackBarHighlights_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
             // Highlights clip from the top: 0 keeps the full range (maxbin 255).
-            fixConfig.contrastHighlights = 255 - trackBarHighlights.Value;
-            dirty = true;
+            Slide(delegate { fixConfig.contrastHighlights = 255 - trackBarHighlights.Value; });
         }
 
         private void trackBarWhiteBalance_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.colorTemperature = trackBarWhiteBalance.Value;
-            dirty = true;
+            Slide(delegate { fixConfig.colorTemperature = trackBarWhiteBalance.Value; });
         }
 
         private void trackBarSaturation_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.colorSaturation = trackBarSaturation.Value;
-            dirty = true;
+            Slide(delegate { fixConfig.colorSaturation = trackBarSaturation.Value; });
         }
 
         private void trackBarSharpenLevel_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.sharpenLevel = trackBarSharpenLevel.Value;
-            dirty = true;
+            Slide(delegate { fixConfig.sharpenLevel = trackBarSharpenLevel.Value; });
         }
 
         private void trackBarSharpenFocus_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
             // 50, the detent, is a focus of 1.0.
-            fixConfig.sharpenFocus = trackBarSharpenFocus.Value / 50.0;
-            dirty = true;
+            Slide(delegate { fixConfig.sharpenFocus = trackBarSharpenFocus.Value / 50.0; });
         }
 
         private void trackBarMatchingFrames_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.cleanMatchingFrames = MatchingFrames();
-            dirty = true;
+            Slide(delegate { fixConfig.cleanMatchingFrames = MatchingFrames(); });
         }
 
         private void trackbarFusionLevel_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.cleanFusionLevel = trackBarFusionLevel.Value * 5;
-            dirty = true;
+            Slide(delegate { fixConfig.cleanFusionLevel = trackBarFusionLevel.Value * 5; });
         }
 
         private void trackBarSmoothFlowFactor_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.smoothFlowFactor = trackBarSmoothFlowFactor.Value;
-            dirty = true;
+            Slide(delegate { fixConfig.smoothFlowFactor = trackBarSmoothFlowFactor.Value; });
         }
 
         private void trackBarColorPreservation_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.colorPreservation = trackBarColorPreservation.Value / 50.0;
-            dirty = true;
+            Slide(delegate { fixConfig.colorPreservation = trackBarColorPreservation.Value / 50.0; });
         }
 
         private void trackBarGlowThresh_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
             // 20, the detent, is the default threshold of 0.5.
-            fixConfig.glowThresh = trackBarGlowThresh.Value / 40.0;
-            dirty = true;
+            Slide(delegate { fixConfig.glowThresh = trackBarGlowThresh.Value / 40.0; });
         }
 
         private void trackBarGlowSigma_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.glowSigma = trackBarGlowSigma.Value / 10.0;
-            dirty = true;
+            Slide(delegate { fixConfig.glowSigma = trackBarGlowSigma.Value / 10.0; });
         }
 
         private void trackBarGlowIntensity_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.glowIntensity = trackBarGlowIntensity.Value / 100.0;
-            dirty = true;
+            Slide(delegate { fixConfig.glowIntensity = trackBarGlowIntensity.Value / 100.0; });
         }
 
         private void trackBarNoiseIntensity_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.noiseIntensity = trackBarNoiseIntensity.Value / 100.0;
-            dirty = true;
+            Slide(delegate { fixConfig.noiseIntensity = trackBarNoiseIntensity.Value / 100.0; });
         }
 
         private void trackBarGrainSize_Scroll(object sender, EventArgs e)
         {
-            if (updating)
-                return;
-            fixConfig.noiseGrainSize = trackBarGrainSize.Value / 10.0;
-            dirty = true;
+            Slide(delegate { fixConfig.noiseGrainSize = trackBarGrainSize.Value / 10.0; });
         }
 
         /// <summary>
