@@ -10,6 +10,7 @@ using DrareLio;
 using TalvaTia;
 using Tests.Player;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests.Enhance
 {
@@ -56,11 +57,6 @@ namespace Tests.Enhance
 			foreach (string name in new[] { "ProcessingBatchStarted", "ProcessingBatchFinished", "ProcessingStarted", "ProcessingFinished", "ProcessingTerminated" })
 				typeof(ProcessVideoEx).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ProcessVideoEx.Instance, null);
 			Directory.Delete(dir, true);
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
 		}
 
 		static void Pump(int milliseconds)

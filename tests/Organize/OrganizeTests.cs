@@ -10,6 +10,7 @@ using DrareLio;
 using DrareLio.Browse;
 using Tests.Player;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests.Organize
 {
@@ -60,21 +61,6 @@ namespace Tests.Organize
 		{
 			Directory.CreateDirectory(folder);
 			return TinyAvi.Write(Path.Combine(folder, name), 80, 60, 10, Enumerable.Repeat(color, 10).ToArray());
-		}
-
-		static void PumpUntil(Func<bool> done, int seconds = 20)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!done() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
 		}
 
 		static T Find<T>(Control owner, string name) where T : Control
@@ -487,14 +473,12 @@ namespace Tests.Organize
 		{
 			Watch();
 			Start();
-			string stubs = typeof(OrganizeTests).Assembly.Location, path = Environment.GetEnvironmentVariable("PATH");
-			while (!Directory.Exists(Path.Combine(stubs, "stubs", "explorer")))
-				stubs = Path.GetDirectoryName(stubs);
+			string path = Environment.GetEnvironmentVariable("PATH");
 			string record = Path.Combine(dir, "explorer.txt"), opened = Path.Combine(dir, "xdg-open.txt");
 			// The desktop's opener, as the shell stand-in starts it for "openas".
 			File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
 			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
-			Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "stubs", "explorer") + ":" + dir + ":" + path);
+			Environment.SetEnvironmentVariable("PATH", StubFolder("explorer") + ":" + dir + ":" + path);
 			Environment.SetEnvironmentVariable("EXPLORER_RECORD", record);
 			try
 			{

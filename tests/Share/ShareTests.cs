@@ -9,6 +9,7 @@ using DrareLio;
 using DrareLio.Share;
 using Tests.Player;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests.Share
 {
@@ -43,35 +44,13 @@ namespace Tests.Share
         {
             fixPlayer.Close();
             mainForm.Dispose();
-            // The player and the Share tab stay subscribed to the render queue for the program's
-            // life: the disposed ones are taken off before the next test renders.
-            foreach (FieldInfo field in typeof(ProcessVideoEx).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-            {
-                Delegate handlers = (Delegate)field.GetValue(ProcessVideoEx.Instance);
-                if (handlers != null)
-                    field.SetValue(ProcessVideoEx.Instance, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control && ((Control)h.Target).IsDisposed)).ToArray()));
-            }
+            DropClosedWindowsFromTheRenderQueue();
             Directory.Delete(dir, true);
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
         static void Click(object owner, string button)
         {
             Field<Button>(owner, button).PerformClick();
-        }
-
-        static void PumpUntil(Func<bool> done, int seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>

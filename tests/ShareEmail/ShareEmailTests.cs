@@ -9,6 +9,7 @@ using DrareLio;
 using DrareLio.Share;
 using Tests.Player;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests.ShareEmail
 {
@@ -31,10 +32,7 @@ namespace Tests.ShareEmail
         {
             Directory.CreateDirectory(dir);
             Directory.CreateDirectory(CustomConstants.LocalApplicationData);
-            string stubs = typeof(ShareEmailTests).Assembly.Location;
-            while (!Directory.Exists(Path.Combine(stubs, "stubs", "xdg-email")))
-                stubs = Path.GetDirectoryName(stubs);
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(stubs, "stubs", "xdg-email") + ":" + path);
+            Environment.SetEnvironmentVariable("PATH", StubFolder("xdg-email") + ":" + path);
             record = Path.Combine(dir, "mail.txt");
             Environment.SetEnvironmentVariable("XDG_EMAIL_RECORD", record);
 
@@ -58,30 +56,8 @@ namespace Tests.ShareEmail
             Environment.SetEnvironmentVariable("XDG_EMAIL_RECORD", null);
             fixPlayer.Close();
             mainForm.Dispose();
-            // The player and the Share tab's panels stay subscribed to the render queue: the
-            // disposed ones are taken off before the next test renders.
-            foreach (FieldInfo field in typeof(ProcessVideoEx).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-            {
-                Delegate handlers = (Delegate)field.GetValue(ProcessVideoEx.Instance);
-                if (handlers != null)
-                    field.SetValue(ProcessVideoEx.Instance, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control && ((Control)h.Target).IsDisposed)).ToArray()));
-            }
+            DropClosedWindowsFromTheRenderQueue();
             Directory.Delete(dir, true);
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-        }
-
-        static void PumpUntil(Func<bool> done, int seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         [Fact]

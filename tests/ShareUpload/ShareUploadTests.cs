@@ -11,6 +11,7 @@ using DrareLio.Share;
 using Tests.Player;
 using Tests.Upload;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests.ShareUpload
 {
@@ -64,8 +65,8 @@ namespace Tests.ShareUpload
         {
             using (Tab tab = new Tab(folder, "login"))
             {
-                YouTubeLoginForm login = tab.Field<YouTubeLoginForm>(tab.share, "youTubeLoginForm");
-                tab.Click(tab.Field<ShareMain>(tab.share, "shareMain"), "buttonYouTube");
+                YouTubeLoginForm login = Field<YouTubeLoginForm>(tab.share, "youTubeLoginForm");
+                tab.Click(Field<ShareMain>(tab.share, "shareMain"), "buttonYouTube");
                 Assert.Same(login, tab.Front);
 
                 List<string> shown = tab.LogIn("alice", "wrong");
@@ -79,14 +80,14 @@ namespace Tests.ShareUpload
 
         static List<string> YouTubeUpload(Tab tab, bool cancel)
         {
-            tab.Click(tab.Field<ShareMain>(tab.share, "shareMain"), "buttonYouTube");
+            tab.Click(Field<ShareMain>(tab.share, "shareMain"), "buttonYouTube");
             tab.LogIn("alice", "secret");
             ShareYouTubePopup popup = (ShareYouTubePopup)tab.Front;
-            tab.Field<TextBox>(popup, "textBoxTitle").Text = "Birthday";
-            tab.Field<TextBox>(popup, "textBoxDescription").Text = "Cake time";
-            tab.Field<TextBox>(popup, "textBoxTags").Text = "family party";
-            tab.Field<ComboBox>(popup, "comboBoxCategory").SelectedIndex = 3;
-            tab.Field<CheckBox>(popup, "checkBoxPublic").Checked = false;
+            Field<TextBox>(popup, "textBoxTitle").Text = "Birthday";
+            Field<TextBox>(popup, "textBoxDescription").Text = "Cake time";
+            Field<TextBox>(popup, "textBoxTags").Text = "family party";
+            Field<ComboBox>(popup, "comboBoxCategory").SelectedIndex = 3;
+            Field<CheckBox>(popup, "checkBoxPublic").Checked = false;
             return tab.Upload(popup, cancel);
         }
 
@@ -119,10 +120,10 @@ namespace Tests.ShareUpload
         static List<string> FacebookUpload(Tab tab, bool cancel)
         {
             // The login dialog (blank under Mono) is closed as a user would close it.
-            tab.Answering(() => tab.Click(tab.Field<ShareMain>(tab.share, "shareMain"), "buttonFacebook"));
+            tab.Answering(() => tab.Click(Field<ShareMain>(tab.share, "shareMain"), "buttonFacebook"));
             ShareFacebookPopup popup = Assert.IsType<ShareFacebookPopup>(tab.Front);
             Assert.Equal(Path.GetFileNameWithoutExtension(tab.video), popup.Title);
-            tab.Field<TextBox>(popup, "textBoxDescription").Text = "At the sea";
+            Field<TextBox>(popup, "textBoxDescription").Text = "At the sea";
             return tab.Upload(popup, cancel);
         }
 
@@ -176,17 +177,7 @@ namespace Tests.ShareUpload
                     form.Dispose();
                 fixPlayer.Close();
                 mainForm.Dispose();
-                foreach (FieldInfo field in typeof(ProcessVideoEx).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-                {
-                    Delegate handlers = (Delegate)field.GetValue(ProcessVideoEx.Instance);
-                    if (handlers != null)
-                        field.SetValue(ProcessVideoEx.Instance, Delegate.Combine(handlers.GetInvocationList().Where(h => !(h.Target is Control && ((Control)h.Target).IsDisposed)).ToArray()));
-                }
-            }
-
-            public T Field<T>(object owner, string name)
-            {
-                return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+                DropClosedWindowsFromTheRenderQueue();
             }
 
             public void Click(object owner, string button)

@@ -10,26 +10,8 @@ namespace Tests.Shell
 {
     // The folder manager as BrowseWorkspace.ShowFolderManager opens it, on the shell stand-in and folders made here.
     [Collection("user folders")]
-    public class FolderManagerDialogTests : IDisposable
+    public class FolderManagerDialogTests : UserFolders
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "fmd-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
-
-        private string UserFolder(string variable, string name)
-        {
-            string path = Path.Combine(root, name);
-            Directory.CreateDirectory(path);
-            saved[variable] = Environment.GetEnvironmentVariable(variable);
-            Environment.SetEnvironmentVariable(variable, path);
-            return path;
-        }
-
-        public void Dispose()
-        {
-            foreach (KeyValuePair<string, string> v in saved) { Environment.SetEnvironmentVariable(v.Key, v.Value); }
-            Directory.Delete(root, true);
-        }
-
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);

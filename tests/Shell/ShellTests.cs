@@ -10,27 +10,8 @@ namespace Tests.Shell
 {
     // Watched folders through MonitorConfig, on the shell stand-in (libshell32.so) and folders made here.
     [Collection("user folders")]
-    public class ShellTests : IDisposable
+    public class ShellTests : UserFolders
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "shell-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
-
-        // The user's folders as Mono and the shell stand-in both find them (XDG_*_DIR first).
-        private string UserFolder(string variable, string name)
-        {
-            string path = Path.Combine(root, name);
-            Directory.CreateDirectory(path);
-            saved[variable] = Environment.GetEnvironmentVariable(variable);
-            Environment.SetEnvironmentVariable(variable, path);
-            return path;
-        }
-
-        public void Dispose()
-        {
-            foreach (KeyValuePair<string, string> v in saved) { Environment.SetEnvironmentVariable(v.Key, v.Value); }
-            Directory.Delete(root, true);
-        }
-
         [DllImport("libc")]
         private static extern int symlink(string target, string linkPath);
 
