@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using DrareLio.Tools;
 
@@ -9,52 +8,15 @@ namespace DrareLio.Share
     /// Upload panel of the Share tab for Facebook: the video's title and description and the frame
     /// size of the enhanced copy. The host sets filename to the file that is uploaded.
     /// </summary>
-    public class ShareFacebookPopup : ISharePopup
+    public class ShareFacebookPopup : ShareUploadPopup
     {
         public string filename;
-
-        public event EventHandler ButtonUploadClicked;
-        public event EventHandler ButtonCancelClicked;
-        public event EventHandler LinkChangeUserClicked;
-        public event EventHandler LinkUsernameClicked;
-
-        private Size _inputFrameSize;
-        private static readonly int[] heights = { 0, 240, 480, 720 };
 
         public ShareFacebookPopup()
         {
             InitializeComponent();
             FontPatcher.SetSystemFont(this);
             comboBoxFrameSize.DrawItem += new EventHandler(ComboBox_DrawItem);
-        }
-
-        internal void SetEmbedded(Form form)
-        {
-            this.FormBorderStyle = FormBorderStyle.None;
-            this.Owner = form;
-            this.TopLevel = false;
-            this.Dock = DockStyle.Fill;
-            this.Visible = true;
-        }
-
-        public override Size InputFrameSize
-        {
-            get { return _inputFrameSize; }
-            set
-            {
-                _inputFrameSize = value;
-                comboBoxFrameSize.SelectedIndex = 0;
-            }
-        }
-
-        public override Size SelectedFrameSize
-        {
-            get { return comboBoxFrameSize.SelectedIndex <= 0 ? Size.Empty : new Size(0, heights[comboBoxFrameSize.SelectedIndex]); }
-        }
-
-        public override string GetPremiumIdentificatorString()
-        {
-            return "HD";
         }
 
         public override void ResetForm()
@@ -81,52 +43,6 @@ namespace DrareLio.Share
         {
             linkUsername.Visible = false;
             linkChangeUser.Visible = false;
-        }
-
-        public void disableUploadButton()
-        {
-            buttonUpload.Enabled = false;
-        }
-
-        public void enableUploadButton()
-        {
-            buttonUpload.Enabled = true;
-        }
-
-        public void setUploadNotifications()
-        {
-            labelNotification.Visible = true;
-            buttonUpload.Enabled = false;
-        }
-
-        public void removeUploadNotifications()
-        {
-            labelNotification.Visible = false;
-            buttonUpload.Enabled = true;
-        }
-
-        private void buttonUpload_Click(object sender, EventArgs e)
-        {
-            if(ButtonUploadClicked != null)
-                ButtonUploadClicked(this, e);
-        }
-
-        private void buttonCancel_Click(object sender, EventArgs e)
-        {
-            if(ButtonCancelClicked != null)
-                ButtonCancelClicked(this, e);
-        }
-
-        private void linkChangeUser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            if(LinkChangeUserClicked != null)
-                LinkChangeUserClicked(this, e);
-        }
-
-        private void linkUsername_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            if(LinkUsernameClicked != null)
-                LinkUsernameClicked(this, e);
         }
 
         #region Windows Form Designer generated code
@@ -269,16 +185,11 @@ namespace DrareLio.Share
         #endregion
 
         private TalvaTia.CarmelCaptionLabel label1;
-        private System.Windows.Forms.LinkLabel linkUsername;
-        private System.Windows.Forms.LinkLabel linkChangeUser;
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.TextBox textBoxTitle;
         private System.Windows.Forms.Label labelDescription;
         private System.Windows.Forms.TextBox textBoxDescription;
         private System.Windows.Forms.Label labelFrameSize;
-        private TalvaTia.CarmelComboBox comboBoxFrameSize;
-        private System.Windows.Forms.Label labelNotification;
-        private TalvaTia.CarmelRenderedButton buttonUpload;
         private TalvaTia.CarmelRenderedButton buttonCancel;
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using DrareLio.Tools;
 
@@ -9,23 +8,16 @@ namespace DrareLio.Share
     /// Upload panel of the Share tab for YouTube: the signed-in user, the video's title,
     /// description, category, tags and privacy, and the frame size of the enhanced copy.
     /// </summary>
-    public class ShareYouTubePopup : ISharePopup
+    public class ShareYouTubePopup : ShareUploadPopup
     {
         public FixPlayer fixPlayer;
 
-        public event EventHandler ButtonCancelClicked;
-        public event EventHandler ButtonUploadClicked;
-        public event EventHandler LinkChangeUserClicked;
-        public event EventHandler LinkUsernameClicked;
-
-        private Size _inputFrameSize;
         private string _user;
         private string _password;
         private string _videoFile;
 
         // YouTube category terms, in the order of the category box
         private static readonly string[] categories = { "People", "Film", "Autos", "Music", "Animals", "Sports", "Travel", "Games", "Comedy", "News", "Entertainment", "Education", "Howto", "Nonprofit", "Tech" };
-        private static readonly int[] heights = { 0, 240, 480, 720 };
 
         public ShareYouTubePopup()
         {
@@ -34,35 +26,6 @@ namespace DrareLio.Share
             comboBoxCategory.Items.AddRange(categories);
             comboBoxFrameSize.DrawItem += new EventHandler(ComboBox_DrawItem);
             ResetForm();
-        }
-
-        internal void SetEmbedded(Form form)
-        {
-            this.FormBorderStyle = FormBorderStyle.None;
-            this.Owner = form;
-            this.TopLevel = false;
-            this.Dock = DockStyle.Fill;
-            this.Visible = true;
-        }
-
-        public override Size InputFrameSize
-        {
-            get { return _inputFrameSize; }
-            set
-            {
-                _inputFrameSize = value;
-                comboBoxFrameSize.SelectedIndex = 0;
-            }
-        }
-
-        public override Size SelectedFrameSize
-        {
-            get { return comboBoxFrameSize.SelectedIndex <= 0 ? Size.Empty : new Size(0, heights[comboBoxFrameSize.SelectedIndex]); }
-        }
-
-        public override string GetPremiumIdentificatorString()
-        {
-            return "HD";
         }
 
         /// <summary>
@@ -110,55 +73,6 @@ namespace DrareLio.Share
         public void setFocusToTextBoxes()
         {
             textBoxTitle.Focus();
-        }
-
-        public void disableUploadButton()
-        {
-            buttonUpload.Enabled = false;
-        }
-
-        public void enableUploadButton()
-        {
-            buttonUpload.Enabled = true;
-        }
-
-        /// <summary>
-        /// Tells the user an upload is running; no other upload starts meanwhile.
-        /// </summary>
-        public void setUploadNotifications()
-        {
-            labelNotification.Visible = true;
-            buttonUpload.Enabled = false;
-        }
-
-        public void removeUploadNotifications()
-        {
-            labelNotification.Visible = false;
-            buttonUpload.Enabled = true;
-        }
-
-        private void buttonUpload_Click(object sender, EventArgs e)
-        {
-            if(ButtonUploadClicked != null)
-                ButtonUploadClicked(this, e);
-        }
-
-        private void buttonCancel_Click(object sender, EventArgs e)
-        {
-            if(ButtonCancelClicked != null)
-                ButtonCancelClicked(this, e);
-        }
-
-        private void linkChangeUser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            if(LinkChangeUserClicked != null)
-                LinkChangeUserClicked(this, e);
-        }
-
-        private void linkUsername_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            if(LinkUsernameClicked != null)
-                LinkUsernameClicked(this, e);
         }
 
         #region Windows Form Designer generated code
@@ -344,8 +258,6 @@ namespace DrareLio.Share
         #endregion
 
         private TalvaTia.CarmelCaptionLabel label1;
-        private System.Windows.Forms.LinkLabel linkUsername;
-        private System.Windows.Forms.LinkLabel linkChangeUser;
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.TextBox textBoxTitle;
         private System.Windows.Forms.Label labelDescription;
@@ -355,10 +267,7 @@ namespace DrareLio.Share
         private System.Windows.Forms.Label labelCategory;
         private TalvaTia.CarmelComboBox comboBoxCategory;
         private System.Windows.Forms.Label labelFrameSize;
-        private TalvaTia.CarmelComboBox comboBoxFrameSize;
         private System.Windows.Forms.CheckBox checkBoxPublic;
-        private System.Windows.Forms.Label labelNotification;
-        private TalvaTia.CarmelRenderedButton buttonUpload;
         private TalvaTia.CarmelRenderedButton buttonCancel;
     }
 }
