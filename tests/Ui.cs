@@ -41,8 +41,9 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The render queue is one for the whole process, and the player and the Share tab's panels
-		/// stay subscribed to it: the disposed ones are taken off before the next test renders.
+		/// The render queue is one for the whole process, and the player, the gallery and the Share
+		/// tab's panels stay subscribed to it (a program has one window): the disposed ones are taken
+		/// off before the next test renders.
 		/// </summary>
 		public static void DropClosedWindowsFromTheRenderQueue()
 		{

@@ -577,10 +577,6 @@ namespace DrareLio
             videoBrowser.FHSkinEnhance.Dispose();
             videoBrowser.FHSkinSave.Dispose();
             videoBrowser.FHSkinFolder.Dispose();
-            // The queue outlives the window: a closed one stops following it.
-            processVideoEx.ProcessingStarted -= processVideoEx_ProcessingStarted;
-            processVideoEx.ProcessingTerminated -= processVideoEx_ProcessingTerminated;
-            processVideoEx.ProcessingFinished -= processVideoEx_ProcessingFinished;
 
             //Save event list...etc
             try

@@ -932,12 +932,6 @@ namespace DrareLio
 
             ProcessVideoEx.Instance.ProcessingBatchStarted += new EventHandler(processVideo_ProcessingBatchStarted);
             ProcessVideoEx.Instance.ProcessingBatchFinished += new EventHandler(processVideo_ProcessingBatchFinished);
-            // The queue outlives the window: a closed one stops following it.
-            Disposed += delegate
-            {
-                ProcessVideoEx.Instance.ProcessingBatchStarted -= processVideo_ProcessingBatchStarted;
-                ProcessVideoEx.Instance.ProcessingBatchFinished -= processVideo_ProcessingBatchFinished;
-            };
 
             trackTimeline.ForceSelection();
 

@@ -53,9 +53,7 @@ namespace Tests.Enhance
 		{
 			main.Close();
 			main.Dispose();
-			// The render queue is one for the whole process: the closed window's handlers leave it.
-			foreach (string name in new[] { "ProcessingBatchStarted", "ProcessingBatchFinished", "ProcessingStarted", "ProcessingFinished", "ProcessingTerminated" })
-				typeof(ProcessVideoEx).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ProcessVideoEx.Instance, null);
+			DropClosedWindowsFromTheRenderQueue();
 			Directory.Delete(dir, true);
 		}
 

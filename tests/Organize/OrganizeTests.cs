@@ -52,6 +52,7 @@ namespace Tests.Organize
 		{
 			if (main != null && !main.IsDisposed)
 				main.Close();
+			DropClosedWindowsFromTheRenderQueue();
 			CustomConstants.ApplicationData = applicationData;
 			SynchronizationContext.SetSynchronizationContext(context);
 			Directory.Delete(dir, true);
