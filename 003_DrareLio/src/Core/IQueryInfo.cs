@@ -6,7 +6,8 @@ namespace DrareLio.Core
 	public enum StreamSourceType
 	{
 		FFMpeg = 0,
-		DirectShow = 1
+		DirectShow = 1,
+		WMV = 2
 	}
 
 	public struct FormatInfo

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.IO;
-using Carmel.WindowsManagement;
+using DraneNia.Core;
 using DrareLio.Core;
 
 namespace DrareLio.Core
