@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DrareLio;
@@ -56,9 +57,47 @@ namespace Tests.ShareUpload
         }
 
         [Fact]
-        public void Facebook_cancelled_upload_gives_the_cancelled_message()
+        public void Facebook_upload_cancelled_in_flight_gives_the_cancelled_message_and_stores_nothing()
         {
-            server.Run(FacebookCancelJob);
+            server.Server.Log = new HeldServerLog(Path.Combine(server.Folder, "reached"));
+            try
+            {
+                server.Run(FacebookCancelJob);
+            }
+            finally
+            {
+                server.Server.Log = TextWriter.Null;
+            }
+        }
+
+        /// <summary>
+        /// The server's log, which holds each POST before its body is read, as a slow network would:
+        /// it leaves a mark that the request has reached the server and waits until the mark is
+        /// taken away (at most 20 s).
+        /// </summary>
+        sealed class HeldServerLog : TextWriter
+        {
+            readonly string mark;
+
+            public HeldServerLog(string mark)
+            {
+                this.mark = mark;
+            }
+
+            public override Encoding Encoding
+            {
+                get { return Encoding.UTF8; }
+            }
+
+            public override void WriteLine(string format, object arg0, object arg1)
+            {
+                if ((string)arg0 == "POST")
+                {
+                    File.WriteAllText(mark, "");
+                    for (int i = 0; i < 200 && File.Exists(mark); i++)
+                        Thread.Sleep(100);
+                }
+            }
         }
 
         static void YouTubeLoginJob(string folder)
@@ -117,14 +156,17 @@ namespace Tests.ShareUpload
             }
         }
 
-        static List<string> FacebookUpload(Tab tab, bool cancel)
+        static List<string> FacebookUpload(Tab tab, bool cancel, string mark = null)
         {
             // The login dialog (blank under Mono) is closed as a user would close it.
             tab.Answering(() => tab.Click(Field<ShareMain>(tab.share, "shareMain"), "buttonFacebook"));
             ShareFacebookPopup popup = Assert.IsType<ShareFacebookPopup>(tab.Front);
             Assert.Equal(Path.GetFileNameWithoutExtension(tab.video), popup.Title);
             Field<TextBox>(popup, "textBoxDescription").Text = "At the sea";
-            return tab.Upload(popup, cancel);
+            if (mark != null)
+                // 640x480: about 18 MB, more than the sockets hold while the server is held
+                Field<ComboBox>(popup, "comboBoxFrameSize").SelectedIndex = 2;
+            return tab.Upload(popup, cancel, mark);
         }
 
         static void FacebookUploadJob(string folder)
@@ -145,7 +187,7 @@ namespace Tests.ShareUpload
         {
             using (Tab tab = new Tab(folder, "cancelled"))
             {
-                Assert.Equal(new[] { Localization.useString("strUploadCanceled") }, FacebookUpload(tab, true));
+                Assert.Equal(new[] { Localization.useString("strUploadCanceled") }, FacebookUpload(tab, true, Path.Combine(folder, "reached")));
                 Assert.Empty(UploadServerFixture.Kept(folder, "facebook", "cancelled_enhanced_facebook.wmv"));
             }
         }
@@ -222,9 +264,11 @@ namespace Tests.ShareUpload
 
             /// <summary>
             /// Upload on the popup: renders the file, then uploads it (cancelled from the progress
-            /// window as soon as it starts when cancel). Returns the message shown at the end.
+            /// window when cancel: as soon as it starts, or with a mark, once the mark shows that the
+            /// upload has reached the held server, which the mark's removal then lets go on). Returns
+            /// the message shown at the end.
             /// </summary>
-            public List<string> Upload(Form popup, bool cancel)
+            public List<string> Upload(Form popup, bool cancel, string mark = null)
             {
                 UploadProgressForm progress = Field<UploadProgressForm>(share, "uploadPopup");
                 bool done = false;
@@ -233,7 +277,7 @@ namespace Tests.ShareUpload
                 {
                     UploadServices.Uploader uploader = Field<UploadServices.Uploader>(progress, "uploader");
                     uploader.Completed += delegate { done = true; };
-                    if (cancel)
+                    if (cancel && mark == null)
                         Click(progress, "buttonCancel");
                 };
                 ProcessVideoEx.Instance.ProcessingBatchFinished += started;
@@ -243,6 +287,12 @@ namespace Tests.ShareUpload
                     DateTime end = DateTime.Now.AddSeconds(60);
                     while (!done && DateTime.Now < end)
                     {
+                        if (cancel && mark != null && File.Exists(mark))
+                        {
+                            Click(progress, "buttonCancel");
+                            File.Delete(mark);
+                            cancel = false;
+                        }
                         Application.DoEvents();
                         Thread.Sleep(20);
                     }

@@ -20,7 +20,7 @@ namespace Tests.Upload
     public class UploadServerFixture : IDisposable
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "uploads-" + Guid.NewGuid().ToString("N"));
-        private readonly UploadServer.Server server;
+        public readonly UploadServer.Server Server;
         private Runner runner;
 
         public UploadServerFixture()
@@ -29,8 +29,8 @@ namespace Tests.Upload
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new UploadServer.Server(port, Folder, new Dictionary<string, string> { { "alice", "secret" } });
-            server.Start();
+            Server = new UploadServer.Server(port, Folder, new Dictionary<string, string> { { "alice", "secret" } });
+            Server.Start();
             Directory.CreateDirectory(Folder);
             File.WriteAllText(Path.Combine(Folder, "program.config"), "<configuration><appSettings><add key=\"UploadServer\" value=\"http://127.0.0.1:" + port + "/\" /></appSettings></configuration>");
         }
@@ -102,7 +102,7 @@ namespace Tests.Upload
 
         public void Dispose()
         {
-            server.Dispose();
+            Server.Dispose();
             try
             {
                 Directory.Delete(Folder, true);

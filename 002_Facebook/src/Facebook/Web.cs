@@ -140,6 +140,7 @@ namespace Facebook
 
             httpWebRequest.KeepAlive = false;
             httpWebRequest.Timeout = System.Int32.MaxValue;
+            httpWebRequest.AllowWriteStreamBuffering = false;
           
                 using (var reqStream = httpWebRequest.GetRequestStream())
                 {
