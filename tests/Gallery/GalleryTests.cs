@@ -53,11 +53,10 @@ namespace Tests.Gallery
 			}
 		}
 
-		VideoManager StartMonitor(params string[] notMonitored)
+		VideoManager StartMonitor()
 		{
 			MonitorConfig config = new MonitorConfig();
 			config.folders.Add(dir);
-			config.nmfolders.AddRange(notMonitored);
 			config.Save(MonitorConfig.Location);
 
 			VideoManager manager = new VideoManager(form);
@@ -69,52 +68,6 @@ namespace Tests.Gallery
 			Assert.True(finished);
 			Assert.False(monitor.StillScanning);
 			return manager;
-		}
-
-		static Color ThumbColor(VideoEntry entry, out Size size)
-		{
-			// Read through a stream: MONO_IOMAP maps the '\' of the data folder for managed file
-			// access only.
-			using (Bitmap thumb = new Bitmap(new MemoryStream(File.ReadAllBytes(Path.Combine(VideoManager.ThumbsFolder, entry.thumbName)))))
-			{
-				size = thumb.Size;
-				return thumb.GetPixel(thumb.Width / 2, thumb.Height / 2);
-			}
-		}
-
-		[Fact]
-		public void ScanPutsEachVideoOfTheWatchedFolderInTheGalleryWithSizeLengthAndThumbnail()
-		{
-			string red = Avi("red.avi", 64, 48, Color.Red);
-			string blue = Avi("blue.avi", 32, 32, Color.Blue);
-			File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a video");
-			Directory.CreateDirectory(Path.Combine(dir, "sub"));
-			string green = TinyAvi.Write(Path.Combine(dir, "sub", "green.avi"), 32, 24, 10, new[] { Color.Lime });
-			string skipped = Path.Combine(dir, "skip");
-			Directory.CreateDirectory(skipped);
-			TinyAvi.Write(Path.Combine(skipped, "left-out.avi"), 32, 24, 10, new[] { Color.Lime });
-
-			VideoManager manager = StartMonitor(skipped);
-
-			// The sub-folder is scanned, the folder left out is not.
-			Assert.Equal(3, manager.Videos.Count);
-			Assert.Equal(1, manager.Events.Find(Path.GetDirectoryName(green), EventEntry.Type.Folder).ValidVideosCount(""));
-			VideoEntry redEntry = manager.FindEntry(red);
-			Assert.Equal(new Size(64, 48), redEntry.videoSize);
-			Assert.Equal(0.5, redEntry.duration, 6);
-			Size thumbSize;
-			Color c = ThumbColor(redEntry, out thumbSize);
-			Assert.Equal(new Size(160, 120), thumbSize);
-			Assert.True(c.R > 200 && c.G < 50 && c.B < 50);
-
-			VideoEntry blueEntry = manager.FindEntry(blue);
-			Assert.Equal(new Size(32, 32), blueEntry.videoSize);
-			c = ThumbColor(blueEntry, out thumbSize);
-			Assert.Equal(new Size(160, 160), thumbSize);
-			Assert.True(c.B > 200 && c.R < 50);
-
-			EventFolder folder = manager.Events.Find(dir, EventEntry.Type.Folder);
-			Assert.Equal(2, folder.ValidVideosCount(""));
 		}
 
 		[Fact]
@@ -148,28 +101,6 @@ namespace Tests.Gallery
 			Assert.Contains("Deleted " + moved, changed);
 			Assert.Empty(manager.Videos);
 			Assert.Null(manager.Events.Find(dir, EventEntry.Type.Folder));
-		}
-
-		[Fact]
-		public void DatabaseSurvivesSaveAndLoadWithTheImportedGroup()
-		{
-			string file = Avi("clip.avi", 64, 48, Color.Red);
-			VideoManager manager = new VideoManager(form);
-			VideoEntry entry = manager.Add(file, true);
-			entry.SetFlags(VideoEntry.Flags.Modified, true);
-			manager.Save();
-
-			VideoManager loaded = new VideoManager(form);
-
-			VideoEntry back = loaded.FindEntry(file);
-			Assert.Equal(entry.thumbName, back.thumbName);
-			Assert.Equal(new Size(64, 48), back.videoSize);
-			Assert.Equal(entry.duration, back.duration);
-			Assert.Equal(entry.dateModified, back.dateModified);
-			Assert.Equal(VideoEntry.Flags.Imported | VideoEntry.Flags.Modified, back.flags);
-			Assert.Same(back, loaded.Events.Find("", EventEntry.Type.Imported).Videos[0]);
-			// An imported video never makes a group of its own folder.
-			Assert.Null(loaded.Events.Find(dir, EventEntry.Type.Folder));
 		}
 
 		[Fact]

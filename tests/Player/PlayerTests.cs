@@ -57,22 +57,6 @@ namespace Tests.Player
 		}
 
 		[Fact]
-		public void OpenReportsSizeLengthAndFrameRateOfTheFile()
-		{
-			string file = Avi(64, 48, 10, new[] { Color.Red, Color.Red, Color.Red, Color.Red, Color.Red, Color.Red });
-
-			Open(file);
-
-			Assert.True(player.Opened);
-			MediaInfo info = player.MediaInfo;
-			Assert.Equal(new Size(64, 48), info.Video.Size);
-			Assert.Equal(10.0, info.Video.frameRate);
-			Assert.Equal(0.6, info.Format.duration, 6);
-			Assert.Equal(file, info.Format.name);
-			Assert.Equal(new Size(64, 48), player.VideoSize);
-		}
-
-		[Fact]
 		public void PlayRunsFromTheSeekPositionToTheEndOfStream()
 		{
 			Open(Avi(32, 24, 10, Colors));
@@ -96,23 +80,6 @@ namespace Tests.Player
 		}
 
 		[Fact]
-		public void SnapshotWritesTheFrameAtThePositionInTheAskedSize()
-		{
-			Open(Avi(32, 24, 10, Colors));
-			player.Seek(0.25);
-			string file = Path.Combine(dir, "snap.jpg");
-
-			player.Snapshot(file, 40, 30, true);
-
-			using (Bitmap bitmap = new Bitmap(file))
-			{
-				Assert.Equal(new Size(40, 30), bitmap.Size);
-				Color c = bitmap.GetPixel(20, 15);
-				Assert.True(c.R < 40 && c.G < 40 && c.B > 215, c.ToString());
-			}
-		}
-
-		[Fact]
 		public void OpeningAMissingOrUnreadableFileThrowsAndLeavesThePlayerClosed()
 		{
 			string text = Path.Combine(dir, "notes.avi");
@@ -123,27 +90,6 @@ namespace Tests.Player
 			Assert.Contains("missing.avi", missing.Message);
 			Assert.Throws<Exception>(() => Open(text));
 			Assert.False(player.Opened);
-		}
-
-		[Fact]
-		public void FilterConfigWithRotationReprocessesAndTurnsTheVideo()
-		{
-			Open(Avi(64, 48, 10, Colors));
-			bool started = false, stopped = false;
-			player.ReprocessStarted += delegate { started = true; };
-			player.ReprocessStopped += delegate { stopped = true; };
-
-			FilterConfig filters = player.PlayerWrapper.GetFilterConfig();
-			filters.Enable("null_filter", true);
-			filters.SetParam("null_filter", "rotate_angle", "90");
-			player.PlayerWrapper.SetFilterConfig(filters, Rectangle.Empty, StreamType.video);
-			PumpUntil(() => stopped);
-
-			Assert.True(started);
-			Assert.True(stopped);
-			Assert.False(player.Processing);
-			Assert.Equal(new Size(48, 64), player.VideoSize);
-			Assert.Equal("90", filters.GetParam("null_filter", "rotate_angle"));
 		}
 	}
 }

@@ -4,8 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 using Xunit.Sdk;
 
@@ -75,29 +73,6 @@ namespace Tests.Upload
         {
             string dir = Path.Combine(folder, service);
             return Directory.Exists(dir) ? Directory.GetFiles(dir, name, SearchOption.AllDirectories) : new string[0];
-        }
-
-        /// <summary>A test video of the given size, made at run time.</summary>
-        public static string MakeFile(string folder, string name, int size)
-        {
-            byte[] data = new byte[size];
-            new Random(size).NextBytes(data);
-            string path = Path.Combine(folder, name);
-            File.WriteAllBytes(path, data);
-            return path;
-        }
-
-        /// <summary>Runs start as on the program's UI thread (a WinForms context, messages pumped)
-        /// until done() or 30 s.</summary>
-        public static void OnUiThread(Action start, Func<bool> done)
-        {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            start();
-            for (int i = 0; i < 3000 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
 
         public void Dispose()
