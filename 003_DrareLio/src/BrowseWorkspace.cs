@@ -1119,6 +1119,7 @@ namespace DrareLio
                         {
                             videoFolderBrowser.listView.ClearSelection();
                             videoFolderBrowser.listView.AddSelection(index);
+                            videoFolderBrowser.OnItemSelected(item);
                         }
                         index++;
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using TalvaTia;
@@ -58,6 +59,7 @@ namespace DrareLio
             fixPlayer.LivePreview = true;
             fixPlayer.FileOpened += new EventHandler(fixPlayer_FileOpened);
             fixPlayer.FileClosed += new EventHandler(fixPlayer_FileClosed);
+            fixPlayer.TrimRotateModified += delegate { browseWorkspace.UpdateSelectedVideoFlags(VideoEntry.Flags.Modified, true); };
             fixPlayer.Show();
 
             fixSettings.fixPlayer = fixPlayer;
@@ -191,37 +193,25 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// Opens the first of the files that exist: a program argument, or one a second copy handed
-        /// over. Switches ("/launch") and the program's own path are not files of this kind.
+        /// The files that exist, program arguments or files a second copy handed over, are imported
+        /// into the gallery, which opens the last one with its stored settings. Switches ("/launch")
+        /// and the program's own path are not files of this kind.
         /// </summary>
         private void OpenFiles(string[] files)
         {
-            string fileName = null;
+            List<string> fileNames = new List<string>();
             for (int i = 1; i < files.Length; i++)
             {
                 if (!File.Exists(files[i]))
                     continue;
                 desktopConfig.recentFiles.Add(files[i]);
-                if (fileName == null)
-                    fileName = files[i];
+                fileNames.Add(files[i]);
             }
-            if (fileName == null)
+            if (fileNames.Count == 0)
                 return;
 
-            if (fixPlayer.player.Opened)
-                fixPlayer.Close();
-            fixPlayer.Open(fileName);
-            if (fixPlayer.player.Opened)
-            {
-                // A file opened from here has no stored settings: the whole clip, with the default
-                // enhancement.
-                fixPlayer.SelectionEnd = 0;
-                fixPlayer.SelectionStart = 0;
-                fixPlayer.ApplyFilterConfig(new FixConfig());
-                fixSettings.SetConfig(fixPlayer._fixConfig);
-                fixPlayer.player.ShowPlayer();
-                ShowTab(Tabs.Enhance);
-            }
+            browseWorkspace.Import(fileNames.ToArray());
+            ShowTab(Tabs.Enhance);
         }
 
         protected override void WndProc(ref Message m)
@@ -249,15 +239,16 @@ namespace DrareLio
             shareWorkspace.ShowMain();
         }
 
-        private void MainForm_Load(object sender, EventArgs e)
-        {
-            OpenFiles(Environment.GetCommandLineArgs());
-        }
-
         private void MainForm_Shown(object sender, EventArgs e)
         {
             CarmelSplashForm.CloseSplashScreen();
             ShowTab(activeTab);
+            // The gallery opens the files once it is shown; on the first start, once the welcome has
+            // closed (the scan of an import would close it before the folders are chosen).
+            if (File.Exists(MonitorConfig.Location))
+                OpenFiles(Environment.GetCommandLineArgs());
+            else
+                browseWorkspace.ScanDiskFormIsClosed += delegate { OpenFiles(Environment.GetCommandLineArgs()); };
         }
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
@@ -296,6 +287,7 @@ namespace DrareLio
                 desktopConfig.location = Location;
                 desktopConfig.size = Size;
             }
+            desktopConfig.thumbnailsSize = browseWorkspace.Zoom;
             desktopConfig.Save();
         }
 

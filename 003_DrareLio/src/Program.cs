@@ -35,7 +35,7 @@ namespace DrareLio
                 return res;
             }
             
-            Process[] processlist = Process.GetProcessesByName("vRevealR");
+            Process[] processlist = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
 
             foreach (Process theprocess in processlist)
             {

@@ -86,7 +86,14 @@ namespace TalvaTia
 			if(show==shown)
 				return;
 			shown=show;
+			// Shown without activation, the window still takes the keyboard under Mono: it goes
+			// back to the control that had it in the owner's window
+			Control focused=show && Owner!=null ? Owner.TopLevelControl:null;
+			while(focused is ContainerControl && ((ContainerControl)focused).ActiveControl!=null)
+				focused=((ContainerControl)focused).ActiveControl;
 			base.SetVisibleCore(show);
+			if(focused!=null)
+				focused.Focus();
 		}
 		protected override void SetVisibleCore(bool value)
 		{

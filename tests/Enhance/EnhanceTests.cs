@@ -67,15 +67,21 @@ namespace Tests.Enhance
 			}
 		}
 
+		void OpenClip()
+		{
+			HandOver(clip);
+		}
+
 		/// <summary>
 		/// As a second copy does: the arguments are saved, then message 1025 reaches the window.
 		/// </summary>
-		void OpenClip()
+		void HandOver(params string[] files)
 		{
-			new Arguments { files = new[] { "DrareLio.exe", clip } }.Save();
+			new Arguments { files = new[] { "DrareLio.exe" }.Concat(files).ToArray() }.Save();
 			Message m = Message.Create(main.Handle, 1025, IntPtr.Zero, IntPtr.Zero);
 			typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { m });
-			Pump(100);
+			// The gallery opens it a moment later.
+			PumpUntil(() => fixPlayer.player.Opened);
 		}
 
 		void Click(Control owner, string name)
@@ -111,6 +117,57 @@ namespace Tests.Enhance
 			Assert.Equal(0.0, fixPlayer.SelectionStart);
 			Assert.Equal(0.0, fixPlayer.SelectionEnd);
 			Assert.False(fixPlayer.HasFilters);
+		}
+
+		[Fact]
+		public void HandedOverVideoIsTheGallerysWithItsStoredSettingsAndTheirChangesAreKept()
+		{
+			VideoSettings stored = new VideoSettings(clip);
+			stored.fixConfig.sharpen = true;
+			stored.selectionStart = 0.5;
+			stored.selectionEnd = 1.5;
+			VideoSettingsManager.Save(stored);
+
+			HandOver("/launch", Path.Combine(dir, "missing.avi"), clip);
+
+			Assert.Equal(clip, fixPlayer.MediaInfo.Format.name);
+			Assert.True(Field<CarmelAnimatedSpeedButton>(fixSettings, "checkBoxSharpen").Checked);
+			Assert.Equal(0.5, fixPlayer.SelectionStart, 3);
+			Assert.Equal(1.5, fixPlayer.SelectionEnd, 3);
+			Click(fixPlayer, "buttonRotate");
+			// A double-click on the player finds the video in the gallery and goes full screen.
+			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fixPlayer.player, new object[] { click });
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fixPlayer.player, new object[] { click });
+			Assert.True(main.FullScreen);
+
+			main.Close();
+
+			VideoSettings kept = VideoSettingsManager.Load(clip);
+			Assert.True(kept.fixConfig.sharpen);
+			Assert.Equal(270, kept.fixConfig.rotateAngle);
+			Assert.Equal(0.5, kept.selectionStart, 3);
+		}
+
+		[Fact]
+		public void EscLeavesFullScreenOnceItsHintShows()
+		{
+			OpenClip();
+			// The window has the keyboard, as after a click on the player.
+			main.SetPlayerFocus();
+			Rectangle before = main.Bounds;
+			ClickMenu("fullScreenToolStripMenuItem");
+			Pump(300);
+			Assert.True(main.FullScreen);
+
+			// Esc goes where the keyboard is.
+			IntPtr focus = (IntPtr)typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+			Message esc = Message.Create(focus, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+			typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Control.FromHandle(focus), new object[] { esc });
+			Pump(50);
+
+			Assert.False(main.FullScreen);
+			Assert.Equal(before, main.Bounds);
 		}
 
 		[Fact]

@@ -359,6 +359,12 @@ namespace Tests.Organize
 			Assert.Equal(new Size(100 + 2 * VideoListView.ItemPadding, 75 + VideoListView.TextHeight + 2 * VideoListView.ItemPadding),
 				holidayFolder.listView.GetItemBounds(0).Size);
 			Assert.Equal(Folder("Birthday").Bottom, holidayFolder.Top);
+
+			// kept for the next start
+			main.Close();
+			Start();
+			Assert.Equal(0, workspace.Zoom);
+			Assert.Equal(new Size(100, 75), browser.ThumbSize);
 		}
 
 		[Fact]
@@ -374,6 +380,22 @@ namespace Tests.Organize
 			Assert.Equal(Path.Combine(holiday, "sunset.avi"), fixPlayer.MediaInfo.Format.name);
 			Assert.Equal("sunset.avi", browser.SelectedFolderBrowser.SelectedItems.Single().Text);
 			Assert.True(Folder("Holiday").Selected);
+		}
+
+		[Fact]
+		public void RotatedVideoIsMarkedModifiedInTheGalleryAndTheDatabase()
+		{
+			Watch();
+			Start();
+			FixPlayer fixPlayer = Field<FixPlayer>(main, "fixPlayer");
+			ClickThumb("Holiday", "beach.avi");
+
+			Field<Button>(fixPlayer, "buttonRotate").PerformClick();
+
+			VideoEntry beach = (VideoEntry)Folder("Holiday").listView.Items.First(item => item.Text == "beach.avi").Tag;
+			Assert.Equal(VideoEntry.Flags.Modified, beach.flags);
+			main.Close();
+			Assert.Contains("<flags>Modified</flags>", File.ReadAllText(VideoDatabase.Location));
 		}
 
 		[Fact]

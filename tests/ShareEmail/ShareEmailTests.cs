@@ -40,8 +40,10 @@ namespace Tests.ShareEmail
             mainForm = new MainForm();
             mainForm.Show();
             typeof(MainForm).GetMethod("OpenFiles", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { new[] { "DrareLio.exe", video } });
-            mainForm.ShowTab(MainForm.Tabs.Share);
             fixPlayer = Field<FixPlayer>(mainForm, "fixPlayer");
+            // The gallery opens it a moment later.
+            PumpUntil(() => fixPlayer.player.Opened);
+            mainForm.ShowTab(MainForm.Tabs.Share);
             share = Field<ShareWorkspace>(mainForm, "shareWorkspace");
             emailPopup = Field<ShareEmailPopup>(share, "shareEmail");
 

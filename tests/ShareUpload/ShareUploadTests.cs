@@ -203,13 +203,16 @@ namespace Tests.ShareUpload
             public Tab(string folder, string name)
             {
                 Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+                Directory.CreateDirectory(VideoManager.ThumbsFolder);
                 // large enough (about 4 MB) for a cancel to come before the end of the upload
                 video = TinyAvi.Write(Path.Combine(folder, name + ".avi"), 320, 240, 10, Enumerable.Repeat(Color.Green, 20).ToArray());
                 mainForm = new MainForm();
                 mainForm.Show();
                 typeof(MainForm).GetMethod("OpenFiles", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { new[] { "DrareLio.exe", video } });
-                mainForm.ShowTab(MainForm.Tabs.Share);
                 fixPlayer = Field<FixPlayer>(mainForm, "fixPlayer");
+                // The gallery opens it a moment later.
+                PumpUntil(() => fixPlayer.player.Opened);
+                mainForm.ShowTab(MainForm.Tabs.Share);
                 share = Field<ShareWorkspace>(mainForm, "shareWorkspace");
             }
 
