@@ -30,6 +30,8 @@ namespace Tests.Share
         {
             Directory.CreateDirectory(dir);
             Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+            // the gallery's database, which an opened file joins
+            Directory.CreateDirectory(VideoManager.ThumbsFolder);
             string video = TinyAvi.Write(Path.Combine(dir, "clip.avi"), 32, 24, 10, Enumerable.Repeat(Color.Green, 10).ToArray());
             mainForm = new MainForm();
             mainForm.Show();

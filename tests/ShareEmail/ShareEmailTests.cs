@@ -32,6 +32,8 @@ namespace Tests.ShareEmail
         {
             Directory.CreateDirectory(dir);
             Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+            // the gallery's database, which an opened file joins
+            Directory.CreateDirectory(VideoManager.ThumbsFolder);
             Environment.SetEnvironmentVariable("PATH", StubFolder("xdg-email") + ":" + path);
             record = Path.Combine(dir, "mail.txt");
             Environment.SetEnvironmentVariable("XDG_EMAIL_RECORD", record);

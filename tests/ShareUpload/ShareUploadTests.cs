@@ -203,6 +203,7 @@ namespace Tests.ShareUpload
             public Tab(string folder, string name)
             {
                 Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+                // the gallery's database, which an opened file joins
                 Directory.CreateDirectory(VideoManager.ThumbsFolder);
                 // large enough (about 4 MB) for a cancel to come before the end of the upload
                 video = TinyAvi.Write(Path.Combine(folder, name + ".avi"), 320, 240, 10, Enumerable.Repeat(Color.Green, 20).ToArray());
