@@ -243,12 +243,8 @@ namespace DrareLio
         {
             CarmelSplashForm.CloseSplashScreen();
             ShowTab(activeTab);
-            // The gallery opens the files once it is shown; on the first start, once the welcome has
-            // closed (the scan of an import would close it before the folders are chosen).
-            if (File.Exists(MonitorConfig.Location))
-                OpenFiles(Environment.GetCommandLineArgs());
-            else
-                browseWorkspace.ScanDiskFormIsClosed += delegate { OpenFiles(Environment.GetCommandLineArgs()); };
+            // Once the gallery is shown, since it opens the files.
+            OpenFiles(Environment.GetCommandLineArgs());
         }
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)

@@ -36,12 +36,12 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// True while the getting-started page is shown; the form then stays open when the scan
-        /// finishes.
+        /// True while the scan choice or the getting-started page is shown; the form then stays
+        /// open when a scan finishes (one that ends before the choice is not the chosen scan).
         /// </summary>
         public bool WelcomeScreenVisible
         {
-            get { return panelWelcome.Visible; }
+            get { return panelChoose.Visible || panelWelcome.Visible; }
         }
 
         /// <summary>
