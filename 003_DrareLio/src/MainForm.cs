@@ -59,7 +59,7 @@ namespace DrareLio
             fixPlayer.LivePreview = true;
             fixPlayer.FileOpened += new EventHandler(fixPlayer_FileOpened);
             fixPlayer.FileClosed += new EventHandler(fixPlayer_FileClosed);
-            fixPlayer.TrimRotateModified += delegate { browseWorkspace.UpdateSelectedVideoFlags(VideoEntry.Flags.Modified, true); };
+            fixPlayer.TrimRotateModified += delegate { browseWorkspace.UpdateSelectedVideoFlags(VideoEntry.Flags.Modified, fixPlayer.HasFilters); };
             fixPlayer.Show();
 
             fixSettings.fixPlayer = fixPlayer;
@@ -71,7 +71,7 @@ namespace DrareLio
             splitContainer.Panel2.Controls.Add(browseWorkspace);
             browseWorkspace.fixPlayer = fixPlayer;
             browseWorkspace.SetupDesktop(desktopConfig);
-            browseWorkspace.PlayerSettingsChanged += delegate { fixSettings.SetConfig(fixPlayer._fixConfig); };
+            browseWorkspace.PlayerSettingsChanged += delegate { fixSettings.SetConfig(fixPlayer._fixConfig); browseWorkspace.UpdateSelectedVideoFlags(VideoEntry.Flags.Modified, fixPlayer.HasFilters); };
             browseWorkspace.ScanDiskFormIsClosed += delegate { Activate(); };
             browseWorkspace.BrowserFirstShown += delegate { browseWorkspace.CheckConfig(); browseWorkspace.StartScanning(); };
             viewToolStripMenuItem.DropDownItems.Add("Watched folders...", null, delegate { browseWorkspace.ShowFolderManager(); });
@@ -145,6 +145,7 @@ namespace DrareLio
                     toolStripTabs.Visible = false;
                     splitContainer.Panel2Collapsed = true;
                     fixPlayer.panelPlayer.Visible = false;
+                    SetPlayerFocus();
                     FormBorderStyle = FormBorderStyle.None;
                     WindowState = FormWindowState.Normal;
                     Bounds = Screen.FromControl(this).Bounds;

@@ -153,8 +153,9 @@ namespace Tests.Enhance
 		public void EscLeavesFullScreenOnceItsHintShows()
 		{
 			OpenClip();
-			// The window has the keyboard, as after a click on the player.
-			main.SetPlayerFocus();
+			// A click on Play gives it the keyboard; full screen hides it.
+			Field<Button>(fixPlayer, "buttonPlay").Focus();
+			Click(fixPlayer, "buttonPlay");
 			Rectangle before = main.Bounds;
 			ClickMenu("fullScreenToolStripMenuItem");
 			Pump(300);

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DrareLio;
@@ -385,17 +386,24 @@ namespace Tests.Organize
 		[Fact]
 		public void RotatedVideoIsMarkedModifiedInTheGalleryAndTheDatabase()
 		{
+			// half a second: opening it moves the timeline's selection end
+			TinyAvi.Write(Path.Combine(holiday, "beach.avi"), 80, 60, 10, Enumerable.Repeat(Color.Red, 5).ToArray());
 			Watch();
 			Start();
 			FixPlayer fixPlayer = Field<FixPlayer>(main, "fixPlayer");
+			ClickThumb("Holiday", "sunset.avi");
 			ClickThumb("Holiday", "beach.avi");
+			VideoEntry beach = (VideoEntry)Folder("Holiday").listView.Items.First(item => item.Text == "beach.avi").Tag;
+			VideoEntry sunset = (VideoEntry)Folder("Holiday").listView.Items.First(item => item.Text == "sunset.avi").Tag;
+			// only opened: nothing changed
+			Assert.Equal((VideoEntry.Flags)0, beach.flags | sunset.flags);
 
 			Field<Button>(fixPlayer, "buttonRotate").PerformClick();
 
-			VideoEntry beach = (VideoEntry)Folder("Holiday").listView.Items.First(item => item.Text == "beach.avi").Tag;
 			Assert.Equal(VideoEntry.Flags.Modified, beach.flags);
+			Assert.Equal((VideoEntry.Flags)0, sunset.flags);
 			main.Close();
-			Assert.Contains("<flags>Modified</flags>", File.ReadAllText(VideoDatabase.Location));
+			Assert.Single(Regex.Matches(File.ReadAllText(VideoDatabase.Location), "<flags>Modified</flags>"));
 		}
 
 		[Fact]
