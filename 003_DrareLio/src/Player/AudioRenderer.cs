@@ -39,16 +39,23 @@ namespace DrareLio.Player
           soundBuffer.Dispose();
           soundBuffer = null;
         }
+        if(soundDevice != null)
+        {
+          soundDevice.Dispose();
+          soundDevice = null;
+        }
       }
 
       public void SoundParams(WaveFormatTag tag, short channels, int samples, short bits)
       {
-        // Any format change discards the existing buffer; a new one is built on the next packet.
+        // Any format change discards the existing buffer; a new one is built on the next packet
+        // and started from AddBuffer if playback is running.
         if(soundBuffer != null)
         {
           soundBuffer.Stop();
           soundBuffer.Dispose();
           soundBuffer = null;
+          playRequest = playing;
         }
 
         // Invalid parameters leave the old format in place but the buffer removed, so audio

@@ -92,6 +92,7 @@ namespace DrareLio.Player
 			panelZoom.Opacity = 220;
 			// Restarting the timer keeps the caption up for a full two seconds after the latest
 			// change.
+			timerZoom.Enabled = false;
 			timerZoom.Enabled = true;
 		}
 
@@ -285,7 +286,7 @@ namespace DrareLio.Player
 				return;
 			}
 			// Panel Positioning (bottom middle)
-			System.Drawing.Point loc = _player.PointToScreen(_player.Location);
+			System.Drawing.Point loc = _player.PointToScreen(System.Drawing.Point.Empty);
 			System.Drawing.Point np = new System.Drawing.Point(loc.X + _player.Width / 2 - panelInfo.Width / 2, loc.Y + _player.Height - panelInfo.Height - 16);
 			// Location is set only on change, to avoid moving the window on every tick.
 			if (np != panelInfo.Location)

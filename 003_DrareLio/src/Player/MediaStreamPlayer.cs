@@ -494,6 +494,8 @@ namespace DrareLio.Player
             {
                 _invokeHandler = handler;
                 _invokeParameters = parameters;
+                // Clears a signal left by an earlier request that ran after its caller timed out.
+                _invokeEvent.Reset();
                 _invokeRequest = true;
                 // Waits up to 5 s for the worker to run the handler; on timeout this returns true
                 // even though the handler may not have run.

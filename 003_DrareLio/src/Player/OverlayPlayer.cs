@@ -224,7 +224,7 @@ namespace DrareLio.Player
         {
             get 
             {
-                return mediaStreamPlayer.Playing;
+                return mediaStreamPlayer != null && mediaStreamPlayer.Playing;
             }
         }
 
@@ -328,6 +328,8 @@ namespace DrareLio.Player
             {
                 audioRenderer.Stop();
                 audioRenderer.Dispose();
+                // A new renderer takes the disposed one's place, so the next Open has sound again.
+                audioRenderer = new AudioRenderer(this);
             }
 
             if (mediaStreamPlayer != null)

@@ -29,7 +29,7 @@ namespace DrareLio.Player
 		/// Total bytes written since the last Stop; zero marks the next packet as the first, whose
 		/// timestamp becomes the clock origin.
 		/// </summary>
-		private int				        bytesWritten;
+		private long				        bytesWritten;
 
     private double            startTimestamp;
     private DateTime          startTime;
@@ -117,7 +117,8 @@ namespace DrareLio.Player
 		/// <param name="audioBuffer"></param>
 		public void Write(AudioBuffer audioBuffer)
 		{
-      // Only the first packet after a Stop sets the media time that ReferenceTime counts from.
+      // The first packet after a Stop sets the media time that ReferenceTime counts from; Pause
+      // moves it on to the paused time.
       if(bytesWritten == 0)
         startTimestamp = audioBuffer.timestamp;
       
@@ -196,6 +197,8 @@ namespace DrareLio.Player
 
     public override int Pause()
     {
+      if(m_SecondaryBuffer.Status.Playing)
+        startTimestamp = ReferenceTime;
       m_SecondaryBuffer.Stop();
       return(m_SecondaryBuffer.PlayPosition);
     }
@@ -216,7 +219,7 @@ namespace DrareLio.Player
       {
         TimeSpan diff = DateTime.Now - startTime;
         // Wall clock time since Play, in seconds (10,000,000 ticks per second), added to the first
-        // packet's timestamp.
+        // packet's timestamp or to the time reached at the last Pause.
         return startTimestamp + diff.Ticks/10000000d;
       }
     }

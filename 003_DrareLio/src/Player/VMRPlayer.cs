@@ -59,8 +59,9 @@ namespace DrareLio.Player
 			tmrCallbacks = new System.Timers.Timer();
 			// Position and end of stream are polled every 200 ms, five times a second.
 			tmrCallbacks.Interval = 200;
-			// System.Timers.Timer raises Elapsed on a thread-pool thread, so the position and
-			// end-of-stream events are raised off the UI thread.
+			// Elapsed is marshalled onto the UI thread, so a tick never runs while Close or Destroy
+			// does; a tick queued before them finds the file closed and does nothing.
+			tmrCallbacks.SynchronizingObject = this;
 			tmrCallbacks.Elapsed += new System.Timers.ElapsedEventHandler (this.tmrCallbacks_Elapsed);
 		}
 		#endregion
@@ -74,6 +75,8 @@ namespace DrareLio.Player
 			// checks and events from overlapping.
 			lock (tmrCallbacksLock)
 			{
+				if (!_opened)
+					return;
 				if (_lastPos != Position)
 				{
 					_lastPos = Position;
@@ -356,7 +359,7 @@ namespace DrareLio.Player
 			// Only the primary color is kept for the property getter.
 			if (renderTarget == RenderTarget.Primary)
 				_backColor = backColor;
-			ImportedFunctions.dll_SetBkGndColor(_hPlayer, (uint)_backColor.ToArgb(), (int)renderTarget);
+			ImportedFunctions.dll_SetBkGndColor(_hPlayer, (uint)backColor.ToArgb(), (int)renderTarget);
 			Common.CheckResult();
 		}
 
@@ -482,7 +485,9 @@ namespace DrareLio.Player
 		{
 			if (_opened)
 			{
-				ImportedFunctions.dll_Repaint(_hPlayer, graphics.GetHdc());
+				IntPtr hdc = graphics.GetHdc();
+				ImportedFunctions.dll_Repaint(_hPlayer, hdc);
+				graphics.ReleaseHdc(hdc);
 				Common.CheckResult();
 			}
 		}
@@ -536,7 +541,7 @@ namespace DrareLio.Player
 		public override void SetFilterConfig(FilterConfig filterConfig, StreamType streamType, bool needFlush)
 		{
 			// Call the DLL.
-			ImportedFunctions.dll_SetFilterConfig(_hPlayer, filterConfig.Handle, (int)streamType, true);
+			ImportedFunctions.dll_SetFilterConfig(_hPlayer, filterConfig.Handle, (int)streamType, needFlush);
 			Common.CheckResult();
 		}
 		#endregion

@@ -242,10 +242,12 @@ namespace DrareLio.Player
         {
             if( overlaySurface == null) return;
 
+            bool locked = false;
             try
             {
                 // lock the surface for writing
                 Microsoft.DirectX.DirectDraw.LockedData ld = overlaySurface.Lock(Microsoft.DirectX.DirectDraw.LockFlags.Write);
+                locked = true;
 
                 int pitch = ld.Pitch;
                 int height = ld.Height;
@@ -254,7 +256,7 @@ namespace DrareLio.Player
                 // src width 720 and dst width 960 gives 300.
                 int lineX = _lineX * _srcRect.Width / _dstRect.Width;
                 bool copyEnhanced = false;
-                if (_bufferEnh.valid && 
+                if (_bufferEnh != null && _bufferEnh.valid && 
                     (compareMode || switchMode == SwitchType.enhanced))
                 {
                     if (lineX < 0) lineX = 0;
@@ -269,7 +271,7 @@ namespace DrareLio.Player
 
 
                 byte[] orgArr = _bufferOrig.getArray();
-                byte[] enhArr = _bufferEnh.getArray();
+                byte[] enhArr = _bufferEnh != null ? _bufferEnh.getArray() : null;
 				Size size = _bufferOrig.getSize();
 				
                 // write the overlay image
@@ -280,6 +282,10 @@ namespace DrareLio.Player
                     // never split; offsets below are pixels times 2.
                     int srcPos = (y + overlayManager.OverlayRect.Y) * size.Width + 
                         (overlayManager.OverlayRect.X & ~1);
+
+                    // Each row is written at its own start, y * pitch, because the surface pitch
+                    // can be wider than Width * 2 bytes.
+                    ld.Data.Position = y * pitch;
                     
                     //original frame buffer
                     ld.Data.Write(orgArr, 
@@ -289,18 +295,17 @@ namespace DrareLio.Player
                     if (copyEnhanced)
                         ld.Data.Write(enhArr,
                             (srcPos + lineX) * 2, (ld.Width-lineX) * 2);
-                    
-                    // Each row is written at its own start, y * pitch, because the surface pitch
-                    // can be wider than Width * 2 bytes.
-                    ld.Data.Position = y * pitch;
                 }
-
-                // Unlock the surface when finished writing into it
-                overlaySurface.Unlock();
             }
             catch (Exception)
             {
                 // we'll omit writing errors every time due to the performance hit.
+            }
+            finally
+            {
+                // Unlock the surface when finished writing into it, also after a failed write
+                if (locked)
+                    overlaySurface.Unlock();
             }
         }
         
