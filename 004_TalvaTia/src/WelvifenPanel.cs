@@ -324,6 +324,13 @@ namespace TalvaTia
 		}
 		private void SetMinimum(int val)
 		{
+			// Minimum must be strictly less than Maximum, for the same divisor in OnPaint.
+			if(val>=_maximum)
+			{
+				string msg="Progress bar Minimum ("+val.ToString()+") is incorrect.";
+				msg+="\r\nMinimum must be less than Maximum ("+_maximum.ToString()+").";
+				throw new Exception(msg);
+			}
 			_minimum=val;
 			Invalidate();
 		}
@@ -379,6 +386,10 @@ namespace TalvaTia
 		}
 		private void CreateBitmaps()
 		{
+			// A bitmap can't have a zero side (e.g. in a minimized form), and a control of that size
+			// shows nothing: the bitmaps are made again at the next resize.
+			if(Width<=0 || Height<=0)
+				return;
 			if(bmpEmpty!=null)
 				bmpEmpty.Dispose();
 			if(bmpFull!=null)

@@ -57,7 +57,8 @@ namespace TalvaTia
 				// the fill is skipped.
 				if( SplitterColor != BackColor )
 				{
-					g.FillRectangle( new SolidBrush( SplitterColor ), SplitterRectangle );
+					using( SolidBrush brush = new SolidBrush( SplitterColor ) )
+						g.FillRectangle( brush, SplitterRectangle );
 				}
 
                 return;
@@ -84,6 +85,8 @@ namespace TalvaTia
                 g.DrawLine(lightPen, r.Left, r.Top + 1, r.Right, r.Top + 1);
                 g.DrawLine(lightPen, r.Left, r.Bottom - 1, r.Right, r.Bottom - 1);
             }
+            darkPen.Dispose();
+            lightPen.Dispose();
             int w = SplitterImage.Width;
             int h = SplitterImage.Height;
             // Centres the grip, e.g. divider width 10 and image width 4 give x = r.Left + 3. An

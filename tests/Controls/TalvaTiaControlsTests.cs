@@ -53,7 +53,23 @@ namespace Tests.Controls
 			bar.Value=100;
 			Assert.Throws<Exception>(() => bar.Value=101);
 			Assert.Throws<Exception>(() => bar.Maximum=0);
+			Assert.Throws<Exception>(() => bar.Minimum=100);
 			Assert.Equal(100,bar.Value);
+		}
+
+		[Fact]
+		public void ProgressBarGoesThroughAZeroSize()
+		{
+			using(Form form=new Form())
+			{
+				CarmelProgressBar bar=new CarmelProgressBar();
+				bar.Dock=DockStyle.Fill;
+				form.Controls.Add(bar);
+				form.Show();
+				form.ClientSize=new System.Drawing.Size(0,0);	// as when the form is minimized
+				form.ClientSize=new System.Drawing.Size(200,100);
+				Assert.Equal(100,bar.Height);
+			}
 		}
 
 		[Fact]
