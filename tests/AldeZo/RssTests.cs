@@ -35,6 +35,7 @@ namespace Tests.AldeZo
         [Theory]
         [InlineData("2.0")]
         [InlineData("0.91")]
+        [InlineData("0.92")]
         public void ReadsRssChannel(string version)
         {
             var reader = new RssReader(Feed("r.xml", "<rss version=\"" + version + "\"><channel><title>Chan</title>" + Items(2, "pubDate") + "</channel></rss>"));
@@ -50,11 +51,14 @@ namespace Tests.AldeZo
         [Fact]
         public void ReadsRdfFeedWithItemsBesideChannel()
         {
-            var reader = new RssReader(Feed("rdf.xml", "<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"><channel><title>Rdf</title></channel>" + Items(3, "pubDate") + "</rdf:RDF>"));
+            const string rdf = "<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">";
+            var reader = new RssReader(Feed("rdf.xml", rdf + "<channel><title>Rdf</title></channel>" + Items(3, "pubDate") + "<item><title/><link>http://l/4</link><description/></item></rdf:RDF>"));
             Assert.Equal("Rdf", reader.readTitle());
             var items = reader.readItems();
-            Assert.Equal(new[] { "T1", "T2", "T3" }, items.ConvertAll(i => i.Title).ToArray());
+            Assert.Equal(new[] { "T1", "T2", "T3", "" }, items.ConvertAll(i => i.Title).ToArray());
             Assert.Equal("D1 <img src=\"http://i/1.png\">", items[0].Description);
+            Assert.Equal("http://l/4", items[3].Link);
+            Assert.Equal("", new RssReader(Feed("empty.xml", rdf + "<channel><title/></channel></rdf:RDF>")).readTitle());
         }
 
         class View : IRssView
@@ -91,6 +95,11 @@ namespace Tests.AldeZo
             presenter.NextPage();
             Assert.Equal(new[] { "T5" }, view.items.ConvertAll(i => i.Title).ToArray());
             presenter.PreviousPage();
+            Assert.Equal(new[] { "T3", "T4" }, view.items.ConvertAll(i => i.Title).ToArray());
+            presenter.NextPage();
+            presenter.NextPage();   // past the last page: back to the first
+            Assert.Equal(new[] { "T1", "T2" }, view.items.ConvertAll(i => i.Title).ToArray());
+            presenter.NextPage();
             Assert.Equal(new[] { "T3", "T4" }, view.items.ConvertAll(i => i.Title).ToArray());
             presenter.PreviousPage();
             Assert.Equal(new[] { "T1", "T2" }, view.items.ConvertAll(i => i.Title).ToArray());

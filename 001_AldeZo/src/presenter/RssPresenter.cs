@@ -105,8 +105,8 @@ namespace AldeZo.presenter
         /// </summary>
         public void NextPage()
         {
-            // There is no upper bound here. GetItems falls back to the first items when the page
-            // lies past the end.
+            // There is no upper bound here. GetItems restarts at page 0 when the page lies past
+            // the end.
             page ++;
             Refresh();
         }
@@ -152,10 +152,11 @@ namespace AldeZo.presenter
             }
 
             // Example with 25 items and size 10: page 2 gives start 20 and length 5. Page 3 gives
-            // start 30, which is past 25, so the first 10 are shown while page stays 3.
+            // start 30, which is past 25, so paging restarts at page 0 with the first 10.
             if (startIndex > numOfAllItems)
             {
                 startIndex = 0;
+                page = 0;
             }
             if (startIndex + length > numOfAllItems)
             {

@@ -11,9 +11,9 @@ namespace AldeZo.readers
         {
             try
             {
-                // Any failure to find an rss root with a version of 2.0 or 0.91 lands in the
-                // catch. That includes a missing root and other rss versions, and the RDF parser
-                // is returned.
+                // Any failure to find an rss root with a version of 2.0 or 0.91 to 0.94 lands in
+                // the catch. That includes a missing root and other rss versions, and the RDF
+                // parser is returned.
                 XmlNodeList node = rssDoc.SelectNodes("rss");
 
                 XmlAttributeCollection attributeCollection = node.Item(0).Attributes;
@@ -36,6 +36,9 @@ namespace AldeZo.readers
                     case "2.0":
                         return new Rss2Parser(rssDoc);
                     case "0.91":
+                    case "0.92":
+                    case "0.93":
+                    case "0.94":
                         return new Rss091Parser(rssDoc);
                     default: throw new Exception("Rss "+version+" is not supported");
                 }

@@ -56,13 +56,13 @@ namespace AldeZo.readers.parsers
                 {
                     //get smallest
                     int length = rootNodes.Count;
-                    // n limits the children scanned, not the items returned. Fewer than n items
-                    // come back when non-item nodes come first.
+                    // n limits the items returned: every child is scanned until n items are read,
+                    // whatever non-item nodes come first.
                     if (n < length)
                     {
                         length = n;
                     }
-                    for (int i = 0; i < length; i++)
+                    for (int i = 0; i < rootNodes.Count && items.Count < length; i++)
                     {
                         XmlNode rootNode = rootNodes.Item(i);
                         if (rootNode.Name != "item")
@@ -81,17 +81,16 @@ namespace AldeZo.readers.parsers
                                 if (node.Name == "title")
                                 {
                                     // LastChild is the element's text node. An empty element has
-                                    // none and throws, and the outer catch then drops every item
-                                    // read so far.
-                                    title = node.LastChild.Value;
+                                    // none: its field stays "", as in the other parsers.
+                                    title = node.LastChild == null ? "" : node.LastChild.Value;
                                 }
                                 if (node.Name == "link")
                                 {
-                                    link = node.LastChild.Value;
+                                    link = node.LastChild == null ? "" : node.LastChild.Value;
                                 }
                                 if (node.Name == "description")
                                 {
-                                    description = node.LastChild.Value;
+                                    description = node.LastChild == null ? "" : node.LastChild.Value;
                                     try
                                     {
                                         imageLink = TryToFindImageUrl(description);
@@ -101,7 +100,7 @@ namespace AldeZo.readers.parsers
                                 }
                                 if (node.Name == "pubDate")
                                 {
-                                    date = node.LastChild.Value;
+                                    date = node.LastChild == null ? "" : node.LastChild.Value;
                                 }
                             }
                             NewsItem item = new NewsItem();
@@ -134,9 +133,9 @@ namespace AldeZo.readers.parsers
                 if (rootNode.Name == "channel") {
                     foreach (XmlNode node in rootNode.ChildNodes) {
                         if (node.Name == "title") {
-                            String val = node.LastChild.Value;
-                            // A last child that is not a text node has a null value, which is
-                            // mapped to "".
+                            String val = node.LastChild == null ? null : node.LastChild.Value;
+                            // An empty title, or a last child that is not a text node, has a null
+                            // value, which is mapped to "".
                             return val == null ? "" : val;
                         }
                     }
