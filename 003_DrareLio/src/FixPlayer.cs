@@ -223,8 +223,10 @@ namespace DrareLio
                     player.Volume = 0;
                 selectTool.Zoom = player.Zoom;
 
-                // The timeline counts milliseconds, so a 90 s clip gives a Maximum of 90000.
+                // The timeline counts milliseconds, so a 90 s clip gives a Maximum of 90000. The
+                // whole new clip is selected.
                 trackTimeline.Maximum = (int)(player.MediaInfo.Format.duration * 1000);
+                ResetSection();
                 labelPosition.Text = TimestampToString(0, false) + " / " + TimestampToString(player.MediaInfo.Format.duration, false);
 
                 EnableActions();

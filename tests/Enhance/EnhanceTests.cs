@@ -117,6 +117,12 @@ namespace Tests.Enhance
 			Assert.Equal(0.0, fixPlayer.SelectionStart);
 			Assert.Equal(0.0, fixPlayer.SelectionEnd);
 			Assert.False(fixPlayer.HasFilters);
+
+			// A longer clip opened next is whole too, before the gallery brings its stored settings.
+			string longer = TinyAvi.Write(Path.Combine(dir, "longer.avi"), 64, 48, 10, Enumerable.Repeat(Color.Gray, 50).ToArray());
+			typeof(FixPlayer).GetMethod("Open", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fixPlayer, new object[] { longer });
+			Assert.Equal(5.0, fixPlayer.MediaInfo.Format.duration, 3);
+			Assert.Equal(0.0, fixPlayer.SelectionEnd);
 		}
 
 		[Fact]
@@ -299,6 +305,9 @@ namespace Tests.Enhance
 			Field<CarmelTrackBar>(fixSettings, "trackBarSharpenLevel").Value = 50;
 			Pump(300);
 			Assert.Equal("6", Param("sharpen", "alpha"));
+			// Each value box shows its own slider.
+			Assert.Equal("50", Field<CarmelTextBox>(fixSettings, "textBoxSharpenLevel").Text);
+			Assert.Equal(Field<CarmelTrackBar>(fixSettings, "trackBarFusionLevel").Value.ToString(), Field<CarmelTextBox>(fixSettings, "textBoxFusionLevel").Text);
 			Assert.Equal(50, fixPlayer._fixConfig.sharpenLevel);
 			// The rotation made in the player stays.
 			Assert.Equal("270", Param("null_filter", "rotate_angle"));
