@@ -80,6 +80,24 @@ namespace Tests.Player
 		}
 
 		[Fact]
+		public void DisposingAnOpenPlayerStopsItsTimer()
+		{
+			Open(Avi(32, 24, 10, Colors));
+			int changes = 0;
+			player.PositionChanged += delegate { changes++; };
+			player.Seek(0.3);
+			PumpUntil(() => changes > 0);
+
+			// The window closes with the video still open: the wrapper goes with the handle.
+			form.Dispose();
+			changes = 0;
+			DateTime end = DateTime.Now.AddMilliseconds(600);
+			PumpUntil(() => changes > 0 || DateTime.Now > end);
+
+			Assert.Equal(0, changes);
+		}
+
+		[Fact]
 		public void OpeningAMissingOrUnreadableFileThrowsAndLeavesThePlayerClosed()
 		{
 			string text = Path.Combine(dir, "notes.avi");

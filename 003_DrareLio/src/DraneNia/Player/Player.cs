@@ -103,7 +103,8 @@ namespace DraneNia.Player
 
 			this.HandleDestroyed+= new EventHandler(Player_HandleDestroyed);
 
-			tmrCallbacks = new System.Windows.Forms.Timer();
+			// In components, so Dispose stops it even when no Close came before.
+			tmrCallbacks = new System.Windows.Forms.Timer(components);
             tmrCallbacks.Interval = 200;
 			tmrCallbacks.Tick += new System.EventHandler(this.tmrCallbacks_Tick);
 		}

@@ -713,25 +713,30 @@ namespace DraneNia.Player
                 // they must exist before the call and be freed afterwards.
                 tmpFormat.name = Marshal.AllocCoTaskMem(256);
                 tmpFormat.format = Marshal.AllocCoTaskMem(256);
-                ImportedFunctions.dll_GetFormatInfo(_hPlayer, ref tmpFormat);
-                Common.CheckResult();
-                info.Format.name = _name;
-                // The format string is read as ANSI, one byte per character, unlike the wide
-                // strings used for file paths.
-                info.Format.format = Marshal.PtrToStringAnsi(tmpFormat.format);
-                info.Format.duration = tmpFormat.duration;
+                try
+                {
+                    ImportedFunctions.dll_GetFormatInfo(_hPlayer, ref tmpFormat);
+                    Common.CheckResult();
+                    info.Format.name = _name;
+                    // The format string is read as ANSI, one byte per character, unlike the wide
+                    // strings used for file paths.
+                    info.Format.format = Marshal.PtrToStringAnsi(tmpFormat.format);
+                    info.Format.duration = tmpFormat.duration;
 
-                //  get video info
-                ImportedFunctions.dll_GetStreamInfo(_hPlayer, info.Video);
-                Common.CheckResult();
+                    //  get video info
+                    ImportedFunctions.dll_GetStreamInfo(_hPlayer, info.Video);
+                    Common.CheckResult();
 
-                //  get audio info
-                ImportedFunctions.dll_GetStreamInfo(_hPlayer, info.Audio);
-                Common.CheckResult();
-
-                // If any CheckResult above throws, these buffers are not freed.
-                Marshal.FreeCoTaskMem(tmpFormat.name);
-                Marshal.FreeCoTaskMem(tmpFormat.format);
+                    //  get audio info
+                    ImportedFunctions.dll_GetStreamInfo(_hPlayer, info.Audio);
+                    Common.CheckResult();
+                }
+                finally
+                {
+                    // Freed also when a CheckResult above throws.
+                    Marshal.FreeCoTaskMem(tmpFormat.name);
+                    Marshal.FreeCoTaskMem(tmpFormat.format);
+                }
 
                 // A frame rate read by ReadMediaInfoExt overrides the one reported by the native
                 // engine. Zero means none was read, because Open resets it to 0.
@@ -1039,11 +1044,13 @@ namespace DraneNia.Player
             if (_hPlayer != new IntPtr())
             {
                 // Open content is closed before the native player is destroyed, and the handle is
-                // zeroed so a second Destroy does nothing.
+                // zeroed so a second Destroy does nothing. The next native player gets the secondary
+                // renderer again.
                 Close();
                 ImportedFunctions.dll_Destroy(_hPlayer);
                 Common.CheckResult();
                 _hPlayer = new IntPtr();
+                _hasSecondaryPlayer = false;
             }
         }
 
