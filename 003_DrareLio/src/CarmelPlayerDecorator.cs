@@ -213,8 +213,8 @@ namespace DrareLio
             // The button sits 16 px below the player's top edge, flush with its right edge.
             // PositionTransparentControls later uses a 56 px offset, so the button moves 8 px left
             // on the first reposition.
-            this.buttonFullScreen.Top = _fixPlayer.PointToScreen(_fixPlayer.Location).Y + 16;
-            this.buttonFullScreen.Left = _fixPlayer.PointToScreen(_fixPlayer.Location).X + _fixPlayer.Width - 48;
+            this.buttonFullScreen.Top = _fixPlayer.PointToScreen(Point.Empty).Y + 16;
+            this.buttonFullScreen.Left = _fixPlayer.PointToScreen(Point.Empty).X + _fixPlayer.Width - 48;
             this.buttonFullScreen.Size = new System.Drawing.Size(48, 32);
             this.buttonFullScreen.Visible = true;
 
@@ -450,8 +450,8 @@ namespace DrareLio
         {
             if (buttonFullScreen != null)
             {
-                this.buttonFullScreen.Top = _fixPlayer.PointToScreen(_fixPlayer.Location).Y + 16;
-                this.buttonFullScreen.Left = _fixPlayer.PointToScreen(_fixPlayer.Location).X + _fixPlayer.Width - 56;
+                this.buttonFullScreen.Top = _fixPlayer.PointToScreen(Point.Empty).Y + 16;
+                this.buttonFullScreen.Left = _fixPlayer.PointToScreen(Point.Empty).X + _fixPlayer.Width - 56;
             }
         }
 
@@ -466,7 +466,7 @@ namespace DrareLio
             if (panelInfo == null) { return; }
             // All overlays are separate top-level windows, so their positions are computed in
             // screen coordinates.
-            Point pPlayer = _player.PointToScreen(_player.Location);
+            Point pPlayer = _player.PointToScreen(Point.Empty);
 
             // posição central inferior do panelInfo
             Point pInfo = new Point(

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,10 +11,10 @@ namespace Tests.Controls003
     public class DrareLioControlsTests
     {
         // the user's mouse, as Windows Forms hands it to the control
-        private static void Mouse(Control control, string what, int x)
+        private static void Mouse(Control control, string what, int x, int y = 10)
         {
             MethodInfo on = typeof(Control).GetMethod("OnMouse" + what, BindingFlags.NonPublic | BindingFlags.Instance);
-            on.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0) });
+            on.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
         [Fact]
@@ -64,6 +65,26 @@ namespace Tests.Controls003
             Mouse(marker, "Up", 900);
             Assert.Equal(1, starts);
             Assert.Equal(5000, timeline.SelectionStart);
+        }
+
+        [Fact]
+        public void SelectTool_CornerDraggedPastTheOppositeEdgeKeepsTheMinimumSize()
+        {
+            // as FixPlayer joins it to the player, here with handles and no aspect
+            Control target = new Control();
+            Type type = typeof(ActionItem).Assembly.GetType("DrareLio.Controls.SelectTool");
+            object tool = Activator.CreateInstance(type, target);
+            type.GetField("ResizeHandles").SetValue(tool, true);
+            type.GetField("MaxSize").SetValue(tool, new Size(320, 240));
+            PropertyInfo selection = type.GetProperty("Selection");
+            selection.SetValue(tool, new Rectangle(10, 10, 100, 100), null);
+
+            // the bottom-right handle dragged up past the top edge
+            Mouse(target, "Down", 110, 110);
+            Mouse(target, "Move", 110, 0);
+            Mouse(target, "Up", 110, 0);
+
+            Assert.Equal(new Rectangle(10, 10, 100, 64), selection.GetValue(tool, null));
         }
 
         [Fact]

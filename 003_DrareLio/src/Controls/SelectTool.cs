@@ -198,6 +198,7 @@ namespace DrareLio.Controls
       Pen SelectionPen = new Pen(color, 1.0F);
       SelectionPen.DashStyle = DashStyle.Dot;
       graphics.DrawRectangle(SelectionPen, rect);
+      SelectionPen.Dispose();
       if (ResizeHandles)
       {
         SolidBrush br = new SolidBrush(color);
@@ -205,6 +206,7 @@ namespace DrareLio.Controls
         for (ResizeHandle rh = ResizeHandle.TopLeft;
              rh <= ResizeHandle.BottomRight; rh++)
           graphics.FillRectangle(br, HandleRect(rh, rect));
+        br.Dispose();
       }
     }
 
@@ -234,9 +236,10 @@ namespace DrareLio.Controls
       // Only the left button starts a drag. Other buttons leave the previous handle state.
       if (e.Button == MouseButtons.Left)
       {
-        // The press point is kept in unzoomed selection coordinates, truncated.
-        _point_down.X = (int) (e.X / Zoom);
-        _point_down.Y = (int) (e.Y / Zoom);
+        // The press point is kept in unzoomed selection coordinates, rounded to nearest as
+        // the moves are.
+        _point_down.X = (int) (e.X / Zoom + .5);
+        _point_down.Y = (int) (e.Y / Zoom + .5);
         _selection_down = _selection;
         _handleClicked = HitTest(e.X, e.Y);
       }
@@ -270,7 +273,7 @@ namespace DrareLio.Controls
       if (_handleClicked != ResizeHandle.None)
       {
         // Delta in selection coordinates, rounded to nearest. With Zoom 2, a press at e.X 7 stores
-        // 3 and a move to 9 gives (int)(4.5 + .5) = 5, so Dx = 2.
+        // 4 and a move to 9 gives (int)(4.5 + .5) = 5, so Dx = 1.
         int Dx = (int) (e.X/Zoom + .5) - _point_down.X;
         int Dy = (int) (e.Y/Zoom + .5) - _point_down.Y;
 
@@ -346,11 +349,13 @@ namespace DrareLio.Controls
       Size result = size;
 
       // Width is floored to the minimum width. With Aspect set, height is floored to minimum width
-      // over Aspect, so 64 / 1.5 gives 42.
+      // over Aspect, so 64 / 1.5 gives 42; without it, to the minimum height.
       if (result.Width < MinSelectionSize.Width)
         result.Width = MinSelectionSize.Width;
       if (Aspect != 0 && result.Height < (int)(MinSelectionSize.Width / Aspect))
         result.Height = (int)(MinSelectionSize.Width / Aspect);
+      if (Aspect == 0 && result.Height < MinSelectionSize.Height)
+        result.Height = MinSelectionSize.Height;
 
       // Make sure proportions are respected
       if (Aspect != 0)
