@@ -105,8 +105,9 @@ namespace DrareLio
             panelZoom.Text = zoomTo + String.Format("{0:00}%", (int)(_player.Zoom * 100));
             panelZoom.FadeOpacity = true;
             // The label appears at 220 opacity and fades out when timerZoom fires, 2 seconds
-            // later.
+            // after the latest change: a running timer is restarted.
             panelZoom.Opacity = 220;
+            timerZoom.Enabled = false;
             timerZoom.Enabled = true;
         }
 
