@@ -33,8 +33,9 @@ namespace Facebook
                     videoUploadPermission = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception("Error: facebook login failed", ex);
             }
         }
 
@@ -45,13 +46,6 @@ namespace Facebook
        
         public string pareseXMLResponse(string xmlResult)
         {
-            string path = @"c:\test.html";
-            StreamWriter sw = File.CreateText(path);
-            sw.Write(HttpUtility.HtmlEncode(xmlResult));
-            sw.Close();
-            System.Diagnostics.Process.Start(path);
-
-
             if (xmlResult.ToString().Contains("<error_code>261"))
             {
                 return "permission";
@@ -68,7 +62,7 @@ namespace Facebook
 
     public class getSession {
         public string session_key;
-        public int uid;
+        public long uid;
         public double expires;
         public string secret;
         

@@ -106,7 +106,7 @@ namespace Facebook
             fbSession.session_key = key;
 
             uid = jsonArray[1].Split(':')[1];
-            fbSession.uid = Convert.ToInt32(uid);
+            fbSession.uid = Convert.ToInt64(uid);
 
 
             expires = jsonArray[2].Split(':')[1];

@@ -127,7 +127,7 @@ namespace Facebook
             formBuilder.Append("Content-Disposition: form-data; filename=\"").Append(fileInfo.Name).Append("\"").Append("\r\n");
             formBuilder.Append("Content-Type: video/x-ms-wmv").Append("\r\n").Append("\r\n");
 
-            var postDataBeforeFile = System.Text.Encoding.ASCII.GetBytes(formBuilder.ToString());
+            var postDataBeforeFile = System.Text.Encoding.UTF8.GetBytes(formBuilder.ToString());
 
             var fileBytes = File.ReadAllBytes(fileInfo.FullName);
 
@@ -196,24 +196,18 @@ namespace Facebook
                     reqStream.Write(postDataAfterFile, 0, postDataAfterFile.Length);
                 }
 
-                try
+                HttpWebResponse response = (HttpWebResponse)httpWebRequest.GetResponse();
+                using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                 {
-                    HttpWebResponse response = (HttpWebResponse)httpWebRequest.GetResponse();
-                    using (StreamReader sr = new StreamReader(response.GetResponseStream()))
-                    {
-                        jsonResult = sr.ReadToEnd();
-                    }
+                    jsonResult = sr.ReadToEnd();
+                }
 
-                    if (jsonResult.Contains("\"error_code\""))
-                    {
-                        throw new Exception(string.Format("Error calling facebook API!\nJSON: {0} \nAPI CALL: {1}", jsonResult, string.Format(ApiUrlVideo, BuildFacebookPostString((SortedDictionary<string, string>)parameterDictionary))));
-                    }
-                    return jsonResult;
-                }
-                catch (Exception)
+                // the video server answers in XML
+                if (jsonResult.Contains("<error_code>"))
                 {
-                    return "";
+                    throw new Exception(string.Format("Error calling facebook API!\nJSON: {0} \nAPI CALL: {1}", jsonResult, string.Format(ApiUrlVideo, BuildFacebookPostString(new SortedDictionary<string, string>((IDictionary<string, string>)parameterDictionary)))));
                 }
+                return jsonResult;
     
         }
     }
