@@ -186,9 +186,9 @@ namespace DrareLio{
 		
 		public void Save(string fileName){
 			XmlSerializer s = new XmlSerializer(typeof(FixConfig));
-			TextWriter w = new StreamWriter(fileName);
-			s.Serialize(w,this);
-			w.Close();
+			using(TextWriter w = new StreamWriter(fileName)){
+				s.Serialize(w,this);
+			}
 		}
 
 		/// <summary>
@@ -238,10 +238,10 @@ namespace DrareLio{
 		
 		public static FixConfig Load(string fileName) {
 			XmlSerializer s = new XmlSerializer(typeof(FixConfig));
-			TextReader r = new StreamReader(fileName);
-			FixConfig config = (FixConfig)s.Deserialize(r);
-			r.Close();
-			return config;
+			using(TextReader r = new StreamReader(fileName)){
+				FixConfig config = (FixConfig)s.Deserialize(r);
+				return config;
+			}
 		}
 		
 		public FixConfig Copy(){
@@ -267,6 +267,7 @@ namespace DrareLio{
 			filterConfig.Enable("duotone_effect", false);
 			filterConfig.Enable("noise_effect", false);
 			filterConfig.Enable("glow_effect", false);
+			filterConfig.Enable("vintage_effect", false);
 		}
 
 		private string RectangleToString( Rectangle rect)

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Threading;
+using DraneNia.Core;
 using DrareLio;
 using Tests.Player;
 using Xunit;
@@ -93,6 +94,37 @@ namespace Tests.Render
             Assert.True(done.WaitOne(0));
             Assert.Equal(new[] { "Terminated" }, events);
             Assert.False(File.Exists(item.toolConfig.outputFile));
+        }
+
+        [Fact]
+        public void RenderTool_CallsBackADelegateNoLongerReferencedElsewhere_DisposesOnce()
+        {
+            string input = MakeAvi();
+            List<Tool.EventType> events = new List<Tool.EventType>();
+            Tool tool = new Tool("render");
+            tool.SetCallback(delegate(string toolName, Tool.EventType eventType, double value) { events.Add(eventType); });
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            tool.Process(input, Path.ChangeExtension(input, ".out.avi"), "", "");
+            Assert.Equal(Tool.EventType.Finished, events[events.Count - 1]);
+            tool.Dispose();
+            tool.Dispose();
+        }
+
+        [Fact]
+        public void DetachFilters_TurnsOffEveryEffectTheSetupTurnedOn()
+        {
+            FixConfig fixConfig = new FixConfig();
+            fixConfig.sharpen = fixConfig.glow = fixConfig.vintage = true;
+            using (Tool tool = new Tool("render"))
+            {
+                FilterConfig filterConfig = tool.GetFilterConfig(StreamType.video);
+                fixConfig.SetupFilters(filterConfig, false, true);
+                fixConfig.DetachFilters(filterConfig);
+                foreach (string effect in new[] { "sharpen", "glow_effect", "vintage_effect" })
+                    Assert.Equal("false", filterConfig.GetParam(effect, "enabled"));
+            }
         }
 
         static int RunProcessCommand(string jobFile)

@@ -57,7 +57,10 @@ namespace DraneNia.Core
 			// copying.
 			IntPtr valuePtr = Marshal.AllocCoTaskMem(256);
 			if (ImportedFunctions.dll_GetFilterParam(_hFilterConfig, filterName, paramName, valuePtr) == 0)
+			{
+				Marshal.FreeCoTaskMem (valuePtr);
 				throw new Exception ("Failed to get parameter '" + paramName + "' for filter '" + filterName + "'");
+			}
 
 			string str = Marshal.PtrToStringAnsi (valuePtr);
 			Marshal.FreeCoTaskMem (valuePtr);

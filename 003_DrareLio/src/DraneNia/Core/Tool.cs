@@ -12,9 +12,13 @@ namespace DraneNia.Core
 		#region Private members
 		string _toolName;
 		/// <summary>
-		/// Zero until dll_ToolCreate fills it.
+		/// Zero until dll_ToolCreate fills it, and again once Dispose has destroyed it.
 		/// </summary>
 		IntPtr _hTools = new IntPtr();
+		/// <summary>
+		/// Kept for as long as the tool lives: the engine calls it until then.
+		/// </summary>
+		CallbackFcn _callback;
 		#endregion
 
 
@@ -32,6 +36,8 @@ namespace DraneNia.Core
 		{
 			if (_hTools != (IntPtr)0)
 				ImportedFunctions.dll_ToolDestroy(_hTools);
+
+			_hTools = (IntPtr)0;
 		}
 
 		#endregion
@@ -55,7 +61,10 @@ namespace DraneNia.Core
 			// 256-byte buffer, read as ANSI and freed after copying.
 			IntPtr valuePtr = Marshal.AllocCoTaskMem(256);
 			if (ImportedFunctions.dll_ToolGetParam(_hTools, paramName, valuePtr) == 0)
+			{
+				Marshal.FreeCoTaskMem (valuePtr);
 				throw new Exception ("Failed to get parameter '" + paramName + "' for tool '" + _toolName + "'");
+			}
 			
 			string str = Marshal.PtrToStringAnsi (valuePtr);
 			Marshal.FreeCoTaskMem (valuePtr);
@@ -80,6 +89,7 @@ namespace DraneNia.Core
 		public void SetCallback (CallbackFcn callback)
 		{
 			// No result check here, unlike SetParam and Process.
+			_callback = callback;
 			ImportedFunctions.dll_ToolSetCallback (_hTools, callback);
 		}
 	
