@@ -36,6 +36,7 @@ namespace DrareLio.Core
         // Each row is padded up to a multiple of 4 bytes, as GDI+ requires; a width of 5 gives 15
         // bytes, padded to 16.
         int stride = (_frameRect.Width * 3 + 3) & ~3;
+        _bitmap.Dispose();
         _bitmap = new Bitmap(_frameRect.Width, _frameRect.Height, stride, PixelFormat.Format24bppRgb, _gch.AddrOfPinnedObject());
         return _bitmap;
       }

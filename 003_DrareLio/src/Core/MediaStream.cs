@@ -163,6 +163,16 @@ namespace DrareLio.Core
 
       _videoSize = GetVideoSize();
 
+      // The buffers of a file opened before are freed before they are replaced; the data buffer
+      // is made last, so once it exists all four do.
+      if (_dataBuffer != null)
+      {
+        _videoBufferOriginal.Dispose();
+        _videoBufferEnhanced.Dispose();
+        _audioBuffer.Dispose();
+        _dataBuffer.Dispose();
+      }
+
       _videoBufferOriginal = new VideoBuffer(_streamInfo.Video.Width, _streamInfo.Video.Height);
       _videoBufferEnhanced = new VideoBuffer(_streamInfo.Video.Width, _streamInfo.Video.Height);
       _audioBuffer = new AudioBuffer();
@@ -363,20 +373,25 @@ namespace DrareLio.Core
         // after the strings are copied out.
         formatInfo.name = Marshal.AllocCoTaskMem(256);
         formatInfo.format = Marshal.AllocCoTaskMem(256);
-        ImportedFunctions.dll_GetFormatInfo(_hCore, ref formatInfo);
-        Common.CheckResult();
+        try
+        {
+          ImportedFunctions.dll_GetFormatInfo(_hCore, ref formatInfo);
+          Common.CheckResult();
 
-        mediaInfo = new MediaInfo();
-        mediaInfo.Format.name = _name;
-        mediaInfo.Format.format = Marshal.PtrToStringAnsi(formatInfo.format);
-        mediaInfo.Format.duration = formatInfo.duration;
-        ImportedFunctions.dll_GetStreamInfo(_hCore, mediaInfo.Video);
-        Common.CheckResult();
-        ImportedFunctions.dll_GetStreamInfo(_hCore, mediaInfo.Audio);
-        Common.CheckResult();
-
-        Marshal.FreeCoTaskMem(formatInfo.name);
-        Marshal.FreeCoTaskMem(formatInfo.format);
+          mediaInfo = new MediaInfo();
+          mediaInfo.Format.name = _name;
+          mediaInfo.Format.format = Marshal.PtrToStringAnsi(formatInfo.format);
+          mediaInfo.Format.duration = formatInfo.duration;
+          ImportedFunctions.dll_GetStreamInfo(_hCore, mediaInfo.Video);
+          Common.CheckResult();
+          ImportedFunctions.dll_GetStreamInfo(_hCore, mediaInfo.Audio);
+          Common.CheckResult();
+        }
+        finally
+        {
+          Marshal.FreeCoTaskMem(formatInfo.name);
+          Marshal.FreeCoTaskMem(formatInfo.format);
+        }
       }
 
       return mediaInfo;
@@ -389,10 +404,16 @@ namespace DrareLio.Core
     {
       MediaInfo mediaInfo;
       DrareLio.Core.MediaStream MediaStream = new MediaStream();
-      MediaStream.Open(fileName);
-      mediaInfo = MediaStream._streamInfo;
-      MediaStream.Close();
-      MediaStream.Dispose();
+      try
+      {
+        MediaStream.Open(fileName);
+        mediaInfo = MediaStream._streamInfo;
+      }
+      finally
+      {
+        MediaStream.Close();
+        MediaStream.Dispose();
+      }
       return mediaInfo;
     }
 
