@@ -31,9 +31,9 @@ namespace DrareLio{
 			}
 			try{
 				XmlSerializer s = new XmlSerializer(typeof(Arguments));
-				TextWriter w = new StreamWriter(CustomConstants.argsFileName);
-				s.Serialize(w, this);
-				w.Close();
+				using(TextWriter w = new StreamWriter(CustomConstants.argsFileName)){
+					s.Serialize(w, this);
+				}
 			}catch(Exception ex){
 				// A write failure is shown to the user and not rethrown, so Save never throws from
 				// inside the try.
@@ -44,10 +44,10 @@ namespace DrareLio{
 		public static Arguments Load(){
 			try{
 				XmlSerializer s = new XmlSerializer(typeof(Arguments));
-				TextReader r = new StreamReader(CustomConstants.argsFileName);
-				Arguments arg = (Arguments)s.Deserialize(r);
-				r.Close();
-				return arg;
+				using(TextReader r = new StreamReader(CustomConstants.argsFileName)){
+					Arguments arg = (Arguments)s.Deserialize(r);
+					return arg;
+				}
 			}catch(Exception){
 				// Any read or parse failure, a missing file included, gives null, so callers must
 				// check for null.

@@ -61,17 +61,17 @@ namespace DrareLio{
 		/// </summary>
 		public void Save(){
 			XmlSerializer s = new XmlSerializer(typeof(DesktopConfig));
-			TextWriter w = new StreamWriter(CustomConstants.LocalApplicationData + @"\desktop.xml");
-			s.Serialize(w, this);
-			w.Close();
+			using(TextWriter w = new StreamWriter(CustomConstants.LocalApplicationData + @"\desktop.xml")){
+				s.Serialize(w, this);
+			}
 		}
 		
 		public static DesktopConfig Load() {
 			XmlSerializer s = new XmlSerializer(typeof(DesktopConfig));
-			TextReader r = new StreamReader(CustomConstants.LocalApplicationData + @"\desktop.xml");
-			DesktopConfig config = (DesktopConfig)s.Deserialize(r);
-			r.Close();
-			return config;
+			using(TextReader r = new StreamReader(CustomConstants.LocalApplicationData + @"\desktop.xml")){
+				DesktopConfig config = (DesktopConfig)s.Deserialize(r);
+				return config;
+			}
 		}
 	}
 }

@@ -35,9 +35,9 @@ namespace DrareLio{
 				// remains.
 				File.Delete(CustomConstants.reportFileName);
 				XmlSerializer s = new XmlSerializer(typeof(ReopeningStatus));
-				TextWriter w = new StreamWriter(CustomConstants.reportFileName);
-				s.Serialize(w, this);
-				w.Close();
+				using(TextWriter w = new StreamWriter(CustomConstants.reportFileName)){
+					s.Serialize(w, this);
+				}
 			}catch(Exception ex){
 				MessageBox.Show(ex.Message);
 			}
@@ -46,10 +46,10 @@ namespace DrareLio{
 		public static ReopeningStatus Load(){
 			try{
 				XmlSerializer s = new XmlSerializer(typeof(ReopeningStatus));
-				TextReader r = new StreamReader(CustomConstants.reportFileName);
-				ReopeningStatus status = (ReopeningStatus)s.Deserialize(r);
-				r.Close();
-				return status;
+				using(TextReader r = new StreamReader(CustomConstants.reportFileName)){
+					ReopeningStatus status = (ReopeningStatus)s.Deserialize(r);
+					return status;
+				}
 			}catch(Exception){
 				// A missing or corrupt file gives null instead of throwing.
 				return null;
