@@ -74,18 +74,20 @@ namespace DrareLio
 		public void Save(string fileName)
 		{
 			XmlSerializer s = new XmlSerializer(typeof(ProcessVideoItem));
-			TextWriter w = new StreamWriter(fileName);
-			s.Serialize(w, this);
-			w.Close();
+			using (TextWriter w = new StreamWriter(fileName))
+			{
+				s.Serialize(w, this);
+			}
 		}
 
 		public static ProcessVideoItem Load(string fileName)
 		{
 			XmlSerializer s = new XmlSerializer(typeof(ProcessVideoItem));
-			TextReader r = new StreamReader(fileName);
-			ProcessVideoItem item = (ProcessVideoItem)s.Deserialize(r);
-			r.Close();
-			return item;
+			using (TextReader r = new StreamReader(fileName))
+			{
+				ProcessVideoItem item = (ProcessVideoItem)s.Deserialize(r);
+				return item;
+			}
 		}
 	}
 
