@@ -124,6 +124,24 @@ namespace Tests.Share
         }
 
         [Fact]
+        public void TheDivXHelpLinkGivesUpQuietlyWhereNoBrowserIsFound()
+        {
+            string path = Environment.GetEnvironmentVariable("PATH");
+            // no xdg-open, and no Internet Explorer for the fallback
+            Environment.SetEnvironmentVariable("PATH", dir);
+            try
+            {
+                Click(Field<ShareMain>(share, "shareMain"), "buttonSave");
+                LinkLabel link = Field<LinkLabel>(savePopup, "linkLabelDIVXhelp");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
         public void AnExistingNameIsReplacedOnlyWhenTheUserSaysYes()
         {
             File.WriteAllText(Saved("wmv"), "older");

@@ -61,7 +61,14 @@ namespace DraneNia.Tools
 			{
 				string programFilesFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles);
 				string iePath = System.IO.Path.Combine(programFilesFolder, @".\Internet Explorer\IEXPLORE.EXE");
-				Process.Start(iePath, link);
+				try
+				{
+					Process.Start(iePath, link);
+				}
+				catch
+				{
+					// no Internet Explorer either: give up as below
+				}
 			}
 			catch
 			{
