@@ -191,7 +191,7 @@ namespace DrareLio
             Size frameSize = shareYouTube.SelectedFrameSize;
 
             // just upload if an enhanced file has already been created
-            if (File.Exists(outputFileName) && CheckIfVideoIsAlreadyProcessed(this.toolConfig, fixConfig, frameSize))
+            if (File.Exists(outputFileName) && CheckIfVideoIsAlreadyProcessed(this.toolConfig, fixConfig, frameSize, outputFileName))
             {
                 StartYouTubeUpload();
                 process2upload = false;
@@ -255,9 +255,9 @@ namespace DrareLio
 
         void shareEmail_ButtonSendClicked (object sender, EventArgs e) 
         {
-            // The email copy always goes to the same "_enhanced.wmv" name beside the source, so
-            // each send overwrites the previous one.
-            string srcFileName = Path.Combine(Path.GetDirectoryName(fixPlayer.MediaInfo.Format.name), Path.GetFileNameWithoutExtension(fixPlayer.MediaInfo.Format.name) + "_enhanced.wmv");
+            // The email copy always goes to the same "_enhanced_email.wmv" name beside the source,
+            // so each send overwrites the previous one (and not the "_enhanced" file of a save).
+            string srcFileName = Path.Combine(Path.GetDirectoryName(fixPlayer.MediaInfo.Format.name), Path.GetFileNameWithoutExtension(fixPlayer.MediaInfo.Format.name) + "_enhanced_email.wmv");
 
             // always save Email to WMV (Windows) at HighQuality and a 160x120 frame size
             Size frameSize = new Size(160, 120);
@@ -307,7 +307,7 @@ namespace DrareLio
             Size frameSize = shareFacebook.SelectedFrameSize;
             
             // just upload if an enhanced file has already been created
-            if (File.Exists(outputFileName) && CheckIfVideoIsAlreadyProcessed(this.toolConfig, fixConfig, frameSize))
+            if (File.Exists(outputFileName) && CheckIfVideoIsAlreadyProcessed(this.toolConfig, fixConfig, frameSize, outputFileName))
             {
                 shareFacebook.filename = outputFileName;
                 StartFacebookUpload();
@@ -671,10 +671,11 @@ namespace DrareLio
 
         /// <summary>
         /// Reports whether the last upload render matches the current input file, GPU choice,
-        /// selection bounds, requested frame size and fix settings. It returns false while no
-        /// upload render has been queued yet, because the toolConfig field is still null then.
+        /// selection bounds, requested frame size, output file (one per upload type) and fix
+        /// settings. It returns false while no upload render has been queued yet, because the
+        /// toolConfig field is still null then.
         /// </summary>
-        private bool CheckIfVideoIsAlreadyProcessed(ProcessVideo.ToolConfig toolConfig, FixConfig fixConfig, Size frameSize)
+        private bool CheckIfVideoIsAlreadyProcessed(ProcessVideo.ToolConfig toolConfig, FixConfig fixConfig, Size frameSize, string outputFile)
         {
             if (toolConfig == null) return false;
             if (fixConfig == null) return false;
@@ -683,7 +684,8 @@ namespace DrareLio
                              toolConfig.useGPU == desktopConfig.useGPU &&
                              toolConfig.startTimestamp == fixPlayer.SelectionStart &&
                              toolConfig.endTimestamp == fixPlayer.SelectionEnd &&
-                             toolConfig.frameSize == frameSize);
+                             toolConfig.frameSize == frameSize &&
+                             toolConfig.outputFile == outputFile);
 
             bool isSameFixSettings = fixConfig.Equal(fixPlayer._fixConfig);
 

@@ -67,6 +67,9 @@ namespace Tests.ShareEmail
         [Fact]
         public void SendRendersTheSmallCopy_AndHandsItWithTheAddressToTheMailProgramOnlyAfterTheRender()
         {
+            // a video saved before, under the Save panel's name
+            string saved = Path.Combine(dir, "clip_enhanced.wmv");
+            File.WriteAllText(saved, "saved");
             Field<Button>(emailPopup, "buttonSend").PerformClick();
 
             // rendering: nothing handed on yet
@@ -75,9 +78,10 @@ namespace Tests.ShareEmail
             Assert.False(File.Exists(record));
 
             PumpUntil(() => File.Exists(record) && File.ReadAllText(record).EndsWith("\n\n"), 60);
-            string copy = Path.Combine(dir, "clip_enhanced.wmv");
+            string copy = Path.Combine(dir, "clip_enhanced_email.wmv");
             Assert.Equal("attach: " + copy + " (" + new FileInfo(copy).Length + " bytes)\nto: friend@example.org\n\n", File.ReadAllText(record));
             Assert.StartsWith("RIFF", File.ReadAllText(copy));
+            Assert.Equal("saved", File.ReadAllText(saved));
             ProcessVideoItem job = ProcessVideoItem.Load(Path.Combine(CustomConstants.LocalApplicationData, "process.xml"));
             Assert.Equal(new Size(160, 120), job.toolConfig.frameSize);
         }

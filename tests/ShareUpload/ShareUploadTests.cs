@@ -57,6 +57,12 @@ namespace Tests.ShareUpload
         }
 
         [Fact]
+        public void Facebook_after_a_YouTube_upload_renders_its_own_file_instead_of_uploading_an_old_one()
+        {
+            server.Run(FacebookAfterYouTubeJob);
+        }
+
+        [Fact]
         public void Facebook_upload_cancelled_in_flight_gives_the_cancelled_message_and_stores_nothing()
         {
             server.Server.Log = new HeldServerLog(Path.Combine(server.Folder, "reached"));
@@ -180,6 +186,20 @@ namespace Tests.ShareUpload
                 string fields = File.ReadAllText(Path.Combine(Path.GetDirectoryName(kept), "fields.txt"));
                 Assert.Contains("title=clip\n", fields);
                 Assert.Contains("description=At the sea\n", fields);
+            }
+        }
+
+        static void FacebookAfterYouTubeJob(string folder)
+        {
+            using (Tab tab = new Tab(folder, "both"))
+            {
+                // left by an earlier Facebook upload, with other fixes
+                File.WriteAllText(Path.Combine(folder, "both_enhanced_facebook.wmv"), "older");
+                YouTubeUpload(tab, false);
+
+                Assert.Empty(FacebookUpload(tab, false));
+                string kept = Assert.Single(UploadServerFixture.Kept(folder, "facebook", "both_enhanced_facebook.wmv"));
+                Assert.StartsWith("RIFF", File.ReadAllText(kept));
             }
         }
 
