@@ -292,8 +292,8 @@ namespace DrareLio
 		{
 			timeStartRender = System.DateTime.Now;
 			// Reset so the first progress event of this video is not dropped by the one-second
-			// throttle.
-			this.oldSecsRendered = 0;
+			// throttle (no elapsed second matches -1).
+			this.oldSecsRendered = -1;
 
 			this.progressBarRender.Value = 0;
 			this.buttonCancelRendering.Enabled = true;
@@ -335,11 +335,12 @@ namespace DrareLio
 			string newLabelText = String.Format(msgSaving + " " + text + " ({0} " + msgOf + " {1})", index + 1, count);
 
 			// add ellipsis to the text if it's too long
+			Graphics g = null;
 			try
 			{
 				labelExporting.Tag = text;
 				Font font = labelExporting.Font;
-				Graphics g = labelExporting.CreateGraphics();
+				g = labelExporting.CreateGraphics();
 				float textWidth = g.MeasureString(newLabelText, font).Width;
 				float ellipsisWidth = g.MeasureString("...", font).Width;
 
@@ -371,6 +372,11 @@ namespace DrareLio
 			catch (Exception)
 			{
 				// unable to measure a string width might just be an exception of the system
+			}
+			finally
+			{
+				if (g != null)
+					g.Dispose();
 			}
 
 			newLabelText = String.Format(msgSaving + " " + text + " ({0} " + msgOf + " {1})", index + 1, count);

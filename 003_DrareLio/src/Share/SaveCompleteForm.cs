@@ -47,8 +47,8 @@ namespace DrareLio.Share
 			// working area.
 			if (VirtualOwner != null && VirtualOwner.WindowState != FormWindowState.Minimized)
 			{
-				Left = VirtualOwner.PointToScreen(VirtualOwner.Location).X + VirtualOwner.Width - Width - 4;
-				Top = VirtualOwner.PointToScreen(VirtualOwner.Location).Y + VirtualOwner.Height - Height - 135;
+				Left = VirtualOwner.Location.X + VirtualOwner.Width - Width - 4;
+				Top = VirtualOwner.Location.Y + VirtualOwner.Height - Height - 135;
 			}
 			else
 			{

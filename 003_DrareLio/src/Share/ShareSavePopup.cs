@@ -104,7 +104,7 @@ namespace DrareLio.Share
                 _inputFrameSize = value;
                 labelInputResolution.Text = value.Height + "";
                 FillCombo(value);
-                checkBoxUpscaleToSR.Enabled = AllowUpscale();
+                checkBoxUpscaleToSR.Enabled = batchSavingMode || AllowUpscale();
             }
         }
 
