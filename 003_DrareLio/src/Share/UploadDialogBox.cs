@@ -95,7 +95,7 @@ namespace DrareLio.Share {
 		/// Opens the video list page through the shell's default browser.
 		/// </summary>
 		private void linkUsername_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-			Process.Start(@"http://www.youtube.com/my_videos");
+			DraneNia.Tools.HttpHelper.OpenInBrowser(@"http://www.youtube.com/my_videos");
 		}
 
 		private void buttonOK_Click(object sender, EventArgs e) {

@@ -66,9 +66,14 @@ namespace DrareLio.Tools
 				// No default browser set 
 				string progFilesPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
 				string defaultBrowserPath = Path.Combine(progFilesPath, @".\Internet Explorer\IEXPLORE.EXE");
-				// An exception thrown here propagates, because the bare catch below covers only
-				// the try block.
-				System.Diagnostics.Process.Start(defaultBrowserPath, link);
+				try
+				{
+					System.Diagnostics.Process.Start(defaultBrowserPath, link);
+				}
+				catch
+				{
+					// no Internet Explorer either: give up as below
+				}
 			}
 			catch
 			{
