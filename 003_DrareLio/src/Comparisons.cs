@@ -30,8 +30,8 @@ namespace DrareLio {
 		}
 
 		/// <summary>
-		/// Nulls sort before any browser. Two distinct browsers never compare equal, so a sort
-		/// never treats them as ties.
+		/// Nulls sort before any browser. Two distinct browsers with the same title or date are
+		/// ordered by their folders' paths, so a sort orders them the same way each time.
 		/// </summary>
 		private static int CompareFolderBrowsers(VideoFolderBrowser vfb1, VideoFolderBrowser vfb2, CustomConstants.VFBSortCriteria criteria, CustomConstants.SortOrder order) {
 			// Handle null cases
@@ -64,17 +64,20 @@ namespace DrareLio {
 			// The same instance compared with itself keeps its result, which is 0 when titles or
 			// dates match.
 			if (!System.Object.ReferenceEquals(vfb1, vfb2)) {
-				// Ties between distinct browsers are broken as "vfb1 first", so the result depends
-				// on argument order.
+				// Ties between distinct browsers are broken by the folders' paths, whichever
+				// argument comes first.
 				if(res == 0){
-					res = -1;
+					res = string.Compare(vfb1.EventFolder.Entry.eventPath, vfb2.EventFolder.Entry.eventPath, StringComparison.OrdinalIgnoreCase);
 				}
 
 				// Imported events and then the recording folder are pinned ahead of all others.
-				// This runs after the Descending flip, so both sort orders keep them first.
+				// This runs after the Descending flip, so both sort orders keep them first. Two
+				// imported events keep the order found above.
 				if(vfb1.EventFolder.Entry.eventType == EventEntry.Type.Imported){
 					// vfb1 is before vfb2
-					res = -1;
+					if(vfb2.EventFolder.Entry.eventType != EventEntry.Type.Imported){
+						res = -1;
+					}
 				}else if(vfb2.EventFolder.Entry.eventType == EventEntry.Type.Imported){
 					res = 1;
 				}else{

@@ -319,6 +319,25 @@ namespace Tests.Organize
 		}
 
 		[Fact]
+		public void SameNamedFoldersAreOrderedByTheirPathWhenSortedByName()
+		{
+			string oldHoliday = Path.Combine(videos, "2009", "Holiday");
+			Avi(oldHoliday, "snow.avi", Color.White);
+			Directory.SetLastWriteTime(oldHoliday, DateTime.Now.AddDays(-1));
+			Directory.SetLastWriteTime(holiday, DateTime.Now.AddDays(-2));
+			Watch();
+			Start(4);
+			Import(Avi(Path.Combine(dir, "elsewhere"), "clip.avi", Color.White));
+			ComboBox sort = Find<ComboBox>(workspace, "comboBoxSortType");
+
+			// from the newest first
+			sort.SelectedIndex = 0;
+			sort.SelectedIndex = 1;
+
+			Assert.Equal(new[] { "", birthday, oldHoliday, holiday }, browser.FolderBrowsers.Select(vfb => vfb.EventFolder.Entry.eventPath));
+		}
+
+		[Fact]
 		public void ListViewButtonFoldsEveryFolderAndThumbViewButtonUnfoldsThem()
 		{
 			Watch();
