@@ -539,9 +539,10 @@ namespace DrareLio {
                 if (_tn != null) { _beg = i; break; }
             }
             //goto deepest found dir
+            // A level the tree does not list (a hidden folder) ends the walk with no node.
 
             if (_tn != null) {
-                for (int i = _beg + 1; i < dirs.Count; i++) {
+                for (int i = _beg + 1; i < dirs.Count && _tn != null; i++) {
                     traverseTreeNode(_tn, false);
                     _tn = FindNode(_tn.Nodes, dirs[i]);
                 }

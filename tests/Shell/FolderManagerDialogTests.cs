@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DrareLio;
@@ -15,6 +16,13 @@ namespace Tests.Shell
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Tick(FolderManagerDialog dialog, TreeNode node)
+        {
+            node.Checked = true;
+            dialog.GetType().GetMethod("treeView1_AfterCheck", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(dialog, new object[] { node.TreeView, new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
         }
 
         [Fact]
@@ -38,10 +46,7 @@ namespace Tests.Shell
                 tripsNode.Expand();
                 foreach (TreeNode n in tripsNode.Nodes) { listed.Add(n.Text); }
                 // the user ticks Rome
-                TreeNode rome = tripsNode.Nodes[1];
-                rome.Checked = true;
-                dialog.GetType().GetMethod("treeView1_AfterCheck", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(dialog, new object[] { tree, new TreeViewEventArgs(rome, TreeViewAction.ByMouse) });
+                Tick(dialog, tripsNode.Nodes[1]);
                 ((Button)Field(dialog, "button1")).PerformClick();
             };
             Assert.Equal(DialogResult.OK, dialog.ShowDialog());
@@ -54,6 +59,25 @@ namespace Tests.Shell
 
             Assert.Equal(new[] { "Oslo", "Rome" }, listed);
             Assert.Equal(new[] { videos, Path.Combine(trips, "Rome") }, MonitorConfig.Load(file).folders);
+        }
+
+        [Fact]
+        public void TickWorksWhileAWatchedFolderLiesBelowAHiddenOne()
+        {
+            string desktop = UserFolder("XDG_DESKTOP_DIR", "Desktop");
+            string trips = Path.Combine(desktop, "Trips");
+            string hidden = Path.Combine(desktop, ".private", "clips", "2010");
+            Directory.CreateDirectory(trips);
+            Directory.CreateDirectory(hidden);
+
+            FolderManagerDialog dialog = new FolderManagerDialog();
+            dialog.Init(new List<string> { hidden }, new List<string>());
+            dialog.Show();
+            TreeView tree = (TreeView)Field(dialog, "treeView1");
+            Tick(dialog, tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Trips"));
+            dialog.Close();
+
+            Assert.Contains(trips, dialog.folders);
         }
     }
 }
