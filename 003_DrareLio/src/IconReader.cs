@@ -97,9 +97,9 @@ namespace DrareLio
                 c.cbFileInfo,
                 flags);
 
-            // SHGetFileInfo with SHGFI_SYSICONINDEX returns an image list handle, not S_OK, so the
-            // check depends on what that handle compares as.
-            if (res.ToInt32() == c.S_OK)
+            // SHGetFileInfo with SHGFI_SYSICONINDEX returns an image list handle on success and 0
+            // on failure.
+            if (res != IntPtr.Zero)
                 hIcon = info.hIcon;
             else
             {
@@ -162,9 +162,9 @@ namespace DrareLio
             }
             finally
             {
-                // Both handles are destroyed; where hIcon was copied from info.hIcon, the same
-                // handle is passed twice.
-                DestroyIcon(info.hIcon);
+                // Both handles are destroyed; where hIcon was copied from info.hIcon, only once.
+                if (info.hIcon != hIcon)
+                    DestroyIcon(info.hIcon);
                 DestroyIcon(hIcon);
             }
 

@@ -854,7 +854,7 @@ EXPORT uintptr_t SHGetFileInfoW(const void *pszPath, uint32_t dwFileAttributes, 
 {
 	Loc root = { LOC_DESKTOP, "" }, loc = { LOC_FS, "" };
 	if (uFlags & SHGFI_PIDL) {
-		if (resolve(&root, pszPath, &loc) != 0) loc.kind = LOC_FS;
+		if (resolve(&root, pszPath, &loc) != 0) return 0; /* names nothing: fails, as the shell's does */
 	} else if (pszPath)
 		utf16_to_utf8(pszPath, loc.path, sizeof loc.path);
 	int kind = icon_kind(&loc, uFlags & SHGFI_OPENICON);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -59,6 +60,26 @@ namespace Tests.Shell
 
             Assert.Equal(new[] { "Oslo", "Rome" }, listed);
             Assert.Equal(new[] { videos, Path.Combine(trips, "Rome") }, MonitorConfig.Load(file).folders);
+        }
+
+        private static int[] Pixels(FolderManagerDialog dialog, TreeNode node)
+        {
+            Bitmap icon = (Bitmap)((ImageList)Field(dialog, "imageList1")).Images[node.ImageIndex];
+            return Enumerable.Range(0, icon.Width * icon.Height).Select(i => icon.GetPixel(i % icon.Width, i / icon.Width).ToArgb()).ToArray();
+        }
+
+        [Fact]
+        public void ComputerAndItsDriveShowTheDriveIcon()
+        {
+            UserFolder("XDG_DESKTOP_DIR", "Desktop");
+            FolderManagerDialog dialog = new FolderManagerDialog();
+            dialog.Init(new List<string>(), new List<string>());
+            TreeNode desktop = ((TreeView)Field(dialog, "treeView1")).Nodes[0];
+            TreeNode computer = desktop.Nodes.Cast<TreeNode>().Single(n => n.Text == "Computer");
+
+            Assert.Equal(Pixels(dialog, computer), Pixels(dialog, computer.Nodes[0]));
+            Assert.NotEqual(Pixels(dialog, desktop), Pixels(dialog, computer.Nodes[0]));
+            dialog.Close();
         }
 
         [Fact]
