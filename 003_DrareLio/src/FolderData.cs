@@ -20,8 +20,12 @@ namespace DrareLio
 			if (path != "")
 			{
 				uint item;
-				// The attribute query passes zero, so the flags keep their true defaults.
-				DrareLio.Shell.API.SHParseDisplayName(folder, System.IntPtr.Zero, out pidl, 0, out item);
+				// The flags come from the attributes the shell reports, as for the tree's nodes: a
+				// link or read-only folder is not selectable, and a path it can't parse gets none.
+				DrareLio.Shell.API.SHParseDisplayName(folder, System.IntPtr.Zero, out pidl, (uint)(Shell.Types.SFGAO.FILESYSTEM | Shell.Types.SFGAO.FILESYSANCESTOR | Shell.Types.SFGAO.READONLY | Shell.Types.SFGAO.LINK), out item);
+				isFileSystem = (item & (uint)Shell.Types.SFGAO.FILESYSTEM) != 0;
+				isFileSysAncestor = (item & (uint)Shell.Types.SFGAO.FILESYSANCESTOR) != 0;
+				notReadOnly = (item & (uint)(Shell.Types.SFGAO.READONLY | Shell.Types.SFGAO.LINK)) == 0;
 			}
 		}
 		public FolderData(string folder, System.IntPtr PIDL)
