@@ -249,6 +249,8 @@ namespace DrareLio
             }
             if (fromIndex == -1)
             {
+                foreach (VideoFolderBrowser vfb in FolderBrowsers)
+                    vfb.ResumeLayout(false);
                 panelFolders.ResumeLayout(false);
                 CarmelTools.ResumeDrawing(panelFolders);
                 return;
@@ -273,7 +275,7 @@ namespace DrareLio
             if (fixFirstValidVFBPosition)
             {
                 scrolledPosition = 0;
-                if ((toIndex > 0) && (FolderBrowsers[0].Top < 0))
+                if ((toIndex > 0) && (FolderBrowsers[fromIndex].Top < 0))
                 {
                     scrolledPosition = FolderBrowsers[toIndex].Top;
                 }
@@ -533,11 +535,16 @@ namespace DrareLio
             VideoFolderBrowser vfb = FindFolderBrowser(eventFolder);
             if (vfb != null)
             {
-                FolderBrowsers.Remove(vfb);
-                // Disposing a control also removes it from its parent's Controls. The reposition
-                // runs even when the folder was not found, and it keeps the first visible browser
-                // anchored.
-                vfb.Dispose();
+                // The bitmap workers take the same lock, so none is at work on the browser
+                // while it goes.
+                lock (FolderBrowsers)
+                {
+                    FolderBrowsers.Remove(vfb);
+                    // Disposing a control also removes it from its parent's Controls. The
+                    // reposition runs even when the folder was not found, and it keeps the first
+                    // visible browser anchored.
+                    vfb.Dispose();
+                }
             }
             RepositionFolderBrowsers(true);
         }
@@ -549,13 +556,16 @@ namespace DrareLio
         {
             VideoFolderBrowser[] vfbs = this.FolderBrowsers.ToArray();
             // The list is emptied before disposing, so anything reading FolderBrowsers during
-            // disposal sees it empty.
-            this.FolderBrowsers.Clear();
-            
-            for (int i = 0; i < vfbs.Length; i++)
+            // disposal sees it empty; the bitmap workers wait for both under the same lock.
+            lock (this.FolderBrowsers)
             {
-                VideoFolderBrowser vfb = vfbs[i];
-                if (vfb != null) vfb.Dispose();
+                this.FolderBrowsers.Clear();
+
+                for (int i = 0; i < vfbs.Length; i++)
+                {
+                    VideoFolderBrowser vfb = vfbs[i];
+                    if (vfb != null) vfb.Dispose();
+                }
             }
         }
 
@@ -896,11 +906,12 @@ namespace DrareLio
         void backgroundWorkerCache_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             // Runs on a worker thread. Any exception, such as one from the list changing during
-            // the loop, ends caching silently.
+            // the loop, ends caching silently. A listed browser is never disposed under the lock.
             try
             {
                 for (int i = 0; i < FolderBrowsers.Count; i++)
-                    FolderBrowsers[i].CacheThumbs();
+                    lock (FolderBrowsers)
+                        FolderBrowsers[i].CacheThumbs();
             }
             catch
             {
@@ -972,8 +983,9 @@ namespace DrareLio
             backgroundWorkerManageMemBmp = null;
 
             // A non-null Result is the single browser just processed, so it is repainted and
-            // dropped from the queue.
-            if (e.Result != null)
+            // dropped from the queue. A run that failed has no Result, and its browser stays
+            // queued.
+            if ((e.Error == null) && (e.Result != null))
             {
                 VideoFolderBrowser vfbAffected = e.Result as VideoFolderBrowser;
                 vfbAffected.listView.Invalidate();
@@ -1008,7 +1020,9 @@ namespace DrareLio
 
         /// <summary>
         /// Runs on a worker thread while the UI thread may add, remove or sort FolderBrowsers,
-        /// hence the count re-checks and the try/catch around each index read.
+        /// hence the count re-checks and the try/catch around each index read. Each browser is
+        /// handled under the lock that RemoveFolder and ClearFolders hold while they dispose, and
+        /// skipped once disposed.
         /// </summary>
         void backgroundWorkerManageMemBmp_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
@@ -1045,7 +1059,9 @@ namespace DrareLio
                                 from = i;
                                 continue;
                             }
-                            vfb.ManageMemBitmap();
+                            lock (FolderBrowsers)
+                                if (!vfb.IsDisposed)
+                                    vfb.ManageMemBitmap();
                         }
 
                         if (carmelVScrollBar.ScrollDirection != CarmelVScrollBar.ScrollingDirection.Right)
@@ -1089,7 +1105,9 @@ namespace DrareLio
                                 from = i;
                                 continue;
                             }
-                            vfb.ManageMemBitmap();
+                            lock (FolderBrowsers)
+                                if (!vfb.IsDisposed)
+                                    vfb.ManageMemBitmap();
                         }
                         if (carmelVScrollBar.ScrollDirection != CarmelVScrollBar.ScrollingDirection.Left)
                             break;
@@ -1116,13 +1134,17 @@ namespace DrareLio
 
                         if (vfb != null)
                             if (vfb.Valid)
-                                vfb.ManageMemBitmap();
+                                lock (FolderBrowsers)
+                                    if (!vfb.IsDisposed)
+                                        vfb.ManageMemBitmap();
                     }
                 }
 
             }
             else // BKWORKER started for a single affected browser
-                (e.Argument as VideoFolderBrowser).ManageMemBitmap();
+                lock (FolderBrowsers)
+                    if (!(e.Argument as VideoFolderBrowser).IsDisposed)
+                        (e.Argument as VideoFolderBrowser).ManageMemBitmap();
 
             // Echoing the argument lets the completion handler tell a single-browser run (the
             // browser) from a full pass (null).

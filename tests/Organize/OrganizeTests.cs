@@ -338,6 +338,23 @@ namespace Tests.Organize
 		}
 
 		[Fact]
+		public void ZoomKeepsTheTopmostShownFolderInPlaceWhileTheFirstMatchesNoSearch()
+		{
+			for (int i = 0; i < 15; i++)
+				Avi(Path.Combine(videos, "Sunday"), "clip" + i + ".avi", Color.Blue);
+			Watch();
+			Start(18);
+			// Birthday, first by name, shows nothing; Holiday is scrolled up but for 10 pixels
+			Find<TextBox>(workspace, "textBoxSearch").Text = "sun";
+			browser.panelFolders.VerticallyScrolledPosition = Folder("Holiday").Height - 10;
+			Assert.Equal(10, Folder("Sunday").Top);
+
+			workspace.Zoom = 60;
+
+			Assert.Equal(10, Folder("Sunday").Top);
+		}
+
+		[Fact]
 		public void ListViewButtonFoldsEveryFolderAndThumbViewButtonUnfoldsThem()
 		{
 			Watch();
