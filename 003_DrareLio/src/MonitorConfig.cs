@@ -119,7 +119,10 @@ namespace DrareLio
                         // File-system items without STORAGE are not containers and are left out
                         // entirely.
                         if ((flags | Types.SFGAO.STORAGE) != flags)
+                        {
+                            Marshal.FreeCoTaskMem(rgelt[0]);
                             continue;
+                        }
                     }
 
                     flags = Types.SFGAO.LINK;
@@ -146,6 +149,7 @@ namespace DrareLio
                         if (isROOT || isSHORTCUT || isREADONLY || folderName.ToLowerInvariant() == myDocPath.ToLowerInvariant() || folderName.ToLowerInvariant() == myPlacesPath.ToLowerInvariant())
                             nmfolders.Add(folderName);
                     }
+                    Marshal.FreeCoTaskMem(rgelt[0]);
                 }
 
                 if (enumerator != null)
@@ -195,14 +199,21 @@ namespace DrareLio
 
 
         /// <summary>
-        /// The writer is only closed when Serialize succeeds.
+        /// The writer is closed even when serialization throws; the exception still goes back to
+        /// the caller.
         /// </summary>
         public void Save(string fileName)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(MonitorConfig));
             TextWriter WriteFileStream = new StreamWriter(fileName);
-            serializer.Serialize(WriteFileStream, this);
-            WriteFileStream.Close();
+            try
+            {
+                serializer.Serialize(WriteFileStream, this);
+            }
+            finally
+            {
+                WriteFileStream.Close();
+            }
         }
 
         /// <summary>

@@ -179,6 +179,7 @@ namespace DrareLio.Shell
                                 subFolders.Add(path);
                             }
                         }
+                        Marshal.FreeCoTaskMem(pidlTemp);
                     }
                     if (iidList != null)
                     {
