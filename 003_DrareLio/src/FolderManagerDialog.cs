@@ -474,6 +474,7 @@ namespace DrareLio {
                     // Only the bound folder is released. The child PIDLs stay in each node's
                     // FolderData and are freed in DisposePIDLs.
                     Marshal.ReleaseComObject(shellFolder);
+                    shellFolder = null;
 
                     SortTreeNodesList(ref _nodes_my_computer, true);
                     SortTreeNodesList(ref _nodes_with_pidl, false);
@@ -490,6 +491,8 @@ namespace DrareLio {
                 }
             } catch (Exception ex) {
                 Console.WriteLine(ex.Message);
+                // A failed step leaves the bound folder to release here.
+                if (shellFolder != null) { Marshal.ReleaseComObject(shellFolder); }
             }
             // The My Computer child is always enumerated at once, so drive nodes exist for
             // FindNode and ForceFindNode. false is passed because this call already holds
