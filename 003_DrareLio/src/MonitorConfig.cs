@@ -205,14 +205,9 @@ namespace DrareLio
         public void Save(string fileName)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(MonitorConfig));
-            TextWriter WriteFileStream = new StreamWriter(fileName);
-            try
+            using (TextWriter WriteFileStream = new StreamWriter(fileName))
             {
                 serializer.Serialize(WriteFileStream, this);
-            }
-            finally
-            {
-                WriteFileStream.Close();
             }
         }
 

@@ -1019,10 +1019,19 @@ namespace DrareLio
         }
 
         /// <summary>
+        /// Runs on the bitmap worker, under the lock that RemoveFolder and ClearFolders hold while
+        /// they dispose: a browser disposed by then is skipped.
+        /// </summary>
+        void ManageMemBitmapUnlessDisposed(VideoFolderBrowser vfb)
+        {
+            lock (FolderBrowsers)
+                if (!vfb.IsDisposed)
+                    vfb.ManageMemBitmap();
+        }
+
+        /// <summary>
         /// Runs on a worker thread while the UI thread may add, remove or sort FolderBrowsers,
-        /// hence the count re-checks and the try/catch around each index read. Each browser is
-        /// handled under the lock that RemoveFolder and ClearFolders hold while they dispose, and
-        /// skipped once disposed.
+        /// hence the count re-checks and the try/catch around each index read.
         /// </summary>
         void backgroundWorkerManageMemBmp_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
@@ -1059,9 +1068,7 @@ namespace DrareLio
                                 from = i;
                                 continue;
                             }
-                            lock (FolderBrowsers)
-                                if (!vfb.IsDisposed)
-                                    vfb.ManageMemBitmap();
+                            ManageMemBitmapUnlessDisposed(vfb);
                         }
 
                         if (carmelVScrollBar.ScrollDirection != CarmelVScrollBar.ScrollingDirection.Right)
@@ -1105,9 +1112,7 @@ namespace DrareLio
                                 from = i;
                                 continue;
                             }
-                            lock (FolderBrowsers)
-                                if (!vfb.IsDisposed)
-                                    vfb.ManageMemBitmap();
+                            ManageMemBitmapUnlessDisposed(vfb);
                         }
                         if (carmelVScrollBar.ScrollDirection != CarmelVScrollBar.ScrollingDirection.Left)
                             break;
@@ -1134,17 +1139,13 @@ namespace DrareLio
 
                         if (vfb != null)
                             if (vfb.Valid)
-                                lock (FolderBrowsers)
-                                    if (!vfb.IsDisposed)
-                                        vfb.ManageMemBitmap();
+                                ManageMemBitmapUnlessDisposed(vfb);
                     }
                 }
 
             }
             else // BKWORKER started for a single affected browser
-                lock (FolderBrowsers)
-                    if (!(e.Argument as VideoFolderBrowser).IsDisposed)
-                        (e.Argument as VideoFolderBrowser).ManageMemBitmap();
+                ManageMemBitmapUnlessDisposed(e.Argument as VideoFolderBrowser);
 
             // Echoing the argument lets the completion handler tell a single-browser run (the
             // browser) from a full pass (null).
