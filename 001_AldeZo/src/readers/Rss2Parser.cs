@@ -110,9 +110,9 @@ namespace AldeZo.readers
             try
             {
                 //get titel nodes
-                XmlNodeList titttleNodeList = rssDoc.SelectNodes("rss/channel/title");
+                XmlNodeList titleNodeList = rssDoc.SelectNodes("rss/channel/title");
                 //there should be only one element but anyway get the first
-                XmlNode titleNode = titttleNodeList.Item(0).LastChild;
+                XmlNode titleNode = titleNodeList.Item(0).LastChild;
                 // A missing channel title throws above and falls through to "". A last child that
                 // is not text returns null rather than "".
                 if (titleNode != null)

@@ -106,9 +106,9 @@ namespace AldeZo.readers.parsers
         public override string readTitle()
         {
             //get titel nodes
-            XmlNodeList titttleNodeList = rssDoc.SelectNodes("rss/channel/title");
+            XmlNodeList titleNodeList = rssDoc.SelectNodes("rss/channel/title");
             //there should be only one element but anyway get the first
-            XmlNode titleNode = titttleNodeList.Item(0).LastChild;
+            XmlNode titleNode = titleNodeList.Item(0).LastChild;
             // A missing channel title makes Item(0) null, and the line above throws, since this
             // method catches nothing. An empty title element reaches the else branch.
             if (titleNode != null) {
