@@ -50,8 +50,7 @@ namespace AldeZo.readers
                 string rest = plain.Substring(index + token.Length);
                 // A missing closing quote gives -1, Substring throws, and the catch returns "".
                 int imgLinkEnd = rest.IndexOf("\"");
-                string imageLink = rest.Substring(0, imgLinkEnd);
-                return imageLink;
+                return rest.Substring(0, imgLinkEnd);
             }
             catch (Exception)
             {

@@ -117,8 +117,7 @@ namespace AldeZo.readers
                 // is not text returns null rather than "".
                 if (titleNode != null)
                 {
-                    string title = titleNode.Value;
-                    return title;
+                    return titleNode.Value;
                 }
             }
             catch (Exception)

@@ -112,8 +112,7 @@ namespace AldeZo.readers.parsers
             // A missing channel title makes Item(0) null, and the line above throws, since this
             // method catches nothing. An empty title element reaches the else branch.
             if (titleNode != null) {
-                String title = titleNode.Value;
-                return title;
+                return titleNode.Value;
             } else {
                 return "";
             }
