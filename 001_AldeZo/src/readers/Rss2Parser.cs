@@ -14,24 +14,24 @@ namespace AldeZo.readers
         public override List<NewsItem> readItems()
         {
             // Items are read only from an rss root's channel. Other layouts give an empty list.
-            XmlNodeList titleNodes = rssDoc.SelectNodes("rss/channel/item");
+            XmlNodeList itemNodes = rssDoc.SelectNodes("rss/channel/item");
             List<NewsItem> items = new List<NewsItem>();
 
-            if (titleNodes != null && titleNodes.Count > 0)
+            if (itemNodes != null && itemNodes.Count > 0)
             {
-                items = readNItems(titleNodes.Count);
+                items = readNItems(itemNodes.Count);
             }
             return items;
         }
 
         public override List<NewsItem> readNItems(int n)
         {
-            XmlNodeList titleNodes = rssDoc.SelectNodes("rss/channel/item");
+            XmlNodeList itemNodes = rssDoc.SelectNodes("rss/channel/item");
             List<NewsItem> items = new List<NewsItem>();
 
-            if (titleNodes != null && titleNodes.Count > 0)
+            if (itemNodes != null && itemNodes.Count > 0)
             {
-                int length = titleNodes.Count;
+                int length = itemNodes.Count;
                 // Clamping lets readItems pass the full count and lets callers ask for more than
                 // exist.
                 if (n < length)
@@ -50,7 +50,7 @@ namespace AldeZo.readers
                     try
                     {
 
-                        XmlNode titleNode = titleNodes.Item(i).SelectSingleNode("title");
+                        XmlNode titleNode = itemNodes.Item(i).SelectSingleNode("title");
                         if (titleNode != null)
                         {
                             title = titleNode.LastChild.Value;
@@ -61,7 +61,7 @@ namespace AldeZo.readers
                     { }
                     try
                     {
-                        XmlNode linkNode = titleNodes.Item(i).SelectSingleNode("link");
+                        XmlNode linkNode = itemNodes.Item(i).SelectSingleNode("link");
                         if (linkNode != null)
                         {
                             link = linkNode.LastChild.Value;
@@ -71,7 +71,7 @@ namespace AldeZo.readers
                     { }
                     try
                     {
-                        XmlNode descriptionNode = titleNodes.Item(i).SelectSingleNode("description");
+                        XmlNode descriptionNode = itemNodes.Item(i).SelectSingleNode("description");
                         if (descriptionNode != null)
                         {
                             description = descriptionNode.LastChild.Value;
@@ -84,7 +84,7 @@ namespace AldeZo.readers
                     { }
                     try
                     {
-                        XmlNode pubDateNode = titleNodes.Item(i).SelectSingleNode("pubDate");
+                        XmlNode pubDateNode = itemNodes.Item(i).SelectSingleNode("pubDate");
                         if (pubDateNode != null)
                         {
                             date = pubDateNode.LastChild.Value;

@@ -16,11 +16,11 @@ namespace AldeZo.readers.parsers
         {
             // The path is relative to the document, so only items under an rss root and its
             // channel are read.
-            XmlNodeList titleNodes = rssDoc.SelectNodes("rss/channel/item");
+            XmlNodeList itemNodes = rssDoc.SelectNodes("rss/channel/item");
             List<NewsItem> items = new List<NewsItem>();
-            if (titleNodes != null && titleNodes.Count > 0)
+            if (itemNodes != null && itemNodes.Count > 0)
             {
-                items = readNItems(titleNodes.Count);
+                items = readNItems(itemNodes.Count);
             }
 
             return items;
@@ -28,11 +28,11 @@ namespace AldeZo.readers.parsers
 
         public override List<NewsItem> readNItems(int n)
         {
-            XmlNodeList titleNodes = rssDoc.SelectNodes("rss/channel/item");
+            XmlNodeList itemNodes = rssDoc.SelectNodes("rss/channel/item");
             List<NewsItem> items = new List<NewsItem>();
-            if (titleNodes != null && titleNodes.Count > 0)
+            if (itemNodes != null && itemNodes.Count > 0)
             {
-                int length = titleNodes.Count;
+                int length = itemNodes.Count;
                 // An n larger than the item count is clamped, so readItems can pass the full
                 // count.
                 if (n < length)
@@ -50,7 +50,7 @@ namespace AldeZo.readers.parsers
                     // field as "", and the item is still added.
                     try
                     {
-                        XmlNode titleNode = titleNodes.Item(i).SelectSingleNode("title");
+                        XmlNode titleNode = itemNodes.Item(i).SelectSingleNode("title");
                         if (titleNode != null) {
                             title = titleNode.LastChild.Value;
                         }
@@ -59,7 +59,7 @@ namespace AldeZo.readers.parsers
                     { }
                     try
                     {
-                        XmlNode linkNode = titleNodes.Item(i).SelectSingleNode("link");
+                        XmlNode linkNode = itemNodes.Item(i).SelectSingleNode("link");
                         if (linkNode != null)
                         {
                             value = linkNode.LastChild.Value;
@@ -69,7 +69,7 @@ namespace AldeZo.readers.parsers
                     { }
                     try
                     {
-                        XmlNode descriptionNode = titleNodes.Item(i).SelectSingleNode("description");
+                        XmlNode descriptionNode = itemNodes.Item(i).SelectSingleNode("description");
                         if (descriptionNode != null)
                         {
                             description = descriptionNode.LastChild.Value;
@@ -83,7 +83,7 @@ namespace AldeZo.readers.parsers
                     { }
                     try
                     {
-                        XmlNode pubDateNode = titleNodes.Item(i).SelectSingleNode("pubDate");
+                        XmlNode pubDateNode = itemNodes.Item(i).SelectSingleNode("pubDate");
                         if (pubDateNode != null)
                         {
                             date = pubDateNode.LastChild.Value;
