@@ -42,7 +42,7 @@ namespace AldeZo.readers.parsers
                 for (int i = 0; i < length; i++)
                 {
                     String title = "";
-                    String value = "";
+                    String link = "";
                     String description = "";
                     String date = "";
                     String image = "";
@@ -62,7 +62,7 @@ namespace AldeZo.readers.parsers
                         XmlNode linkNode = itemNodes.Item(i).SelectSingleNode("link");
                         if (linkNode != null)
                         {
-                            value = linkNode.LastChild.Value;
+                            link = linkNode.LastChild.Value;
                         }
                     }
                     catch (Exception)
@@ -94,7 +94,7 @@ namespace AldeZo.readers.parsers
                     NewsItem item = new NewsItem();
                     item.Date = date;
                     item.Description = description;
-                    item.Link = value;
+                    item.Link = link;
                     item.Title = title;
                     item.ImageLink = image;
                     items.Add(item);
