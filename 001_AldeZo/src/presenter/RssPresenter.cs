@@ -76,7 +76,7 @@ namespace AldeZo.presenter
             view.Lock();
             if (!worker.IsBusy)
             {
-                worker.RunWorkerAsync((object)address);
+                worker.RunWorkerAsync(address);
             }
         }
 
