@@ -33,11 +33,11 @@ namespace AldeZo.view
             // Proposing the control's width makes the preferred size wrap the description to that
             // width.
             size.Width = this.Width;
-            Size preferedSize = lblDescription.GetPreferredSize(size);
-            lblDescription.Size = preferedSize;
+            Size preferredSize = lblDescription.GetPreferredSize(size);
+            lblDescription.Size = preferredSize;
             // This adds 10 pixels below the three stacked labels. For example, 13 + 13 + 70 gives
             // a height of 106.
-            int height = lblTitle.Height + lblDate.Height + preferedSize.Height + 10;
+            int height = lblTitle.Height + lblDate.Height + preferredSize.Height + 10;
             // Setting Height raises Resize again, which repeats this calculation with the same
             // width.
             this.Height = height;
