@@ -16,11 +16,11 @@ namespace AldeZo.readers.parsers
         {
             // The path is relative to the document, so only items under an rss root and its
             // channel are read.
-            XmlNodeList titleNodes = rssDoc.SelectNodes("rss/channel/item");
+            XmlNodeList itemNodes = rssDoc.SelectNodes("rss/channel/item");
             List<NewsItem> items = new List<NewsItem>();
-            if (titleNodes != null && titleNodes.Count > 0)
+            if (itemNodes != null && itemNodes.Count > 0)
             {
-                items = readNItems(titleNodes.Count);
+                items = readNItems(itemNodes.Count);
             }
 
             return items;
@@ -28,11 +28,11 @@ namespace AldeZo.readers.parsers
 
         public override List<NewsItem> readNItems(int n)
         {
-            XmlNodeList titleNodes = rssDoc.SelectNodes("rss/channel/item");
+            XmlNodeList itemNodes = rssDoc.SelectNodes("rss/channel/item");
             List<NewsItem> items = new List<NewsItem>();
-            if (titleNodes != null && titleNodes.Count > 0)
+            if (itemNodes != null && itemNodes.Count > 0)
             {
-                int length = titleNodes.Count;
+                int length = itemNodes.Count;
                 // An n larger than the item count is clamped, so readItems can pass the full
                 // count.
                 if (n < length)
@@ -42,7 +42,7 @@ namespace AldeZo.readers.parsers
                 for (int i = 0; i < length; i++)
                 {
                     String title = "";
-                    String value = "";
+                    String link = "";
                     String description = "";
                     String date = "";
                     String image = "";
@@ -50,7 +50,7 @@ namespace AldeZo.readers.parsers
                     // field as "", and the item is still added.
                     try
                     {
-                        XmlNode titleNode = titleNodes.Item(i).SelectSingleNode("title");
+                        XmlNode titleNode = itemNodes.Item(i).SelectSingleNode("title");
                         if (titleNode != null) {
                             title = titleNode.LastChild.Value;
                         }
@@ -59,17 +59,17 @@ namespace AldeZo.readers.parsers
                     { }
                     try
                     {
-                        XmlNode linkNode = titleNodes.Item(i).SelectSingleNode("link");
+                        XmlNode linkNode = itemNodes.Item(i).SelectSingleNode("link");
                         if (linkNode != null)
                         {
-                            value = linkNode.LastChild.Value;
+                            link = linkNode.LastChild.Value;
                         }
                     }
                     catch (Exception)
                     { }
                     try
                     {
-                        XmlNode descriptionNode = titleNodes.Item(i).SelectSingleNode("description");
+                        XmlNode descriptionNode = itemNodes.Item(i).SelectSingleNode("description");
                         if (descriptionNode != null)
                         {
                             description = descriptionNode.LastChild.Value;
@@ -83,7 +83,7 @@ namespace AldeZo.readers.parsers
                     { }
                     try
                     {
-                        XmlNode pubDateNode = titleNodes.Item(i).SelectSingleNode("pubDate");
+                        XmlNode pubDateNode = itemNodes.Item(i).SelectSingleNode("pubDate");
                         if (pubDateNode != null)
                         {
                             date = pubDateNode.LastChild.Value;
@@ -94,7 +94,7 @@ namespace AldeZo.readers.parsers
                     NewsItem item = new NewsItem();
                     item.Date = date;
                     item.Description = description;
-                    item.Link = value;
+                    item.Link = link;
                     item.Title = title;
                     item.ImageLink = image;
                     items.Add(item);
@@ -106,14 +106,13 @@ namespace AldeZo.readers.parsers
         public override string readTitle()
         {
             //get titel nodes
-            XmlNodeList titttleNodeList = rssDoc.SelectNodes("rss/channel/title");
+            XmlNodeList titleNodeList = rssDoc.SelectNodes("rss/channel/title");
             //there should be only one element but anyway get the first
-            XmlNode titleNode = titttleNodeList.Item(0).LastChild;
+            XmlNode titleNode = titleNodeList.Item(0).LastChild;
             // A missing channel title makes Item(0) null, and the line above throws, since this
             // method catches nothing. An empty title element reaches the else branch.
             if (titleNode != null) {
-                String title = titleNode.Value;
-                return title;
+                return titleNode.Value;
             } else {
                 return "";
             }
