@@ -32,7 +32,7 @@ namespace Tests.Controls
 		public void RenderedButtonResizesToItsText()
 		{
 			CarmelRenderedButton button=new CarmelRenderedButton();
-			button.ButtonSkinWidth=(uint)70u;
+			button.ButtonSkinWidth=70u;
 			button.RenderButtonOnTextChange=true;
 			int resizes=0;
 			button.Resize+=delegate {resizes++;};
