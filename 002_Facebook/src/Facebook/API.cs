@@ -44,7 +44,7 @@ namespace Facebook
             get { return this.sessionInfo.expires_DateTime; }
         }
        
-        public string pareseXMLResponse(string xmlResult)
+        public string parseXMLResponse(string xmlResult)
         {
             if (xmlResult.ToString().Contains("<error_code>261"))
             {

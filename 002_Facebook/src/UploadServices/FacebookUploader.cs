@@ -102,7 +102,7 @@ namespace UploadServices
 
         internal string ParseResponse()
         {
-            return fbi.pareseXMLResponse(Response);
+            return fbi.parseXMLResponse(Response);
         }
 
         public bool permissionsNeeded()
