@@ -25,8 +25,7 @@ namespace Facebook
                 this.session_secret = sessionInfo.secret;
                
                 //Check permission For Video Upload
-                string  tmp = Web.GetVideoUploadPermission(session_key, session_secret);
-                if(tmp == "0")
+                if(Web.GetVideoUploadPermission(session_key, session_secret) == "0")
                 {
                     videoUploadPermission = false;
                 }else{
@@ -46,11 +45,11 @@ namespace Facebook
        
         public string parseXMLResponse(string xmlResult)
         {
-            if (xmlResult.ToString().Contains("<error_code>261"))
+            if (xmlResult.Contains("<error_code>261"))
             {
                 return "permission";
             }
-            else if (xmlResult.ToString().Contains("<vid>"))
+            else if (xmlResult.Contains("<vid>"))
             {
                 return "id";
             }
