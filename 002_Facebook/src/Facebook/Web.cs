@@ -99,9 +99,7 @@ namespace Facebook
             parameters.Add("sig", Security.GenerateSignature(parameters, session_secret));
 
             
-            string jsonResult = GetFileQueryResponse(parameters, filename, bw);
-          
-            return jsonResult;
+            return GetFileQueryResponse(parameters, filename, bw);
         }
 
         internal static string GetFileQueryResponse(IEnumerable<KeyValuePair<string, string>> parameterDictionary, string filename, BackgroundWorker bw)
@@ -110,7 +108,6 @@ namespace Facebook
             string jsonResult;
             string boundaryString = DateTime.Now.Ticks.ToString("x", CultureInfo.InvariantCulture);
 
-            var apiUrl = ApiUrlVideo;
             var formBuilder = new StringBuilder();
 
             foreach (var data in parameterDictionary)
@@ -133,7 +130,7 @@ namespace Facebook
 
             var postDataAfterFile = System.Text.Encoding.ASCII.GetBytes("\r\n" + "--" + boundaryString + "--" + "\r\n");
 
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(apiUrl);
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(ApiUrlVideo);
             httpWebRequest.ContentLength = postDataBeforeFile.Length + fileBytes.Length + postDataAfterFile.Length;
             httpWebRequest.ContentType = "multipart/form-data; boundary=" + boundaryString;
             httpWebRequest.Method = "POST";
