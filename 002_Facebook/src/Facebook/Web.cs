@@ -105,7 +105,7 @@ namespace Facebook
         internal static string GetFileQueryResponse(IEnumerable<KeyValuePair<string, string>> parameterDictionary, string filename, BackgroundWorker bw)
         {
             FileInfo fileInfo = new FileInfo(filename);
-            string jsonResult;
+            string xmlResult;
             string boundaryString = DateTime.Now.Ticks.ToString("x", CultureInfo.InvariantCulture);
 
             var formBuilder = new StringBuilder();
@@ -196,15 +196,15 @@ namespace Facebook
                 HttpWebResponse response = (HttpWebResponse)httpWebRequest.GetResponse();
                 using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                 {
-                    jsonResult = sr.ReadToEnd();
+                    xmlResult = sr.ReadToEnd();
                 }
 
                 // the video server answers in XML
-                if (jsonResult.Contains("<error_code>"))
+                if (xmlResult.Contains("<error_code>"))
                 {
-                    throw new Exception(string.Format("Error calling facebook API!\nJSON: {0} \nAPI CALL: {1}", jsonResult, string.Format(ApiUrlVideo, BuildFacebookPostString(new SortedDictionary<string, string>((IDictionary<string, string>)parameterDictionary)))));
+                    throw new Exception(string.Format("Error calling facebook API!\nJSON: {0} \nAPI CALL: {1}", xmlResult, string.Format(ApiUrlVideo, BuildFacebookPostString(new SortedDictionary<string, string>((IDictionary<string, string>)parameterDictionary)))));
                 }
-                return jsonResult;
+                return xmlResult;
     
         }
     }
