@@ -64,7 +64,7 @@ namespace Facebook
 
         public bool PermissionsDetect()
         {
-            bool needPert = false;
+            bool needPermission = false;
             try
             {
                 HtmlElementCollection htmlElementCollection = webBrowser.Document.All;
@@ -84,14 +84,14 @@ namespace Facebook
 
                 if (currentHtmlElement != null)
                 {
-                    needPert = true;
+                    needPermission = true;
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
-            return needPert;
+            return needPermission;
         }
 
         public void Permissions()
