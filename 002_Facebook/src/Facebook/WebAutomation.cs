@@ -117,7 +117,7 @@ namespace Facebook
                     {
                         object domElement = currentHtmlElement2.DomElement;
                         MethodInfo method1 = domElement.GetType().GetMethod("submit");
-                        string retVal = method1.Invoke(domElement, new object[] { }).ToString();
+                        method1.Invoke(domElement, new object[] { });
                     }
                 }
                 catch (Exception)
