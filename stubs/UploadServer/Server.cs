@@ -389,11 +389,11 @@ namespace UploadServer
             }
             Keep("facebook", vid, HeaderValue(file.Headers, "filename"), file.Data, "fields.txt", text.ToString());
             return "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<video_upload_response xmlns=\"http://api.facebook.com/1.0/\"><vid>"
-                + vid + "</vid><title>" + SecurityElement(fields["title"]) + "</title><description>"
-                + SecurityElement(fields["description"]) + "</description></video_upload_response>";
+                + vid + "</vid><title>" + XmlEscape(fields["title"]) + "</title><description>"
+                + XmlEscape(fields["description"]) + "</description></video_upload_response>";
         }
 
-        private static string SecurityElement(string text)
+        private static string XmlEscape(string text)
         {
             return System.Security.SecurityElement.Escape(text ?? "");
         }
