@@ -99,18 +99,15 @@ namespace Facebook
             parameters.Add("sig", Security.GenerateSignature(parameters, session_secret));
 
             
-            string jsonResult = GetFileQueryResponse(parameters, filename, bw);
-          
-            return jsonResult;
+            return GetFileQueryResponse(parameters, filename, bw);
         }
 
         internal static string GetFileQueryResponse(IEnumerable<KeyValuePair<string, string>> parameterDictionary, string filename, BackgroundWorker bw)
         {
             FileInfo fileInfo = new FileInfo(filename);
-            string jsonResult;
+            string xmlResult;
             string boundaryString = DateTime.Now.Ticks.ToString("x", CultureInfo.InvariantCulture);
 
-            var apiUrl = ApiUrlVideo;
             var formBuilder = new StringBuilder();
 
             foreach (var data in parameterDictionary)
@@ -133,7 +130,7 @@ namespace Facebook
 
             var postDataAfterFile = System.Text.Encoding.ASCII.GetBytes("\r\n" + "--" + boundaryString + "--" + "\r\n");
 
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(apiUrl);
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(ApiUrlVideo);
             httpWebRequest.ContentLength = postDataBeforeFile.Length + fileBytes.Length + postDataAfterFile.Length;
             httpWebRequest.ContentType = "multipart/form-data; boundary=" + boundaryString;
             httpWebRequest.Method = "POST";
@@ -199,15 +196,15 @@ namespace Facebook
                 HttpWebResponse response = (HttpWebResponse)httpWebRequest.GetResponse();
                 using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                 {
-                    jsonResult = sr.ReadToEnd();
+                    xmlResult = sr.ReadToEnd();
                 }
 
                 // the video server answers in XML
-                if (jsonResult.Contains("<error_code>"))
+                if (xmlResult.Contains("<error_code>"))
                 {
-                    throw new Exception(string.Format("Error calling facebook API!\nJSON: {0} \nAPI CALL: {1}", jsonResult, string.Format(ApiUrlVideo, BuildFacebookPostString(new SortedDictionary<string, string>((IDictionary<string, string>)parameterDictionary)))));
+                    throw new Exception(string.Format("Error calling facebook API!\nJSON: {0} \nAPI CALL: {1}", xmlResult, string.Format(ApiUrlVideo, BuildFacebookPostString(new SortedDictionary<string, string>((IDictionary<string, string>)parameterDictionary)))));
                 }
-                return jsonResult;
+                return xmlResult;
     
         }
     }

@@ -64,7 +64,7 @@ namespace Facebook
 
         public bool PermissionsDetect()
         {
-            bool needPert = false;
+            bool needPermission = false;
             try
             {
                 HtmlElementCollection htmlElementCollection = webBrowser.Document.All;
@@ -84,14 +84,14 @@ namespace Facebook
 
                 if (currentHtmlElement != null)
                 {
-                    needPert = true;
+                    needPermission = true;
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
-            return needPert;
+            return needPermission;
         }
 
         public void Permissions()
@@ -117,7 +117,7 @@ namespace Facebook
                     {
                         object domElement = currentHtmlElement2.DomElement;
                         MethodInfo method1 = domElement.GetType().GetMethod("submit");
-                        string retVal = method1.Invoke(domElement, new object[] { }).ToString();
+                        method1.Invoke(domElement, new object[] { });
                     }
                 }
                 catch (Exception)
