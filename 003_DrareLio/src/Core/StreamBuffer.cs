@@ -30,8 +30,7 @@ namespace DrareLio.Core
 
         public byte[] getArray()
         {
-            Byte[] arr = (Byte[])_gch.Target;
-            return arr;
+            return (Byte[])_gch.Target;
         }
 
         virtual public void Dispose()

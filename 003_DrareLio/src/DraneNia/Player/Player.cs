@@ -589,7 +589,7 @@ namespace DraneNia.Player
                         // the scroll value is 1200.
                         scrolloffset.X += ClientSize.Width / 2;
                         scrolloffset.X = scrolloffset.X * render.Width / oldrender.Width;
-                        scrolloffset.X -= (int)ClientSize.Width / 2;
+                        scrolloffset.X -= ClientSize.Width / 2;
                         HScroll.Value = scrolloffset.X;
                         render.X = -HScroll.Value;
                     }
@@ -609,7 +609,7 @@ namespace DraneNia.Player
                         // height.
                         scrolloffset.Y += ClientSize.Height / 2;
                         scrolloffset.Y = scrolloffset.Y * render.Height / oldrender.Height;
-                        scrolloffset.Y -= (int)ClientSize.Height / 2;
+                        scrolloffset.Y -= ClientSize.Height / 2;
                         VScroll.Value = scrolloffset.Y;
                         render.Y = -VScroll.Value;
                     }
@@ -660,8 +660,7 @@ namespace DraneNia.Player
             double zoomY = (double)clientSize.Height / (double)videoSize.Height;
 
             // use smaller zoom
-            double fitZoom = (zoomX < zoomY) ? zoomX : zoomY;
-            return fitZoom;
+            return (zoomX < zoomY) ? zoomX : zoomY;
         }
 
         // From Control

@@ -1267,9 +1267,9 @@ namespace DraneNia.Player
             {
                 // The native side writes into this caller-owned buffer; 256 characters is the
                 // capacity passed to it. No result code is checked here.
-                StringBuilder paramID = new StringBuilder(256);
-                ImportedFunctions.dll_PlayerGetParam(_hPlayer, filterName, paramName, paramID);
-                return paramID.ToString();
+                StringBuilder paramValue = new StringBuilder(256);
+                ImportedFunctions.dll_PlayerGetParam(_hPlayer, filterName, paramName, paramValue);
+                return paramValue.ToString();
             }
             // An empty string is returned when no native player exists.
             return "";
