@@ -134,8 +134,3 @@ namespace DraneNia.Core
 		}
 	}
 }
-
-namespace DraneNia.Core.Wrapper.Callbacks
-{
-	// The player names this namespace; the callback it uses is PlayerWrapper.CallbackFcn.
-}

@@ -8,7 +8,6 @@ using System.Linq;
 using DraneNia.Core;
 using System.Threading;
 using static DraneNia.Core.Common;
-using DraneNia.Core.Wrapper.Callbacks;
 using System.Runtime.CompilerServices;
 
 namespace DraneNia.Player

@@ -76,9 +76,3 @@ namespace DraneNia.Player
 		}
 	}
 }
-
-namespace DraneNia.Win32API
-{
-	// ScrollableControl imports this namespace; its scroll bar is DraneNia.Player.ScrollBar, which
-	// does not clash with System.Windows.Forms.ScrollBar there.
-}

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System;
-using DraneNia.Win32API;
 
 namespace DraneNia.Player
 {
