@@ -679,13 +679,12 @@ namespace DrareLio
             {
                 //formatação da data
 
-                DateTimeFormatInfo formatNumber = new DateTimeFormatInfo();
-                formatNumber = Program.systemCulture.DateTimeFormat;
+                DateTimeFormatInfo dateFormat = Program.systemCulture.DateTimeFormat;
 
                 DateTime modifiedDate = _player.DateModified;
 
-                string displayDate = modifiedDate.ToString("d", formatNumber);
-                string displayTime = modifiedDate.ToString("t", formatNumber);
+                string displayDate = modifiedDate.ToString("d", dateFormat);
+                string displayTime = modifiedDate.ToString("t", dateFormat);
                 string strModifiedDate = "     " + displayDate + ", " + displayTime;
 
                 Graphics gDc = Graphics.FromHwnd(_player.Handle);
