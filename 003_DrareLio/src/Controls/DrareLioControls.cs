@@ -128,23 +128,23 @@ namespace DrareLio.Controls
                         {
                             // Source x inside the marker image, clamped to 0 when the marker
                             // starts right of the thumb's left edge.
-                            int dx = this.Left - pb.Left;
-                            int dy = 0;
+                            int sx = this.Left - pb.Left;
+                            int sy = 0;
                             // Destination x inside the thumb, clamped to 0 when the marker starts
-                            // left of the thumb. Only one of dx and w stays nonzero.
-                            int w = pb.Left - this.Left;
-                            int h = pb.Top - this.Top;
-                            int sw = this.Width - dx;
-                            int sh = this.Height - h;
-                            if (w < 0) w = 0;
+                            // left of the thumb. Only one of sx and dx stays nonzero.
+                            int dx = pb.Left - this.Left;
+                            int dy = pb.Top - this.Top;
+                            int sw = this.Width - sx;
+                            int sh = this.Height - dy;
                             if (dx < 0) dx = 0;
+                            if (sx < 0) sx = 0;
                             // Keeps the copied width inside the thumb. Example: thumb width 20,
                             // marker 8 pixels right of the thumb's left edge, so sw is capped at
                             // 12.
-                            if (sw > this.Width - w) sw = this.Width - w;
+                            if (sw > this.Width - dx) sw = this.Width - dx;
                             g.DrawImage(pb.Image, 
-                                        new Rectangle(w, h, sw, sh),
                                         new Rectangle(dx, dy, sw, sh),
+                                        new Rectangle(sx, sy, sw, sh),
                                         GraphicsUnit.Pixel);
                         }
                     }
