@@ -6,7 +6,7 @@ using DrareLio.Controls;
 using TalvaTia;
 using Xunit;
 
-namespace Tests.Controls003
+namespace Tests.DrareLioControls
 {
     public class DrareLioControlsTests
     {
