@@ -20,53 +20,53 @@ namespace DrareLio.Player
     internal class MediaStreamPlayer
     {
         public delegate void BufferReadyEventHandler(object sender, BufferReadyEventArgs e);
-        private BufferReadyEventHandler cc;
+        private BufferReadyEventHandler bufferReadyHandler;
 
         public event BufferReadyEventHandler BufferReady
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                cc = (BufferReadyEventHandler)System.Delegate.Combine(cc, value);
+                bufferReadyHandler = (BufferReadyEventHandler)System.Delegate.Combine(bufferReadyHandler, value);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                cc = (BufferReadyEventHandler)System.Delegate.Remove(cc, value);
+                bufferReadyHandler = (BufferReadyEventHandler)System.Delegate.Remove(bufferReadyHandler, value);
             }
         }
 
-        private System.EventHandler cd;
+        private System.EventHandler endOfStreamHandler;
 
         public event System.EventHandler EndOfStream
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                cd =
-                (System.EventHandler)System.Delegate.Combine(cd, value);
+                endOfStreamHandler =
+                (System.EventHandler)System.Delegate.Combine(endOfStreamHandler, value);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                cd = (System.EventHandler)System.Delegate.Remove(cd, value);
+                endOfStreamHandler = (System.EventHandler)System.Delegate.Remove(endOfStreamHandler, value);
             }
         }
 
-        private System.EventHandler ce;
+        private System.EventHandler positionChangedHandler;
 
         public event System.EventHandler PositionChanged
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                ce =
-                (System.EventHandler)System.Delegate.Combine(ce, value);
+                positionChangedHandler =
+                (System.EventHandler)System.Delegate.Combine(positionChangedHandler, value);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                ce = (System.EventHandler)System.Delegate.Remove(ce, value);
+                positionChangedHandler = (System.EventHandler)System.Delegate.Remove(positionChangedHandler, value);
             }
         }
 
@@ -202,11 +202,11 @@ namespace DrareLio.Player
                             type = _mediaStream.Read(false, true);
                             if (type != StreamType.none)
                             {
-                                if (cc != null)
+                                if (bufferReadyHandler != null)
                                 {
-                                    if (cc != null)
+                                    if (bufferReadyHandler != null)
                                     {
-                                        cc(this, new BufferReadyEventArgs(type));
+                                        bufferReadyHandler(this, new BufferReadyEventArgs(type));
                                     }
                                 }
                                 if (type == StreamType.video)
@@ -252,17 +252,17 @@ namespace DrareLio.Player
                 _sendEOS = false;
                 _playing = false;
                 _endOfStream = true;
-                if (cd != null)
+                if (endOfStreamHandler != null)
                 {
-                    cd(this, new EventArgs());
+                    endOfStreamHandler(this, new EventArgs());
                 }
             }
             if (_sendPOS)
             {
                 _sendPOS = false;
-                if (ce != null)
+                if (positionChangedHandler != null)
                 {
-                    ce(this, new EventArgs());
+                    positionChangedHandler(this, new EventArgs());
                 }
             }
         }
@@ -285,10 +285,10 @@ namespace DrareLio.Player
                         (_mediaStream.GetPos() >= ReadPosition))))
                     {
                         // render
-                        if (cc != null)
+                        if (bufferReadyHandler != null)
                         {
-                            if (cc != null)
-                                cc(this, new BufferReadyEventArgs(type));
+                            if (bufferReadyHandler != null)
+                                bufferReadyHandler(this, new BufferReadyEventArgs(type));
                         }
                         if (type == StreamType.video)
                         {
