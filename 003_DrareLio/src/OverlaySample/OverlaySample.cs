@@ -13,7 +13,7 @@ namespace OverlaySample
 	/// <summary>
 	/// Render callback for overlay data
 	/// </summary>
-	public delegate void OverlayRenderCallback(Microsoft.DirectX.DirectDraw.Device device, Microsoft.DirectX.DirectDraw.Surface overalySurface);
+	public delegate void OverlayRenderCallback(Microsoft.DirectX.DirectDraw.Device device, Microsoft.DirectX.DirectDraw.Surface overlaySurface);
 
 	#endregion
 

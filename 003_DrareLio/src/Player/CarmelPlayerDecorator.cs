@@ -461,9 +461,7 @@ namespace DrareLio.Player
 
 			if (_player.Opened)
 			{
-				System.Globalization.DateTimeFormatInfo vcSystemDateTimeInfo;
-				vcSystemDateTimeInfo = new System.Globalization.DateTimeFormatInfo();
-				vcSystemDateTimeInfo = Program.systemCulture.DateTimeFormat;
+				System.Globalization.DateTimeFormatInfo vcSystemDateTimeInfo = Program.systemCulture.DateTimeFormat;
 				System.DateTime tc = _player.DateModified;
 				string s = tc.ToString("d", vcSystemDateTimeInfo);
 				string st = tc.ToString("t", vcSystemDateTimeInfo);
@@ -474,10 +472,10 @@ namespace DrareLio.Player
 				// The widths of the resolution and speed fields come from fixed sample strings, so
 				// the caption width stays steady as the numbers change.
 				amw = (int)meas.MeasureString("   1920x1080", panelInfo.Font).Width;
-				System.Drawing.SizeF something = meas.MeasureString("   30.0 fps [100%]   " + stGPU, panelInfo.Font);
-				sw = (int)something.Width;
-				System.Drawing.SizeF somethingelse = meas.MeasureString(dt, panelInfo.Font);
-				dtw = (int)somethingelse.Width;
+				System.Drawing.SizeF framerateSize = meas.MeasureString("   30.0 fps [100%]   " + stGPU, panelInfo.Font);
+				sw = (int)framerateSize.Width;
+				System.Drawing.SizeF dateSize = meas.MeasureString(dt, panelInfo.Font);
+				dtw = (int)dateSize.Width;
 				// Space left for the file name: the player width less 32 of margin and the other
 				// fields. Below 150 the date is dropped to give the name more room.
 				trimWidth = _player.Width - 32 - amw - sw - dtw;

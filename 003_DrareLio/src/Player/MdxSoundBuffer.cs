@@ -94,7 +94,7 @@ namespace DrareLio.Player
         // the same lock.
         lock(this)
         {
-          return (bool) m_Disposed;
+          return m_Disposed;
         }
       }
     }

@@ -202,7 +202,7 @@ namespace DrareLio.Player
                         audioRenderer.Stop();
                     }
 
-                    mediaStreamPlayer.Seek((double)value);
+                    mediaStreamPlayer.Seek(value);
 
                     if (mediaStreamPlayer.Playing)
                     {
