@@ -834,7 +834,7 @@ namespace DrareLio
                     // Size.Empty keeps the source frame size. Otherwise only the chosen height is
                     // passed, and the width is left at 0.
                     config.frameSize = 
-                        (saveForm.KeepOriginal) ? Size.Empty : new Size(0, (int)saveForm.SelectedFrameSize.Height);
+                        (saveForm.KeepOriginal) ? Size.Empty : new Size(0, saveForm.SelectedFrameSize.Height);
                     config.qualitySettings = saveForm.QualitySettings;
                     config.qualitySettings.mediaLooksPriority = desktopConfig.mediaLooksPriority;
                     config.videoAspect = settings.videoAspect;
@@ -1062,9 +1062,8 @@ namespace DrareLio
                     // The thumbnail step also yields the duration and frame size. Only the size
                     // decides whether the file is added.
                     _videoManager.createThumbnail(fileName, ref newDuration, ref newVideoSize);
-                    VideoManager.CheckVideoState check = _videoManager.CheckVideoSize(newVideoSize);
+                    VideoManager.CheckVideoState state = _videoManager.CheckVideoSize(newVideoSize);
 
-                    VideoManager.CheckVideoState state = check;
                     switch (state)
                     {
                         case VideoManager.CheckVideoState.OK:

@@ -71,8 +71,7 @@ namespace DrareLio
                     return string.Format("{0:dddd d}", _eventEntry.eventDate);
                 else if (_eventEntry.eventType == EventEntry.Type.Imported)
                 {
-                    string s = Localization.useString("strImportedVideos");
-                    return s;
+                    return Localization.useString("strImportedVideos");
                 }
 
                 // Reached only for types with no derived name, such as the Custom root.

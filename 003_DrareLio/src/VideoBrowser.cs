@@ -1006,7 +1006,7 @@ namespace DrareLio
                     }
                 }
 
-                ManageMemBmp((Object)ManageMemBmpWaitingList[first]);
+                ManageMemBmp(ManageMemBmpWaitingList[first]);
             }
 
             // A skipped full pass waits until the queue is empty, so single browsers are served
