@@ -731,21 +731,21 @@ namespace DrareLio {
         /// shouldNodeBeChecked.
         /// </summary>
         private void checkNodeRecursive(TreeNode node, string path) {
-            bool _session = node.Checked || shouldNodeBeChecked(node, node.Parent);
+            bool _checked = node.Checked || shouldNodeBeChecked(node, node.Parent);
             string _childPath;
             bool _isInFolders;
             foreach (TreeNode ch in node.Nodes) {
                 _childPath = FolderPathFromTag(ch.Tag);
                 _isInFolders = (folders.IndexOf(_childPath) != -1);
-                ch.Checked = _isInFolders ? (true) : _session;
+                ch.Checked = _isInFolders ? (true) : _checked;
                 checkNodeRecursive(ch, _childPath);
             }
         }
 
         private void forceCheckNodeRecursive(TreeNode node) {
-            bool _session = node.Checked;
+            bool _checked = node.Checked;
             foreach (TreeNode ch in node.Nodes) {
-                ch.Checked = _session;
+                ch.Checked = _checked;
                 forceCheckNodeRecursive(ch);
             }
         }

@@ -67,7 +67,7 @@ namespace DrareLio
         /// </summary>
         public void Init()
         {
-            string myDocuments = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             // 260 matches MAX_PATH, the buffer size SHGetSpecialFolderPath expects.
             StringBuilder path = new StringBuilder(260);
             DrareLio.Shell.API.SHGetSpecialFolderPath(
@@ -78,7 +78,7 @@ namespace DrareLio
 
             CheckAndAddFolder(path.ToString());
             CheckAndAddFolder(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures));
-            CheckAndAddFolder(myDocuments);
+            CheckAndAddFolder(desktop);
 
             IShellFolder desktopFolder = null;
             IntPtr PIDL = IntPtr.Zero;
