@@ -399,7 +399,7 @@ namespace DrareLio
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "BrowseWorkspace";
             this.Shown += new System.EventHandler(this.BrowseWorkspace_Shown);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.BrowseWorkspace_FormClosed);
             this.panelHeader.ResumeLayout(false);
             this.panelClient.ResumeLayout(false);
             this.panelLeft.ResumeLayout(false);

@@ -571,7 +571,7 @@ namespace DrareLio
             }
         }
 
-        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        private void BrowseWorkspace_FormClosed(object sender, FormClosedEventArgs e)
         {
             videoBrowser.FHSkinBack.Dispose();
             videoBrowser.FHSkinEnhance.Dispose();

@@ -464,8 +464,8 @@ namespace DrareLio
 
         private void vfb_VideoRenamed(object sender, EventArgs e)
         {
-            var videoBrowser = sender as VideoFolderBrowser;
-            videoBrowser.RefreshBrowser();
+            var vfb = sender as VideoFolderBrowser;
+            vfb.RefreshBrowser();
         }
 
         /// <summary>
