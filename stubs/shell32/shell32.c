@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows shell namespace (shell32.dll) on Linux, built with the other files of
- * this folder into libshell32.so beside DrareLio.dll, where Mono finds it for
+ * this folder into libshell32.so beside DrareLio.exe, where Mono finds it for
  * DllImport("shell32.dll"). It is not the Windows shell: it serves only the exports and COM
  * interfaces that the folder manager, Shell/Tools, MonitorConfig and IconReader call, over the
  * real file system:

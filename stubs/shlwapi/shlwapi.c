@@ -1,6 +1,6 @@
 /*
  * Stand-in for the one shlwapi.dll call the shell code makes (Mono looks for DllImport
- * "shlwapi.dll" as libshlwapi.so beside DrareLio.dll): StrRetToBufW, which copies a STRRET
+ * "shlwapi.dll" as libshlwapi.so beside DrareLio.exe): StrRetToBufW, which copies a STRRET
  * returned by IShellFolder.GetDisplayNameOf into a UTF-16 buffer and frees its string.
  */
 #include <stdint.h>

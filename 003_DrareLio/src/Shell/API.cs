@@ -5,8 +5,9 @@ using System.Runtime.InteropServices;
 namespace DrareLio.Shell
 {
     /// <summary>
-    /// The shell functions the folder code calls. On Linux they are served by the shell stand-in
-    /// (stubs/shell32, built into libshell32.so and libshlwapi.so beside DrareLio.dll).
+    /// The shell functions the folder code calls. On Linux they are served by the shell stand-ins
+    /// (stubs/shell32 and stubs/shlwapi, built into libshell32.so and libshlwapi.so beside
+    /// DrareLio.exe).
     /// </summary>
     public class API
     {
