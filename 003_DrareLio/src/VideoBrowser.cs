@@ -464,8 +464,8 @@ namespace DrareLio
 
         private void vfb_VideoRenamed(object sender, EventArgs e)
         {
-            var videoBrowser = sender as VideoFolderBrowser;
-            videoBrowser.RefreshBrowser();
+            var vfb = sender as VideoFolderBrowser;
+            vfb.RefreshBrowser();
         }
 
         /// <summary>
@@ -1006,7 +1006,7 @@ namespace DrareLio
                     }
                 }
 
-                ManageMemBmp((Object)ManageMemBmpWaitingList[first]);
+                ManageMemBmp(ManageMemBmpWaitingList[first]);
             }
 
             // A skipped full pass waits until the queue is empty, so single browsers are served
