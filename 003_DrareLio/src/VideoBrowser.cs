@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using CarmelPluginAPI;
 using TalvaTia;
 using DrareLio.Browse;
 using DrareLio;

@@ -1,5 +1,0 @@
-// VideoBrowser.cs imports the namespace CarmelPluginAPI and uses nothing from it; it is declared
-// here so that the import resolves.
-namespace CarmelPluginAPI
-{
-}
