@@ -45,8 +45,7 @@ namespace DrareLio{
 			try{
 				XmlSerializer s = new XmlSerializer(typeof(Arguments));
 				using(TextReader r = new StreamReader(CustomConstants.argsFileName)){
-					Arguments arg = (Arguments)s.Deserialize(r);
-					return arg;
+					return (Arguments)s.Deserialize(r);
 				}
 			}catch(Exception){
 				// Any read or parse failure, a missing file included, gives null, so callers must

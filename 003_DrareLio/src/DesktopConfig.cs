@@ -69,8 +69,7 @@ namespace DrareLio{
 		public static DesktopConfig Load() {
 			XmlSerializer s = new XmlSerializer(typeof(DesktopConfig));
 			using(TextReader r = new StreamReader(CustomConstants.LocalApplicationData + @"\desktop.xml")){
-				DesktopConfig config = (DesktopConfig)s.Deserialize(r);
-				return config;
+				return (DesktopConfig)s.Deserialize(r);
 			}
 		}
 	}

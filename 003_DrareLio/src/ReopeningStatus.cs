@@ -47,8 +47,7 @@ namespace DrareLio{
 			try{
 				XmlSerializer s = new XmlSerializer(typeof(ReopeningStatus));
 				using(TextReader r = new StreamReader(CustomConstants.reportFileName)){
-					ReopeningStatus status = (ReopeningStatus)s.Deserialize(r);
-					return status;
+					return (ReopeningStatus)s.Deserialize(r);
 				}
 			}catch(Exception){
 				// A missing or corrupt file gives null instead of throwing.
