@@ -23,7 +23,7 @@ namespace DrareLio
         /// <summary>
         /// Posted by a second copy of the program once it has saved its arguments (WM_USER + 1).
         /// </summary>
-        private const int WM_OPENARGUMENTS = 1025;
+        internal const int WM_OPENARGUMENTS = 1025;
 
         private DesktopConfig desktopConfig;
         private FixPlayer fixPlayer;

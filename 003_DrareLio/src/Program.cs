@@ -63,7 +63,7 @@ namespace DrareLio
                     // (WM_USER + 1) so the running copy reads the saved arguments.
                     if (cmdLine.Length > 1 && cmdLine[1] != "/reopen")
                     {
-                        DraneNia.vReveal.Desktop.Win32API.PostMessage(theprocess.MainWindowHandle, 1025, 0, 0);
+                        DraneNia.vReveal.Desktop.Win32API.PostMessage(theprocess.MainWindowHandle, MainForm.WM_OPENARGUMENTS, 0, 0);
                     }
                     return 1;
                 }
