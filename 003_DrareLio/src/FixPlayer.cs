@@ -372,7 +372,7 @@ namespace DrareLio
         {
             if (player.Opened)
             {
-                double position = (double)trackTimeline.Value / 1000.0;
+                double position = trackTimeline.Value / 1000.0;
                 player.Seek(position);
             }
         }
@@ -418,8 +418,7 @@ namespace DrareLio
                 buttonPlay.ImageIconDownOver = null;
                 buttonPlay.ImageIcon = Resources.pause_icon;
                 buttonPlay.ImageIconDisabled = Resources.pause_icon_disabled;
-                string tooltip = Localization.useString("strToolTipPause");
-                toolTip1.SetToolTip(this.buttonPlay, tooltip);
+                toolTip1.SetToolTip(this.buttonPlay, Localization.useString("strToolTipPause"));
 
                 this.buttonPlay.Refresh();
             }
@@ -430,8 +429,7 @@ namespace DrareLio
                 buttonPlay.ImageIconDownOver = null;
                 buttonPlay.ImageIcon = Resources.play_icon;
                 buttonPlay.ImageIconDisabled = Resources.play_icon_disabled;
-                string tooltip = Localization.useString("strToolTipPlay");
-                toolTip1.SetToolTip(this.buttonPlay, tooltip);
+                toolTip1.SetToolTip(this.buttonPlay, Localization.useString("strToolTipPlay"));
 
                 this.buttonPlay.Refresh();
             }
@@ -531,7 +529,7 @@ namespace DrareLio
         {
             get
             {
-                return (double)trackTimeline.SelectionStart / 1000.0;
+                return trackTimeline.SelectionStart / 1000.0;
             }
             set
             {
@@ -546,7 +544,7 @@ namespace DrareLio
                 // The timeline works in milliseconds, and an end at Maximum is reported as 0 ("no
                 // trim at the end"). Example: for a 12.5 s clip, Maximum is 12500, so an end of
                 // 12500 reads as 0 and an end of 8000 reads as 8.0.
-                return (trackTimeline.SelectionEnd == trackTimeline.Maximum) ? 0 : (double)trackTimeline.SelectionEnd / 1000.0;
+                return (trackTimeline.SelectionEnd == trackTimeline.Maximum) ? 0 : trackTimeline.SelectionEnd / 1000.0;
             }
             set
             {
@@ -564,7 +562,7 @@ namespace DrareLio
             get
             {
                 if (trackTimeline.Selection)
-                    return (double)(trackTimeline.SelectionEnd - trackTimeline.SelectionStart) / 1000.0;
+                    return (trackTimeline.SelectionEnd - trackTimeline.SelectionStart) / 1000.0;
                 else
                     return MediaInfo.Format.duration;
             }
@@ -661,7 +659,7 @@ namespace DrareLio
             sf.Filter = "JPEG image(*.jpg)|*.jpg|PNG image(*.png)|*.png|Windows bitmap (*.bmp)|*.bmp";
             if (sf.ShowDialog() == DialogResult.OK)
             {
-                double aspect = (double)player.VideoSize.Width / (double)player.VideoSize.Height;
+                double aspect = (double)player.VideoSize.Width / player.VideoSize.Height;
 
                 int height = 1024;
                 int width = (int)(height * aspect);
@@ -960,8 +958,6 @@ namespace DrareLio
         }
         private void processVideo_ProcessingBatchFinished(object sender, EventArgs e)
         {
-            string strSaving = Localization.useString("strSaving");
-
             if (!ProcessVideoEx.Instance.Terminated)
             {
                 // Only Hours, Minutes and Seconds are shown, so a batch of a day or more loses its
@@ -1042,12 +1038,12 @@ namespace DrareLio
 
         private bool LowFreeSpace(string driveLetter)
         {
-            long bytes50Megabytes = 1048576;
+            long bytes1Megabyte = 1048576;
 
             DriveInfo driveInfo = new DriveInfo(driveLetter);
             long freeBytes = driveInfo.AvailableFreeSpace;
 
-            return freeBytes < bytes50Megabytes;
+            return freeBytes < bytes1Megabyte;
         }
 
         /// <summary>
