@@ -239,8 +239,7 @@ namespace DrareLio{
 		public static FixConfig Load(string fileName) {
 			XmlSerializer s = new XmlSerializer(typeof(FixConfig));
 			using(TextReader r = new StreamReader(fileName)){
-				FixConfig config = (FixConfig)s.Deserialize(r);
-				return config;
+				return (FixConfig)s.Deserialize(r);
 			}
 		}
 		
@@ -325,7 +324,7 @@ namespace DrareLio{
 			// sharpenLevel 0..100 maps to alpha 0..12. Example: 50 gives 6. Sigma doubles under 2x
 			// super resolution. Example: focus 1.0 gives 0.5, or 1.0 at 2x.
 			filterConfig.SetParam("sharpen", "alpha", (12.0 * this.sharpenLevel / 100.0).ToString(CultureInfo.InvariantCulture));
-			double sharpenSigma = (double)((double)srFactor * this.sharpenFocus / 2.0);
+			double sharpenSigma = srFactor * this.sharpenFocus / 2.0;
 			filterConfig.SetParam("sharpen", "gauss_sigma", sharpenSigma.ToString(CultureInfo.InvariantCulture));
 
 			filterConfig.Enable("light_color", this.color || this.contrast);
@@ -338,8 +337,8 @@ namespace DrareLio{
 			double colorTemperatureInFilter = this.color ? ( (this.colorTemperature / 1000.0) + 0.097) : 0.147;
 			filterConfig.SetParam("light_color", "color_temp", colorTemperatureInFilter.ToString(CultureInfo.InvariantCulture));
 
-			double colorSatutationInFilter = this.color ?  (this.colorSaturation / 50.0) : 1.0;
-			filterConfig.SetParam("light_color", "saturation", colorSatutationInFilter.ToString(CultureInfo.InvariantCulture));
+			double colorSaturationInFilter = this.color ?  (this.colorSaturation / 50.0) : 1.0;
+			filterConfig.SetParam("light_color", "saturation", colorSaturationInFilter.ToString(CultureInfo.InvariantCulture));
 
 			filterConfig.Enable("duotone_effect", colorize);
 			filterConfig.SetParam("duotone_effect", "use_gpu", use_gpu ? "true" : "false");
@@ -379,7 +378,7 @@ namespace DrareLio{
 			filterConfig.SetParam("superresolution", "do_stabilization", this.stabilization ? "true" : "false");
 			// The zoom is passed as its inverse. Example: 1.25 gives 0.8. A zoom of 0 gives
 			// infinity.
-			double zoomFactor = (double)(1.0 / this.stabilizationZoom);
+			double zoomFactor = 1.0 / this.stabilizationZoom;
 			filterConfig.SetParam("superresolution", "zoom_factor", zoomFactor.ToString(CultureInfo.InvariantCulture));
 		}
 
@@ -503,7 +502,7 @@ namespace DrareLio{
 		/// </summary>
 		public static Size GetOutputSize(Size inputSize, int outputHeight)
 		{
-			double inputAspectRatio = (double)inputSize.Width / (double)inputSize.Height;
+			double inputAspectRatio = (double)inputSize.Width / inputSize.Height;
 			Size outputSize = new Size((int)(outputHeight * inputAspectRatio), outputHeight);
 			outputSize.Width = (outputSize.Width + 7) & ~7;
 			return outputSize;
