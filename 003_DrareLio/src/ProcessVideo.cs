@@ -85,8 +85,7 @@ namespace DrareLio
 			XmlSerializer s = new XmlSerializer(typeof(ProcessVideoItem));
 			using (TextReader r = new StreamReader(fileName))
 			{
-				ProcessVideoItem item = (ProcessVideoItem)s.Deserialize(r);
-				return item;
+				return (ProcessVideoItem)s.Deserialize(r);
 			}
 		}
 	}
