@@ -13,7 +13,7 @@ namespace DrareLio
 {
 	public class RenderProgressForm : Form
 	{
-		nint _parentHandle = IntPtr.Zero;
+		IntPtr _parentHandle = IntPtr.Zero;
 		const int WM_VIDEOQUEUE = 1224;
 
 		const int SW_SHOWMINIMIZED = 2;
@@ -59,7 +59,7 @@ namespace DrareLio
 		private System.Windows.Forms.LinkLabel linkLabel1;
 		private CarmelButton buttonMaximize;
 
-		public RenderProgressForm(nint parentHandle)
+		public RenderProgressForm(IntPtr parentHandle)
 		{
 			InitializeComponent();
 			FontPatcher.SetSystemFont(this);
@@ -169,7 +169,7 @@ namespace DrareLio
 			this.panelHandle.Visible = true;
 
 			this.buttonMaximize.Visible = true;
-			this.buttonMaximize.Location = new Point((2), (2));
+			this.buttonMaximize.Location = new Point(2, 2);
 
 			this.PerformLayout();
 		}
@@ -259,8 +259,7 @@ namespace DrareLio
 			labelRenderTime.Text = "";
 			labelExporting.Tag = "";
 
-			string msgSaving = Localization.useString("strSaving");
-			this.labelExporting.Text = msgSaving;
+			this.labelExporting.Text = Localization.useString("strSaving");
 			Close();
 		}
 
@@ -428,7 +427,7 @@ namespace DrareLio
 
 			// The bar uses milliseconds and is kept strictly below Maximum.
 			if (newValue >= this.progressBarRender.Minimum && newValue < this.progressBarRender.Maximum)
-				this.progressBarRender.Value = (int)(eventArgs.Value * 1000);
+				this.progressBarRender.Value = newValue;
 
 			// time and percent representation
 			if (pctProcessed <= 0 || pctProcessed >= 100 || secsRendered < 3)
@@ -436,7 +435,7 @@ namespace DrareLio
 
 			// Linear extrapolation from the time used so far. At 30 s elapsed and 25% done,
 			// 30*75/25 = 90 s, shown as 00:01:30.
-			int secondsRemaining = (int)((double)secsRendered * (100 - pctProcessed) / pctProcessed);
+			int secondsRemaining = (int)(secsRendered * (100 - pctProcessed) / pctProcessed);
 
 			// text representation
 
@@ -457,7 +456,7 @@ namespace DrareLio
 			{
 				if (eventArgs.item.cpuProfilingData.processingDuration != TimeSpan.Zero)
 				{
-					double secondsSaved = 0;
+					double minutesSaved = 0;
 
 					if (eventArgs.item.gpuProfilingData.processingDuration.TotalSeconds > 1)
 					{
@@ -470,17 +469,17 @@ namespace DrareLio
 						double secs_gpu = totalframes / fps_gpu;
 
 						// This value is in minutes, not seconds, because it is divided by 60.
-						secondsSaved = (secs_cpu - secs_gpu)/60 /*minutes*/;
+						minutesSaved = (secs_cpu - secs_gpu)/60 /*minutes*/;
 					}
 				
 					// Savings under half a minute only report that the GPU is on.
-					if (secondsSaved > 0.5)
+					if (minutesSaved > 0.5)
 					{
 						string minutosGuardados = Localization.useString("strMinutesSaved");
 
 						// The value is rounded to the nearest minute. 1.4 rounds to 1 and uses the
 						// singular text; 2.6 rounds to 3.
-						if ((int)(secondsSaved + 0.5) <= 1)
+						if ((int)(minutesSaved + 0.5) <= 1)
 						{
 							string minuto = Localization.useString("strMinute");
 							labelBenefit.Text = minuto + " " + minutosGuardados;
@@ -488,14 +487,13 @@ namespace DrareLio
 						else
 						{
 							string minutos = Localization.useString("strMinutes");
-							labelBenefit.Text = String.Format("{0} " + minutos + " " + minutosGuardados, (int)(secondsSaved + 0.5));
+							labelBenefit.Text = String.Format("{0} " + minutos + " " + minutosGuardados, (int)(minutesSaved + 0.5));
 						}
 
 					}
 					else
 					{
-						string txtGPUOn = Localization.useString("strGPUOn");
-						this.labelBenefit.Text = txtGPUOn;
+						this.labelBenefit.Text = Localization.useString("strGPUOn");
 
 					}
 
@@ -504,15 +502,13 @@ namespace DrareLio
 				}
 				else
 				{
-					string txtGPUOn = Localization.useString("strGPUOn");
-					this.labelBenefit.Text = txtGPUOn;
+					this.labelBenefit.Text = Localization.useString("strGPUOn");
 					labelBenefit.Visible = true;
 				}
 			}
 			else
 			{
-				string txtActivateGPU = Localization.useString("strActivateGPU");
-				this.labelBenefit.Text = txtActivateGPU;
+				this.labelBenefit.Text = Localization.useString("strActivateGPU");
 				labelBenefit.Visible = true;
 			}
 
@@ -527,8 +523,7 @@ namespace DrareLio
 
 		void processVideo_ProcessingTestStarted(object sender, ProcessVideoEventArgs eventArgs)
 		{
-			string txtCalculating = Localization.useString("strCalculating");
-			this.labelExporting.Text = txtCalculating;
+			this.labelExporting.Text = Localization.useString("strCalculating");
 
 			this.progressBarRender.Value = 0;
 			// The test pass uses raw units: Maximum comes straight from the event value, and
@@ -598,7 +593,7 @@ namespace DrareLio
 			}
 		}
 
-		private void carmelButton1_Click(object sender, EventArgs e)
+		private void buttonMaximize_Click(object sender, EventArgs e)
 		{
 			this.Minimized = false;
 		}
@@ -715,7 +710,7 @@ namespace DrareLio
 			this.buttonMaximize.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.buttonMaximize.TextLeftOffset = 0;
 			this.buttonMaximize.TextTopOffset = 0;
-			this.buttonMaximize.Click += new System.EventHandler(this.carmelButton1_Click);
+			this.buttonMaximize.Click += new System.EventHandler(this.buttonMaximize_Click);
 			// 
 			// panelNoGPU
 			// 
