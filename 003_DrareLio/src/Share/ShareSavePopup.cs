@@ -152,8 +152,7 @@ namespace DrareLio.Share
         {
             get
             {
-                ExportFormat f = exportFormats[comboBoxFormat.SelectedIndex];
-                return f.ext;
+                return exportFormats[comboBoxFormat.SelectedIndex].ext;
             }
         }
 
@@ -161,8 +160,7 @@ namespace DrareLio.Share
         {
             get
             {
-                var f = exportFormats[comboBoxFormat.SelectedIndex];
-                return f.GetSettings(Quality);
+                return exportFormats[comboBoxFormat.SelectedIndex].GetSettings(Quality);
             }
         }
         #endregion
@@ -291,17 +289,17 @@ namespace DrareLio.Share
                 if(ext.IndexOf('.') == 0)
                     ext = ext.Substring(1);
 
-                bool needToChangeExtensio = false;
+                bool needToChangeExtension = false;
                 foreach(ExportFormat efo in exportFormats)
                 {
                     if(efo.ext == ext)
                     {
-                        needToChangeExtensio = true;
+                        needToChangeExtension = true;
                         break;
                     }
                 }
 
-                if(needToChangeExtensio)
+                if(needToChangeExtension)
                     fileName = Path.GetFileNameWithoutExtension(fileName) + "." + Format;
                 else
                     fileName += "." + Format;
@@ -373,14 +371,12 @@ namespace DrareLio.Share
                 buttonCancel.Top = panelAdvanced.Bottom;
                 buttonSave.Top = panelAdvanced.Bottom;
 
-                string str = Localization.useString("strBtnBasic");
-                buttonAdvanced.Text = str;
+                buttonAdvanced.Text = Localization.useString("strBtnBasic");
                 panelAdvanced.Visible = true;
             }
             else
             {
-                string str = Localization.useString("strBtnAdvanced");
-                buttonAdvanced.Text = str;
+                buttonAdvanced.Text = Localization.useString("strBtnAdvanced");
                 panelAdvanced.Visible = false;
                 // In basic view the buttons sit one button height below the hidden panel's top.
                 buttonAdvanced.Top = panelAdvanced.Top + buttonAdvanced.Height;
