@@ -167,8 +167,6 @@ namespace DrareLio
             shareYouTube.InputFrameSize = fixPlayer.player.VideoSize;
             shareYouTube.setFocusToTextBoxes();
 
-            Size frameSize = shareYouTube.SelectedFrameSize;
-
             this.Controls.SetChildIndex(shareYouTube, 0);
 
             //persist login username to desktop config
@@ -181,8 +179,7 @@ namespace DrareLio
             // while another upload render is pending.
             if (processVideoEx.Busy())
             {
-                string s = Localization.useString("strWaitSaving");
-                MessageBox.Show(s , Application.ProductName);
+                MessageBox.Show(Localization.useString("strWaitSaving"), Application.ProductName);
                 return;
             }
 
@@ -202,8 +199,7 @@ namespace DrareLio
             // (1200).
             if (fixPlayer.SelectionRange > 10 * 60)
             {
-                string s = Localization.useString("strShareVideoLengthLimit_YT");
-                MessageBox.Show(s);
+                MessageBox.Show(Localization.useString("strShareVideoLengthLimit_YT"));
                 return;
             }
 
@@ -239,8 +235,7 @@ namespace DrareLio
 
         void shareYouTube_LinkUsernameClicked(object sender, EventArgs e)
         {
-            string url = "http://www.youtube.com/" + youTubeLoginForm.loginUsername;
-            DraneNia.Tools.HttpHelper.OpenInBrowser(url);
+            DraneNia.Tools.HttpHelper.OpenInBrowser("http://www.youtube.com/" + youTubeLoginForm.loginUsername);
         }
 
         void shareYouTube_ButtonCancelClicked (object sender, EventArgs e) 
@@ -263,9 +258,7 @@ namespace DrareLio
             Size frameSize = new Size(160, 120);
             QualitySettings qualitySettings = new QualitySettings(videoQuality.High); //must be before checking protection state!
 
-            ProcessVideo.ToolConfig toolConfig;
-
-            toolConfig = SaveToDisk(srcFileName, frameSize, qualitySettings, false, false);
+            ProcessVideo.ToolConfig toolConfig = SaveToDisk(srcFileName, frameSize, qualitySettings, false, false);
 
             if (toolConfig != null)
                 shareEmail.SendEmail(srcFileName, shareEmail.Email);
@@ -278,8 +271,7 @@ namespace DrareLio
 
         void shareFacebook_LinkUsernameClicked(object sender, EventArgs e)
         {
-            string url = "http://www.facebook.com/home.php?";
-            DraneNia.Tools.HttpHelper.OpenInBrowser(url);
+            DraneNia.Tools.HttpHelper.OpenInBrowser("http://www.facebook.com/home.php?");
         }
 
         void shareFacebook_LinkChangeUserClicked(object sender, EventArgs e)
@@ -297,8 +289,7 @@ namespace DrareLio
             // while another upload render is pending.
             if (processVideoEx.Busy())
             {
-                string s = Localization.useString("strWaitSaving");
-                MessageBox.Show(s, Application.ProductName);
+                MessageBox.Show(Localization.useString("strWaitSaving"), Application.ProductName);
                 return;
             }
 
@@ -317,8 +308,7 @@ namespace DrareLio
 
             if (fixPlayer.SelectionRange > 20 * 60)
             {
-                string s = Localization.useString("strShareVideoLengthLimit_FB");
-                MessageBox.Show(s);
+                MessageBox.Show(Localization.useString("strShareVideoLengthLimit_FB"));
                 return;
             }
             // otherwise process a temp file first and then upload it to Facebook
@@ -431,10 +421,9 @@ namespace DrareLio
                     return;
             }
 
-            ProcessVideo.ToolConfig toolConfig;
             // A plain save never sets process2upload, so no upload follows when this render
             // finishes.
-            toolConfig = SaveToDisk(outputFileName, shareSave.SelectedFrameSize, shareSave.QualitySettings, shareSave.CompareMode, shareSave.Clean2xSuperRes);
+            SaveToDisk(outputFileName, shareSave.SelectedFrameSize, shareSave.QualitySettings, shareSave.CompareMode, shareSave.Clean2xSuperRes);
         }
         void shareSave_ButtonCancelClicked (object sender, EventArgs e) 
         {
@@ -486,8 +475,7 @@ namespace DrareLio
                 // enabled again so the user can retry with a smaller frame size.
                 if (fileInfo.Length > 1073741824) //larger than 1GB
                 {
-                    string s = Localization.useString("strShareVideoSizeLimit");
-                    MessageBox.Show(s);
+                    MessageBox.Show(Localization.useString("strShareVideoSizeLimit"));
                     shareYouTube.enableUploadButton();
                     return;
                 }
@@ -528,8 +516,7 @@ namespace DrareLio
                 FileInfo fileInfo = new FileInfo(uploader.fileName);
                 if (fileInfo.Length > 1073741824) //larger than 1GB
                 {
-                    string s = Localization.useString("strShareVideoSizeLimit");
-                    MessageBox.Show(s);
+                    MessageBox.Show(Localization.useString("strShareVideoSizeLimit"));
                     shareFacebook.enableUploadButton();
                     return;
                 }
@@ -561,8 +548,7 @@ namespace DrareLio
 
             if (e.Cancelled) 
             {
-                string s = Localization.useString("strUploadCanceled");
-                MessageBox.Show(s, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Localization.useString("strUploadCanceled"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -723,8 +709,7 @@ namespace DrareLio
 
         public string getYouTubeUserFromDesktopConfig()
         {
-            string username = desktopConfig.youTubeUser;
-            return username ?? "";
+            return desktopConfig.youTubeUser ?? "";
         }
 
         /// <summary>
