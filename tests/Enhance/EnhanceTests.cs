@@ -33,7 +33,6 @@ namespace Tests.Enhance
 			// The program's data files (desktop.xml, args.xml, the player's filter chain) go to the
 			// test's folder.
 			CustomConstants.LocalApplicationData = Path.Combine(dir, "local");
-			Directory.CreateDirectory(CustomConstants.LocalApplicationData);
 			CustomConstants.argsFileName = Path.Combine(dir, "args.xml");
 			// As Program creates them at start (with MONO_IOMAP=all the '\' paths need the folders);
 			// the gallery in the window saves its database there.
