@@ -327,7 +327,7 @@ namespace DrareLio
 		/// <summary>
 		/// The index is shown one-based. Tag keeps the untrimmed name.
 		/// </summary>
-		void SetFileNametext(string text, uint index, uint count)
+		void SetFileNameText(string text, uint index, uint count)
 		{
 			string msgSaving = Localization.useString("strSaving");
 			string msgOf = Localization.useString("strOf");
@@ -417,7 +417,7 @@ namespace DrareLio
 				// remove everything before the last backslash
 				filename = System.IO.Path.GetFileName(filename);
 				
-				SetFileNametext(filename, _currentVideoIndex, _currentVideoCount);
+				SetFileNameText(filename, _currentVideoIndex, _currentVideoCount);
 
 				_videoQueueChanged = false;
 			}
