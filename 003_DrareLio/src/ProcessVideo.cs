@@ -273,8 +273,3 @@ namespace DrareLio
 		}
 	}
 }
-
-namespace ProcessVideo
-{
-	// ShareWorkspace imports this namespace; the types are DrareLio.ProcessVideo and its neighbours.
-}

@@ -9,7 +9,6 @@ using DraneNia.Tools;
 using DraneNia.Core;
 using static DraneNia.Core.Common;
 
-using ProcessVideo;
 using UploadServices;
 using Facebook;
 
