@@ -7,7 +7,7 @@ namespace TalvaTia
 	#region CarmelComboBox
 	/// <summary>
 	/// Combo box of the skinned forms. DrawItem is an EventHandler whose arguments are the
-	/// DrawItemEventArgs; SelectionChangeCommited follows SelectionChangeCommitted.
+	/// DrawItemEventArgs.
 	/// </summary>
 	public class CarmelComboBox : System.Windows.Forms.ComboBox
 	{
@@ -17,7 +17,6 @@ namespace TalvaTia
 		private int _buttonWidth;
 
 		public new event EventHandler DrawItem;
-		public event EventHandler SelectionChangeCommited;
 
 		public Image ButtonImage
 		{
@@ -45,12 +44,6 @@ namespace TalvaTia
 			base.OnDrawItem(e);
 			if(DrawItem!=null)
 				DrawItem(this,e);
-		}
-		protected override void OnSelectionChangeCommitted(EventArgs e)
-		{
-			base.OnSelectionChangeCommitted(e);
-			if(SelectionChangeCommited!=null)
-				SelectionChangeCommited(this,e);
 		}
 	}
 	#endregion

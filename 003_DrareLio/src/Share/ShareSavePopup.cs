@@ -192,7 +192,7 @@ namespace DrareLio.Share
             comboBoxFormat.SelectedIndex = 0;
             // Called directly so that an unavailable first format is skipped when the list is
             // filled.
-            comboBoxFormat_SelectionChangeCommited(null, null);
+            comboBoxFormat_SelectionChangeCommitted(null, null);
         }
 
         private void comboBoxFormat_SelectedIndexChanged(object sender, EventArgs e)
@@ -211,7 +211,7 @@ namespace DrareLio.Share
         /// If the chosen format is unavailable, the selection jumps to the first available one. If
         /// none is available, the selection stays as it is.
         /// </summary>
-        private void comboBoxFormat_SelectionChangeCommited(object sender, EventArgs e)
+        private void comboBoxFormat_SelectionChangeCommitted(object sender, EventArgs e)
         {
             ExportFormat format = exportFormats[comboBoxFormat.SelectedIndex];
             if(format.available == false)//search another item
@@ -792,7 +792,7 @@ namespace DrareLio.Share
             this.comboBoxFormat.Name = "comboBoxFormat";
             this.comboBoxFormat.SelectedIndex = -1;
             this.comboBoxFormat.DrawItem += new System.EventHandler(this.comboBoxFormat_DrawItem);
-            this.comboBoxFormat.SelectionChangeCommited += new System.EventHandler(this.comboBoxFormat_SelectionChangeCommited);
+            this.comboBoxFormat.SelectionChangeCommitted += new System.EventHandler(this.comboBoxFormat_SelectionChangeCommitted);
             this.comboBoxFormat.SelectedIndexChanged += new System.EventHandler(this.comboBoxFormat_SelectedIndexChanged);
             // 
             // label7
