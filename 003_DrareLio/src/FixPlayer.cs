@@ -1102,16 +1102,21 @@ namespace DrareLio
         }
 
         /// <summary>
-        /// The file name has to be read before Close. _useGPU is set before Open, and then the
-        /// saved filter config is applied again to the freshly opened player.
+        /// The file name and the section have to be read before Close. _useGPU is set before Open,
+        /// and then the saved filter config and the section are applied again to the freshly
+        /// opened player.
         /// </summary>
         private void Reopen(bool useGPU)
         {
             string fileName = MediaInfo.Format.name;
+            double selectionStart = SelectionStart;
+            double selectionEnd = SelectionEnd;
             player.Close(false);
             _useGPU = useGPU;
             Open(fileName);
             ApplyFilterConfig(_fixConfig);
+            SelectionEnd = selectionEnd;
+            SelectionStart = selectionStart;
         }
 
         private void player_MouseDown(object sender, MouseEventArgs e)

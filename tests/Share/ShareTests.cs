@@ -106,6 +106,9 @@ namespace Tests.Share
         [Fact]
         public void SaveWritesTheFileInEachOfferedFormat_AndTheCompletionWindowShows()
         {
+            // a trimmed section, which each save keeps (a save start reopens the preview)
+            fixPlayer.SelectionEnd = 0.7;
+            fixPlayer.SelectionStart = 0.2;
             ExportFormats formats = new ExportFormats(false);
             Assert.False(formats.Get(ExportFileFormat.DIVX).available);   // no DivX codec: greyed
             foreach (ExportFileFormat format in new[] { ExportFileFormat.WMV, ExportFileFormat.RAW, ExportFileFormat.MJPG })
@@ -117,6 +120,8 @@ namespace Tests.Share
                 WaitForRender(file);
 
                 Assert.True(new FileInfo(file).Length > 0, format + " was not saved");
+                ProcessVideoItem job = ProcessVideoItem.Load(Path.Combine(CustomConstants.LocalApplicationData, "process.xml"));
+                Assert.Equal(new[] { 0.2, 0.7 }, new[] { job.toolConfig.startTimestamp, job.toolConfig.endTimestamp });
                 Assert.Contains(Application.OpenForms.OfType<SaveCompleteForm>(), f => f.Visible);
                 foreach (SaveCompleteForm complete in Application.OpenForms.OfType<SaveCompleteForm>().ToList())
                     complete.Hide();
